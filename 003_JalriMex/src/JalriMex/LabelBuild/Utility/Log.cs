@@ -1,0 +1,34 @@
+using System;
+using CsharpLog4Net;
+
+namespace JalriMex.LabelBuild.Utility
+{
+    public static class Log
+    {
+        /// <summary>
+        /// The first use of any Log method fetches the SYSLOG logger and applies the embedded
+        /// configuration.
+        /// </summary>
+        static Log()
+        {
+            if (_ILOG == null)
+            {
+                _ILOG = LogManager.GetLogger("SYSLOG");
+            }
+            Log4netConfigurator.Config();
+        }
+        public static ILog _ILOG { get; private set; }
+        public static void Info(Object message)
+        {
+            _ILOG.Info(message);
+        }
+        public static void Debug(Object message)
+        {
+            _ILOG.Debug(message);
+        }
+        public static void Error(Object message)
+        {
+            _ILOG.Error(message);
+        }
+    }
+}

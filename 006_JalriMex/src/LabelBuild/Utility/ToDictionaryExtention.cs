@@ -1,0 +1,37 @@
+using Cyotek.Windows.Forms;
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+
+namespace JalriMex.LabelBuild.Utility
+{
+    /// <summary>
+    /// Unlike ToDictionary, duplicate keys do not throw: the first element for each key is kept and
+    /// later ones are skipped.
+    /// </summary>
+    public static class ToDictionaryExtention
+    {
+        /// <summary>
+        /// 定制字典转换
+        /// </summary>
+        /// <typeparam name="TElement"></typeparam>
+        /// <typeparam name="TKey"></typeparam>
+        /// <typeparam name="TValue"></typeparam>
+        /// <param name="source"></param>
+        /// <param name="keyGetter"></param>
+        /// <param name="valueGetter"></param>
+        /// <returns></returns>
+        public static Dictionary<TKey, TValue> ToDictionaryEx<TElement, TKey, TValue>(this IEnumerable<TElement> source, Func<TElement, TKey> keyGetter, Func<TElement, TValue> valueGetter)
+        {
+            Dictionary<TKey, TValue> newDic = new Dictionary<TKey, TValue>();
+            foreach (TElement item in source)
+            {
+                TKey key = keyGetter(item);
+                // A null key makes ContainsKey throw ArgumentNullException.
+                if (newDic.ContainsKey(key)) continue;
+                newDic.Add(key, valueGetter(item));
+            }
+            return newDic;
+        }
+    }
+}

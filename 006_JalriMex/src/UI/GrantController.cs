@@ -1,0 +1,9 @@
+namespace JalriMex.UI
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class GrantController
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalriMex.Utility
+{
+    public class BaseUtil
+    {
+        protected static IniUtil ini = new IniUtil("");
+    }
+}
