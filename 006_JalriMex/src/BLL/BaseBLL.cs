@@ -540,16 +540,18 @@ namespace JalriMex.BLL
         /// <param name="sign">是否签名</param>
         /// <param name="log">是否需要写日志</param>
         /// <returns></returns>
-        protected async Task<BaseResult> DoPost(string url, Dictionary<string, string> dics, bool sign = true, bool log = true)
+        /// <param name="usegzip">Data of the reply may come as gzip+base64 text ("H4s…") and is unpacked</param>
+        /// <param name="usekey">signs with Global.SignKey instead of the ticket</param>
+        protected async Task<BaseResult> DoPost(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool usegzip = false, bool usekey = false)
         {
             // A null result from DoPost (a failure or a null reply) becomes an empty
             // ServiceResult. This BaseResult is therefore never null, and Success is true only
             // when State is Done.
-            ServiceResult sr = await DoPost<ServiceResult>(url, dics, sign, log) ?? new ServiceResult();
+            ServiceResult sr = await DoPost<ServiceResult>(url, dics, sign, log, usekey) ?? new ServiceResult();
             BaseResult br = new BaseResult()
             {
                 Success = sr.State == ServiceState.Done,
-                Data = sr.Data,
+                Data = usegzip ? UnGzip(sr.Data) : sr.Data,
                 Level = sr.Level
             };
             br.Message.Add(sr.Message);
@@ -557,11 +559,31 @@ namespace JalriMex.BLL
         }
 
         /// <summary>
+        /// gzip+base64 text (GZipUtil) unpacked; any other value as it is.
+        /// </summary>
+        private static object UnGzip(object data)
+        {
+            return data is string text && text.StartsWith("H4s") ? GZipUtil.GZipDecompressString(text) : data;
+        }
+
+        private static int _counter = 0;
+        private static readonly object _lock = new object();
+
+        private static string Generate4DigitId()
+        {
+            lock (_lock)
+            {
+                _counter = (_counter + 1) % 10000;
+                return _counter.ToString("D4");
+            }
+        }
+
+        /// <summary>
         /// Shared POST path: it rewrites and completes the address, signs, logs and parses the
         /// reply. Any exception is logged and turned into default(T), so callers only ever see null
         /// or default, never a throw.
         /// </summary>
-        protected async Task<T> DoPost<T>(string url, Dictionary<string, string> dics, bool sign = true, bool log = true)
+        protected async Task<T> DoPost<T>(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool usekey = false)
         {
             try
             {
@@ -595,11 +617,11 @@ namespace JalriMex.BLL
                 {
                     // For the ESL product the fixed ESL key replaces the ticket. Because the
                     // ticket field is static, this overwrites the shared ticket for all instances.
-                    if (Product.Type == PCLASS.ESL)
+                    if (Product.Type == PCLASS.ESL && !usekey)
                     {
                         ticket = Global.SignKeyESL;
                     }
-                    string signs = SignUtil.SignRequest(dics, ticket);
+                    string signs = SignUtil.SignRequest(dics, usekey ? Global.SignKey : ticket);
                     dics.Add("sign", signs);
                 }
                 string parameters = _client.BuildQuery(dics, true);
@@ -730,7 +752,9 @@ namespace JalriMex.BLL
         /// <param name="log">是否写日志</param>
         /// <param name="login">是否已登录,即账户是否授权过</param>
         /// <returns></returns>
-        protected async Task<BaseResult> DoPost3(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool login = true)
+        /// <param name="usegzip">as DoPost</param>
+        /// <param name="usepost3">Data of the POP reply may come as gzip+base64 text, as with usegzip</param>
+        protected async Task<BaseResult> DoPost3(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool login = true, bool usegzip = false, bool usepost3 = false)
         {
             // CheckParameters runs first. It signs with the POP key or ticket and makes the
             // address absolute against domain_pop. DoPost then finds "sign" present and "http" in
@@ -740,7 +764,7 @@ namespace JalriMex.BLL
             BaseResult br = new BaseResult()
             {
                 Success = sr.State == ServiceState.Done,
-                Data = sr.Data,
+                Data = usegzip || usepost3 ? UnGzip(sr.Data) : sr.Data,
                 Level = sr.Level
             };
             br.Message.Add(sr.Message);

@@ -81,6 +81,11 @@ namespace JalriMex.IDAL
         /// <returns></returns>
         T GetItem<T>(object param);
 
+        /// <summary>
+        /// 返回第一个满足条件的Model
+        /// </summary>
+        T GetItem<T>(Func<T, bool> predicate);
+
         #endregion
 
         #region 数据获取

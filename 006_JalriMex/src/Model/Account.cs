@@ -1,4 +1,4 @@
-namespace JalriMex.Model
+namespace JalriMex.LabelBuild.Model
 {
     /// <summary>
     /// 这个类作用于账号的接收，登录，密码修改等等操作的时候，作为参数使用
@@ -32,5 +32,9 @@ namespace JalriMex.Model
         public string appserviceadress { get; set; }
         public string pricetag_domain { get; set; }
         public int is_label_to_pricetag { get; set; }
+        public string data_url { get; set; }
+        public string appid { get; set; }
+        public string appsecret { get; set; }
+        public string reg_esl_type { get; set; }
     }
 }

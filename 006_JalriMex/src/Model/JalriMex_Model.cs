@@ -1,7 +1,7 @@
 using System;
 using System.Data.Common;
 
-namespace JalriMex.Model
+namespace JalriMex.LabelBuild.Model
 {
     #region Ts_Parm
     /// <summary>
@@ -95,6 +95,10 @@ namespace JalriMex.Model
         public string name { get; set; }
         public string table { get; set; }
         public long nlast { get; set; }
+        public string table_mc { get; set; }
+        public string table_name { get; set; }
+        public string im_from { get; set; }
+        public string im_filter { get; set; }
     }
 
     #region Tb_Shop
@@ -113,6 +117,8 @@ namespace JalriMex.Model
         public int flag_type { get; set; }
         public int flag_delete { get; set; }
         public int flag_state { get; set; }
+        public string address { get; set; }
+        public string tel { get; set; }
     }
     #endregion
     #region Tb_User

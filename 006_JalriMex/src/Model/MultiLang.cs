@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using JalriMex.LabelBuild.Model;
 
 namespace JalriMex.Model
 {

@@ -1,4 +1,4 @@
-namespace JalriMex.Model
+namespace JalriMex.LabelBuild.Model
 {
     public class ServiceResult
     {
@@ -18,5 +18,13 @@ namespace JalriMex.Model
         /// 出错时：列名
         /// </summary>
         public string ErrorColumn { get; set; }
+    }
+
+    /// <summary>
+    /// ServiceResult.State values on the wire
+    /// </summary>
+    public static class ServiceState
+    {
+        public const string Done = "Done";
     }
 }

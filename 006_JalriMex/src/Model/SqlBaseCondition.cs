@@ -1,4 +1,4 @@
-namespace JalriMex.Model
+namespace JalriMex.LabelBuild.Model
 {
     public class SqlBaseCondition
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace JalriMex.Utility
+namespace JalriMex.LabelBuild.Utility
 {
     /// <summary>
     /// URL生成实体
@@ -71,5 +71,48 @@ namespace JalriMex.Utility
         /// 进销存大小标打印页面模糊查询：getImportQuery
         /// </summary>
         public static readonly string ExternalService_GetImportQuery = "/ExternalService/GetImportQuery";
+
+        // POP_ members are paths on the POP domain (DoPost3).
+        public static readonly string EpdTemplateService_GetEslEpdColor = "/EpdTemplateService/GetEslEpdColor";
+        public static readonly string EpdTemplateService_GetEslEpdSize = "/EpdTemplateService/GetEslEpdSize";
+        public static readonly string ExternalService_CustomQuery = "/ExternalService/CustomQuery";
+        public static readonly string ExternalService_GeneralWebProcQuery = "/ExternalService/GeneralWebProcQuery";
+        public static readonly string LabelService_AddLabelPrintCount = "/LabelService/AddLabelPrintCount";
+        public static readonly string LabelService_AddLabelSq = "/LabelService/AddLabelSq";
+        public static readonly string Manager_IsPlatform = "/Manager/IsPlatform";
+        public static readonly string POP_AccountService_AuthLogin = "/AccountService/AuthLogin";
+        public static readonly string POP_AccountService_GetUserData = "/AccountService/GetUserData";
+        public static readonly string POP_AccountService_Login = "/AccountService/Login";
+        public static readonly string POP_AccountService_Register = "/AccountService/Register";
+        public static readonly string POP_AccountService_Reset = "/AccountService/Reset";
+        public static readonly string POP_AccountService_SaveModuleComponent = "/AccountService/SaveModuleComponent";
+        public static readonly string POP_PosterService_Upload = "/PosterService/Upload";
+        public static readonly string POP_ResourceService_BatchImport = "/ResourceService/BatchImport";
+        public static readonly string POP_ResourceService_GetNlastData = "/ResourceService/GetNlastData";
+        public static readonly string POP_ResourceService_MediaAdd = "/ResourceService/MediaAdd";
+        public static readonly string POP_ResourceService_MediaDelete = "/ResourceService/MediaDelete";
+        public static readonly string POP_ResourceService_MediaUpdate = "/ResourceService/MediaUpdate";
+        public static readonly string POP_SystemService_GetSystemtime = "/SystemService/GetSystemtime";
+        public static readonly string POP_SystemService_GetUniqueID = "/SystemService/GetUniqueID";
+        public static readonly string POP_TemplateService_BatchSave = "/TemplateService/BatchSave";
+        public static readonly string POP_TemplateService_Delete = "/TemplateService/Delete";
+        public static readonly string POP_TemplateService_GetNlastData = "/TemplateService/GetNlastData";
+        public static readonly string POP_TemplateService_GetTemplateUseFLTree = "/TemplateService/GetTemplateUseFLTree";
+        public static readonly string POP_TemplateUseflService_ChangeState = "/TemplateUseflService/ChangeState";
+        public static readonly string POP_TemplateUseflService_Delete = "/TemplateUseflService/Delete";
+        public static readonly string POP_TemplateUseflService_GetList = "/TemplateUseflService/GetList";
+        public static readonly string POP_TemplateUseflService_Save = "/TemplateUseflService/Save";
+        public static readonly string POP_TemplateUseflService_SetSort = "/TemplateUseflService/SetSort";
+        public static readonly string POP_UtilityService_CaptchaCode = "/UtilityService/CaptchaCode";
+        public static readonly string POP_UtilityService_SendSms = "/UtilityService/SendSms";
+        public static readonly string PromoteService_UpdateZkmPrintCount = "/PromoteService/UpdateZkmPrintCount";
+        public static readonly string SystemService_GetCurrencyDigit = "/SystemService/GetCurrencyDigit";
+        public static readonly string SystemService_GetFlagList = "/SystemService/GetFlagList";
+        public static readonly string SystemService_GetPosLszd = "/SystemService/GetPosLszd";
+        public static readonly string SystemService_GetShopParam = "/SystemService/GetShopParam";
+        public static readonly string SystemService_LszdRegister = "/SystemService/LszdRegister";
+        public static readonly string TemplateService_GetDefault = "/TemplateService/GetDefault";
+        public static readonly string TemplateService_GetEslType = "/TemplateService/GetEslType";
+        public static readonly string TemplateService_SetDefault = "/TemplateService/SetDefault";
     }
 }

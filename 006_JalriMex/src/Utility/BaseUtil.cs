@@ -1,7 +1,11 @@
-namespace JalriMex.Utility
+namespace JalriMex.LabelBuild.Utility
 {
     public class BaseUtil
     {
-        protected static IniUtil ini = new IniUtil("");
+        public static IniUtil ini = new IniUtil("");
+        /// <summary>
+        /// The interface language's web code (LangMap), handed to the translator.
+        /// </summary>
+        public static string GetLangStr => LangUtil.Lang.ToWebLang();
     }
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace JalriMex.Utility
+namespace JalriMex.LabelBuild.Utility
 {
     /// <summary>
     /// Signs parameters as "k1=v1&amp;k2=v2&amp;key=secret" in sorted key order and returns the MD5

@@ -13,6 +13,8 @@ namespace JalriMex.UI
         {
             var builder = new ContainerBuilder();
             builder.RegisterAssemblyTypes(Assembly.GetExecutingAssembly()).Where(t => t.Name.StartsWith("Frm") || t.Name.EndsWith("BLL") || t.Name.EndsWith("DAL")).AsImplementedInterfaces().AsSelf().PropertiesAutowired();
+            // MiddleDAL is an IBaseDAL too: the main database's DAL is registered last, so it wins.
+            builder.RegisterType<DAL.BaseDAL>().As<IDAL.IBaseDAL>();
             _container = builder.Build();
         }
 

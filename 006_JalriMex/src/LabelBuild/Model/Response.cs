@@ -108,6 +108,19 @@ namespace JalriMex.LabelBuild.Model
             }
         }
 
+        /// <summary>
+        /// The parameters as Dapper's, output directions included.
+        /// </summary>
+        public Dapper.DynamicParameters ToDynamicParameters(string sql)
+        {
+            var dp = new Dapper.DynamicParameters();
+            foreach (var p in parameters.Values)
+            {
+                dp.Add(p.Name, p.Value, p.DbType, p.ParameterDirection, p.Size, p.Precision, p.Scale);
+            }
+            return dp;
+        }
+
         public Dictionary<string, ParamInfo> GetParameters()
         {
             // This is the live dictionary, not a copy, so changes made by callers affect this

@@ -33,5 +33,18 @@ namespace JalriMex.LabelBuild.Utility
             }
             return newDic;
         }
+
+        /// <summary>
+        /// Hashtable as a dictionary with string keys (Dapper parameters).
+        /// </summary>
+        public static Dictionary<string, object> ToDictionary(this System.Collections.Hashtable ht)
+        {
+            var dic = new Dictionary<string, object>();
+            foreach (System.Collections.DictionaryEntry item in ht)
+            {
+                dic[item.Key.ToString()] = item.Value;
+            }
+            return dic;
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using ZipFile = Ionic.Zip.ZipFile;
 
 namespace JalriMex.LabelBuild.Utility
 {
@@ -60,7 +61,7 @@ namespace JalriMex.LabelBuild.Utility
                 }
                 // The archive is read as gb2312, a subset of GBK, to match the names written by
                 // ExeComp.
-                using (ZipFile zip = ZipFile.Read(From,Encoding.GetEncoding("gb2312")))
+                using (ZipFile zip = ZipFile.Read(From, new ReadOptions { Encoding = Encoding.GetEncoding("gb2312") }))
                 {
                     foreach (ZipEntry entry in zip)
                     {

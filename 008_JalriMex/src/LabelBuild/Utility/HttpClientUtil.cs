@@ -3,6 +3,7 @@ using System.Net.Http;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Threading.Tasks;
 using System.IO;
 using System.IO.Compression;
 using System.ComponentModel;
@@ -31,7 +32,7 @@ namespace JalriMex.LabelBuild.Utility
             AddDefaultHeader("User-Agent", "Mozilla/5.0 (X11; Linux x86_64; rv:60.0) Gecko/20100101 Firefox/60.0");
             AddDefaultHeader("Upgrade-Insecure-Requests", "1");
             AddDefaultHeader("Accept-Encoding", "gzip");
-            string lang = LangUtil.Lang == Enums.MultiLang.en_us ? "English" : "";
+            string lang = LangUtil.Lang == Model.Enums.MultiLang.en_us ? "English" : "";
             AddDefaultHeader("language", lang);
             AddDefaultHeader("cyclientLang", lang);
             string mac = ini.GetValue(Global.Remember, "MAC");
@@ -100,31 +101,31 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        public string GetAsync(string url)
+        public async Task<string> GetAsync(string url)
         {
             if (string.IsNullOrEmpty(url))
             {
                 throw new ArgumentNullException("url");
             }
-            var response = client.GetAsync(url).Result;
+            var response = await client.GetAsync(url);
             response.EnsureSuccessStatusCode();
             if (response.IsSuccessStatusCode)
             {
                 if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                 {
-                    using (Stream stream1 = response.Content.ReadAsStreamAsync().Result)
+                    using (Stream stream1 = await response.Content.ReadAsStreamAsync())
                     {
                         using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
                         {
                             using (StreamReader reader = new StreamReader(stream2))
                             {
-                                return reader.ReadToEndAsync().Result;
+                                return await reader.ReadToEndAsync();
                             }
                         }
                     }
                 }
             }
-            return response.Content.ReadAsStringAsync().Result;
+            return await response.Content.ReadAsStringAsync();
         }
         /// <summary>
         /// 异步Post
@@ -132,7 +133,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="url"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        public string PostAsync(string url, string parameters)
+        public async Task<string> PostAsync(string url, string parameters)
         {
             try
             {
@@ -143,25 +144,25 @@ namespace JalriMex.LabelBuild.Utility
 
                 var content = new StringContent(parameters, Encoding.UTF8, "application/x-www-form-urlencoded");
 
-                var response = client.PostAsync(url, content).Result;
+                var response = await client.PostAsync(url, content);
                 response.EnsureSuccessStatusCode();
                 if (response.IsSuccessStatusCode)
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = response.Content.ReadAsStreamAsync().Result)
+                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
                         {
                             using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
                             {
                                 using (StreamReader reader = new StreamReader(stream2))
                                 {
-                                    return reader.ReadToEndAsync().Result;
+                                    return await reader.ReadToEndAsync();
                                 }
                             }
                         }
                     }
                 }
-                return response.Content.ReadAsStringAsync().Result;
+                return await response.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {
@@ -175,7 +176,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="url"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        public string PutAsync(string url, string parameters)
+        public async Task<string> PutAsync(string url, string parameters)
         {
             try
             {
@@ -190,25 +191,25 @@ namespace JalriMex.LabelBuild.Utility
 
                 var content = new StringContent(parameters, Encoding.UTF8, "application/json");
 
-                var response = client.PutAsync(url, content).Result;
+                var response = await client.PutAsync(url, content);
                 response.EnsureSuccessStatusCode();
                 if (response.IsSuccessStatusCode)
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = response.Content.ReadAsStreamAsync().Result)
+                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
                         {
                             using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
                             {
                                 using (StreamReader reader = new StreamReader(stream2))
                                 {
-                                    return reader.ReadToEndAsync().Result;
+                                    return await reader.ReadToEndAsync();
                                 }
                             }
                         }
                     }
                 }
-                return response.Content.ReadAsStringAsync().Result;
+                return await response.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {
@@ -221,7 +222,7 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        public string DeleteAsync(string url)
+        public async Task<string> DeleteAsync(string url)
         {
             try
             {
@@ -230,25 +231,25 @@ namespace JalriMex.LabelBuild.Utility
                     throw new ArgumentNullException("url");
                 }
 
-                var response = client.DeleteAsync(url).Result;
+                var response = await client.DeleteAsync(url);
                 response.EnsureSuccessStatusCode();
                 if (response.IsSuccessStatusCode)
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = response.Content.ReadAsStreamAsync().Result)
+                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
                         {
                             using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
                             {
                                 using (StreamReader reader = new StreamReader(stream2))
                                 {
-                                    return reader.ReadToEndAsync().Result;
+                                    return await reader.ReadToEndAsync();
                                 }
                             }
                         }
                     }
                 }
-                return response.Content.ReadAsStringAsync().Result;
+                return await response.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {
@@ -263,7 +264,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="parameters"></param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public string PostUploadAsync(string url, Dictionary<string, string> parameters, string fileName)
+        public async Task<string> PostUploadAsync(string url, Dictionary<string, string> parameters, string fileName)
         {
             try
             {
@@ -277,25 +278,25 @@ namespace JalriMex.LabelBuild.Utility
                     string file = Path.GetFileName(fileName);
                     content.Add(new ByteArrayContent(File.ReadAllBytes(fileName)), fileContentName, Uri.EscapeDataString(file));
 
-                    var response = client.PostAsync(url, content).Result;
+                    var response = await client.PostAsync(url, content);
                     response.EnsureSuccessStatusCode();
                     if (response.IsSuccessStatusCode)
                     {
                         if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                         {
-                            using (Stream stream1 = response.Content.ReadAsStreamAsync().Result)
+                            using (Stream stream1 = await response.Content.ReadAsStreamAsync())
                             {
                                 using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
                                 {
                                     using (StreamReader reader = new StreamReader(stream2))
                                     {
-                                        return reader.ReadToEndAsync().Result;
+                                        return await reader.ReadToEndAsync();
                                     }
                                 }
                             }
                         }
                     }
-                    return response.Content.ReadAsStringAsync().Result;
+                    return await response.Content.ReadAsStringAsync();
                 }
             }
             catch (Exception ex)
@@ -309,7 +310,7 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        public System.IO.Stream GetStreamAsync(string url)
+        public async Task<System.IO.Stream> GetStreamAsync(string url)
         {
             try
             {
@@ -318,7 +319,7 @@ namespace JalriMex.LabelBuild.Utility
                     throw new ArgumentNullException("url");
                 }
 
-                return client.GetStreamAsync(url).Result;
+                return await client.GetStreamAsync(url);
             }
             catch (Exception ex)
             {
@@ -332,7 +333,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="url"></param>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public bool DownloadFileWithResumeAsync(string url, string fileName, BackgroundWorker bw = null)
+        public async Task<bool> DownloadAsync(string url, string fileName, BackgroundWorker bw = null)
         {
             try
             {
@@ -343,19 +344,19 @@ namespace JalriMex.LabelBuild.Utility
                 }
                 client.DefaultRequestHeaders.Range = new System.Net.Http.Headers.RangeHeaderValue(startPosition, null);
                 //将第一个参数id赋值为上次下载的起始位置
-                var response = client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).Result;
+                var response = await client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
                 //获取此文件的总大小
                 long? contentLength = response.Content.Headers.ContentLength;
                 using (var fs = new FileStream(fileName, FileMode.Append, FileAccess.Write))
                 {
-                    using (var downStream = response.Content.ReadAsStreamAsync().Result)
+                    using (var downStream = await response.Content.ReadAsStreamAsync())
                     {
                         byte[] buff = new byte[8192];
                         int bytesSize;
                         long curPosition = startPosition;
-                        while ((bytesSize = downStream.ReadAsync(buff, 0, buff.Length).Result) > 0)
+                        while ((bytesSize = await downStream.ReadAsync(buff, 0, buff.Length)) > 0)
                         {
-                            fs.WriteAsync(buff, 0, bytesSize).Wait();
+                            await fs.WriteAsync(buff, 0, bytesSize);
                             curPosition += bytesSize;
                             if (contentLength != null)
                             {

@@ -1,4 +1,5 @@
 using JalriMex.LabelBuild.Model;
+using JalriMex.Model;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,7 +21,7 @@ namespace JalriMex.LabelBuild.Utility
         /// 多语言
         /// </summary>
         public static MultiLang multiLang = new MultiLang();
-        private static Enums.MultiLang _Lang = 0;
+        private static Model.Enums.MultiLang _Lang = 0;
         /// <summary>
         /// 翻译器
         /// </summary>
@@ -34,9 +35,9 @@ namespace JalriMex.LabelBuild.Utility
             }
             switch (Lang)
             {
-                case Enums.MultiLang.zh_cn:
+                case Model.Enums.MultiLang.zh_cn:
                     return value;
-                case Enums.MultiLang.en_us:
+                case Model.Enums.MultiLang.en_us:
                     Task.Run(() =>
                     {
                         if (VerifyUtil.HasChinese(value) && !multiLang.langs.Exists(t => t.key.Replace("\r\n", "").Trim() == value.Replace("\r\n", "").Trim()))
@@ -126,7 +127,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <summary>
         /// 语言
         /// </summary>
-        public static Enums.MultiLang Lang
+        public static Model.Enums.MultiLang Lang
         {
             get
             {
@@ -138,7 +139,7 @@ namespace JalriMex.LabelBuild.Utility
                         lang = ConfigurationManager.AppSettings["Lang"] ?? "zh_cn";
                         ini.SetValue(Global.Remember, "LANG", lang);
                     }
-                    Enum.TryParse<Enums.MultiLang>(lang, out _Lang);
+                    Enum.TryParse<Model.Enums.MultiLang>(lang, out _Lang);
                 }
                 return _Lang;
             }

@@ -5,7 +5,7 @@ namespace JalriMex.LabelBuild.Model
     /// <summary>
     /// 模式配置类
     /// </summary>
-    public class Enums
+    namespace Enums
     {
         /// <summary>
         /// 标签类型
@@ -49,6 +49,14 @@ namespace JalriMex.LabelBuild.Model
             Border = 14,
             [System.ComponentModel.Description("门店信息")]
             StoreInfo = 15,
+            /// <summary>
+            /// Old-format horizontal line (Ts_LabelFormatBLL import).
+            /// </summary>
+            Hline = 16,
+            /// <summary>
+            /// Plain-paper label kind, compared with Ts_LabelFormat.LabelType.
+            /// </summary>
+            Paper = 17,
         }
         /// <summary>
         /// 多语言
@@ -58,12 +66,23 @@ namespace JalriMex.LabelBuild.Model
             /// 简体中文
             /// </summary>
             [System.ComponentModel.Description("简体中文")]
+            [LangMap("zh-cn", "zh")]
             zh_cn = 1,
             /// <summary>
             /// 英文
             /// </summary>
             [System.ComponentModel.Description("English")]
+            [LangMap("en-us", "en")]
             en_us = 3,
+            [System.ComponentModel.Description("Español")]
+            [LangMap("es-es", "spa")]
+            es_es = 4,
+            [System.ComponentModel.Description("Português")]
+            [LangMap("pt-pt", "pt")]
+            pt_pt = 5,
+            [System.ComponentModel.Description("Русский")]
+            [LangMap("ru-ru", "ru")]
+            ru_ru = 6,
         }
         /// <summary> 
         /// 模式(皮肤色) 蓝色 绿色
@@ -91,6 +110,10 @@ namespace JalriMex.LabelBuild.Model
         [Flags]
         public enum PNAME
         {
+            /// <summary>
+            /// No special platform name.
+            /// </summary>
+            TXT = 0,
             /// <summary>
             /// selrania
             /// </summary>
@@ -143,6 +166,18 @@ namespace JalriMex.LabelBuild.Model
             /// </summary>
             [System.ComponentModel.Description("melrovik®标签工具")]
             CHST = 64,
+            /// <summary>
+            /// Every edition.
+            /// </summary>
+            ALL = ESL | LBL | CYVIBEX | POP | CYPOP | SHPOP | CHST,
+            /// <summary>
+            /// A field left at None carries no edition restriction, so it equals ALL.
+            /// </summary>
+            None = ALL,
+            /// <summary>
+            /// Not yet detected (PUtil.TYPE).
+            /// </summary>
+            NONE = 0,
         }
         /// <summary>
         /// 软件标签种类
@@ -223,6 +258,7 @@ namespace JalriMex.LabelBuild.Model
             /// by value must not assume a dense range.
             /// </summary>
             Default = 0,
+            NONE = Default,
             EAN_13 = 2,
             CODE_128 = 3,
             CODE_39 = 4,
@@ -258,6 +294,31 @@ namespace JalriMex.LabelBuild.Model
             /// 崩溃
             /// </summary>
             Drump = 5
+        }
+        /// <summary>
+        /// 价格模式, stored in Ts_LabelFormat.Mode
+        /// </summary>
+        public enum PMODE
+        {
+            List = 0,
+            Preferential = 1,
+            Member = 2,
+        }
+        /// <summary>
+        /// 价签屏幕类型
+        /// </summary>
+        public enum ESLTYPE
+        {
+            LCD = 1,
+            EPD = 2,
+        }
+        /// <summary>
+        /// 条码字段格式, stored in Ts_LabelAttribute.Format
+        /// </summary>
+        public enum FORMAT
+        {
+            Text = 1,
+            Barcode = 2,
         }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using static JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Model.Enums;
 
 namespace JalriMex.LabelBuild.Model
 {                  

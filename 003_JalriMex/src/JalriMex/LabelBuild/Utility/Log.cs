@@ -1,5 +1,5 @@
 using System;
-using CsharpLog4Net;
+using log4net;
 
 namespace JalriMex.LabelBuild.Utility
 {
@@ -29,6 +29,13 @@ namespace JalriMex.LabelBuild.Utility
         public static void Error(Object message)
         {
             _ILOG.Error(message);
+        }
+        /// <summary>
+        /// The message with the place (class or method) it comes from.
+        /// </summary>
+        public static void Error(Object message, string source)
+        {
+            _ILOG.Error($"[{source}] {message}");
         }
     }
 }

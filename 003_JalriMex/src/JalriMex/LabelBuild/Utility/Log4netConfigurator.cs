@@ -1,6 +1,6 @@
 using System.IO;
 using System.Text;
-using CsharpLog4Net.Config;
+using log4net.Config;
 
 namespace JalriMex.LabelBuild.Utility
 {
@@ -36,8 +36,8 @@ namespace JalriMex.LabelBuild.Utility
                                                 <param name='RollingStyle' value='Composite'/>
                                                 <param name='StaticLogFileName' value='false'/>
                                                 <param name='DatePattern' value='&quot;&quot;yyyy-MM-dd&quot;.txt&quot;'/>
-                                                <param name='lockingModel' type='CsharpLog4Net.Appender.FileAppender+MinimalLock'/>
-                                                <layout type='CsharpLog4Net.Layout.PatternLayout'>
+                                                <param name='lockingModel' type='log4net.Appender.FileAppender+MinimalLock'/>
+                                                <layout type='log4net.Layout.PatternLayout'>
                                                     <param name='ConversionPattern' value='%d{yyyy-MM-dd HH:mm:ss fff}  %m%n'/>
                                                 </layout>
                                             </appender>

@@ -5,7 +5,7 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using JalriMex.LabelBuild.Model;
-using static JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Model.Enums;
 
 // ReSharper disable once CheckNamespace
 namespace JalriMex.LabelBuild.Utility

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace JalriMex.LabelBuild.Model
+{
+    /// <summary>
+    /// 语言映射: the web language code (template Language, lang_ext) and the Baidu translation code
+    /// of a MultiLang member.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class LangMapAttribute : Attribute
+    {
+        public LangMapAttribute(string webLang, string baidu)
+        {
+            WebLang = webLang;
+            Baidu = baidu;
+        }
+        public string WebLang { get; }
+        public string Baidu { get; }
+    }
+
+    /// <summary>
+    /// POP 登录信息
+    /// </summary>
+    public static class LoginInfo_POP
+    {
+        public static string id_masteruser { get; set; }
+        public static int accType { get; set; }
+    }
+
+    /// <summary>
+    /// 币种及小数位
+    /// </summary>
+    [Serializable]
+    public class CurrencyDigitModel
+    {
+        public string code { get; set; }
+        public string name { get; set; }
+    }
+
+    /// <summary>
+    /// 供应商
+    /// </summary>
+    [Serializable]
+    [Table("tb_gys")]
+    public class Tb_Gys
+    {
+        [Property(true)]
+        public string id { get; set; }
+        public string bm { get; set; }
+        public string mc { get; set; }
+        public int flag_delete { get; set; }
+        public long nlast { get; set; }
+    }
+
+    /// <summary>
+    /// 价签屏幕尺寸/颜色
+    /// </summary>
+    [Serializable]
+    public class Tb_Esl_Type_Epd
+    {
+        public string size { get; set; }
+        public string mc { get; set; }
+        public int width { get; set; }
+        public int height { get; set; }
+        public string color { get; set; }
+    }
+
+    /// <summary>
+    /// 行业等标志列表项
+    /// </summary>
+    [Serializable]
+    public class Ts_Flag
+    {
+        public string listdata { get; set; }
+        public string listdisplay { get; set; }
+    }
+
+    /// <summary>
+    /// POP 模板主题 (two levels: id_father "0" is a top theme); the link columns hold their texts.
+    /// </summary>
+    [Serializable]
+    public class Tb_Usefl
+    {
+        [Property(Name = "", Width = 30)]
+        public Image fold { get; set; }
+        [Property(IsPrimaryKey = true, Visible = false)]
+        public string id { get; set; }
+        [Property(Visible = false)]
+        public string id_father { get; set; }
+        [Property(Visible = false)]
+        public string code { get; set; }
+        [Property(Name = "主题名称", Width = 260)]
+        public string mc { get; set; }
+        [Property(Visible = false)]
+        public string pname { get; set; }
+        [Property(Name = "模板数", Width = 80)]
+        public int cnt_template { get; set; }
+        [Property(Name = "状态", Width = 80)]
+        public string mc_stop { get; set; }
+        [Property(Name = "", Width = 110)]
+        public string add { get; set; }
+        [Property(Name = "", Width = 50)]
+        public string edit { get; set; } = "编辑";
+        [Property(Name = "", Width = 50)]
+        public string stop { get; set; }
+        [Property(Name = "", Width = 50)]
+        public string delete { get; set; } = "删除";
+        [Property(Name = "", Width = 50)]
+        public string sort_top { get; set; } = "置顶";
+        [Property(Name = "", Width = 50)]
+        public string sort_up { get; set; } = "上移";
+        [Property(Name = "", Width = 50)]
+        public string sort_dn { get; set; } = "下移";
+        [Property(Name = "", Width = 50)]
+        public string sort_bottom { get; set; } = "置底";
+        [Property(Visible = false)]
+        public int sort_id { get; set; }
+        [Property(Visible = false)]
+        public int flag_stop { get; set; }
+        [Property(Visible = false)]
+        public int flag_delete { get; set; }
+        [Property(Visible = false)]
+        public bool child { get; set; }
+        [Property(Visible = false)]
+        public bool unfold { get; set; }
+    }
+}
