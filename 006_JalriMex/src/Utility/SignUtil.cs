@@ -60,5 +60,18 @@ namespace JalriMex.LabelBuild.Utility
             return hexValue.ToString();
         }
 
+        /// <summary>
+        /// 请求参数签名, leaving out the parameters named in ignore (comma separated).
+        /// </summary>
+        public static string SignRequest(IDictionary<string, string> parameters, string secret, string ignore)
+        {
+            var kept = new Dictionary<string, string>(parameters);
+            foreach (var name in (ignore ?? "").Split(','))
+            {
+                kept.Remove(name.Trim());
+            }
+            return SignRequest(kept, secret);
+        }
+
     }
 }

@@ -30,6 +30,53 @@ namespace JalriMex.LabelBuild.Model
     }
 
     /// <summary>
+    /// ExternalService/GetUserInfo 的账号 (CYVIBEX, SHPOP)
+    /// </summary>
+    [Serializable]
+    public class Account2
+    {
+        public string id_cyuser { get; set; }
+        public string id_gsjg { get; set; }
+        public string id_masteruser { get; set; }
+        public string id_user { get; set; }
+        public string mc_user { get; set; }
+        public List<ShopList> shopList { get; set; }
+    }
+
+    [Serializable]
+    public class ShopList
+    {
+        public string id { get; set; }
+        public string bm { get; set; }
+        public string mc { get; set; }
+    }
+
+    /// <summary>
+    /// ResourceService/BatchImport 的结果
+    /// </summary>
+    public class ResourceImportResultModel
+    {
+        public int fail_count { get; set; }
+        public List<string> fail_message { get; set; } = new List<string>();
+    }
+
+    /// <summary>
+    /// 网络图片搜索结果 (image.baidu.com acjson)
+    /// </summary>
+    public class BaiduImage
+    {
+        public int displayNum { get; set; }
+        public List<BaiduImageItem> data { get; set; }
+    }
+
+    public class BaiduImageItem
+    {
+        public string thumbURL { get; set; }
+        public int width { get; set; }
+        public int height { get; set; }
+    }
+
+    /// <summary>
     /// 币种及小数位
     /// </summary>
     [Serializable]

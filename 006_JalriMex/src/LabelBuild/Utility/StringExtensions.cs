@@ -157,6 +157,23 @@ namespace JalriMex.LabelBuild.Utility
         }
 
         /// <summary>
+        /// 是否数字
+        /// </summary>
+        public static bool IsNumeric(this string value)
+        {
+            return decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out _);
+        }
+
+        /// <summary>
+        /// 转整数 (the whole part; 0 when the text is no number)
+        /// </summary>
+        public static int ToInt(this string value)
+        {
+            decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal d);
+            return (int)d;
+        }
+
+        /// <summary>
         /// 字符串格式化
         /// </summary>
         /// <param name="value"></param>

@@ -56,6 +56,12 @@ namespace JalriMex.LabelBuild.Model
         public int video_type { get; set; }
         public decimal je_buy { get; set; }
         public string id_copy { get; set; }
+        public string esl_size { get; set; }
+        public int? esl_color { get; set; }
+        public int flag_default { get; set; }
+        public int flag_base_model { get; set; }
+        public string bm { get; set; }
+        public string flag_industry { get; set; }
     }
 
     /// <summary>
@@ -98,6 +104,13 @@ namespace JalriMex.LabelBuild.Model
         public string nlast { get; set; }
         public string info_template { get; set; }
         public string language { get; set; }
+        public string esl_color { get; set; }
+        public string esl_size { get; set; }
+        public int flag_base_model { get; set; }
+        public int flag_default { get; set; }
+        public string bm { get; set; }
+        public string id_copy { get; set; }
+        public string flag_industry { get; set; }
         public string id_father { get; set; }
         public string size_template { get; set; }
         public string id_user { get; set; }

@@ -113,6 +113,22 @@ namespace JalriMex.LabelBuild.Model
         /// </summary>
         public int FlagDefault { get; set; }
         /// <summary>
+        /// FlagDefault under the name of the ESL template columns
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int Flag_Default { get => FlagDefault; set => FlagDefault = value; }
+        /// <summary>
+        /// 价签尺寸、颜色
+        /// </summary>
+        public string EslSize { get; set; }
+        public int? EslColor { get; set; }
+        /// <summary>
+        /// 基础模板、复制来源、行业
+        /// </summary>
+        public int Flag_Base_Model { get; set; }
+        public string Id_Copy { get; set; }
+        public string Flag_Industry { get; set; }
+        /// <summary>
         /// 背景色
         /// </summary>
         public Color BackColor { get; set; }

@@ -126,6 +126,15 @@ namespace JalriMex.LabelBuild.Model
         /// </summary>
         public bool NotPromoteHide { get; set; }
         /// <summary>
+        /// 显示方式 (empty in older designs: NotPromoteHide gives 1, else 0)
+        /// </summary>
+        public int? ShowType { get; set; }
+        /// <summary>
+        /// 数字语言、字号自适应
+        /// </summary>
+        public string DigitLang { get; set; }
+        public bool AdaptFontSize { get; set; }
+        /// <summary>
         /// true 资源视频 false视频验证信息
         /// </summary>
         public bool VideoType { get; set; }
