@@ -133,6 +133,10 @@ namespace JalriMex.LabelBuild.Model
         public int PageIndex { get; set; }
         public int PageSize { get; set; }
         public int PageCount { get; set; }
+        /// <summary>
+        /// 总数 as the server sends it
+        /// </summary>
+        public long TotalCount { get; set; }
     }
 
     /// <summary>

@@ -77,6 +77,52 @@ namespace JalriMex.LabelBuild.Model
     }
 
     /// <summary>
+    /// 存储过程查询结果: rList.List1 is the first result set
+    /// </summary>
+    public class RData<T>
+    {
+        public RDataList<T> rList { get; set; }
+    }
+
+    public class RDataList<T>
+    {
+        public List<T> List1 { get; set; }
+    }
+
+    /// <summary>
+    /// 标签申请单 head and lines (CYVIBEX LabelService/AddLabelSq)
+    /// </summary>
+    public class Label_Request_Head_Data
+    {
+        public string id { get; set; }
+        public string id_masteruser { get; set; }
+        public string dh { get; set; }
+        public string bz { get; set; }
+        public int flag_delete { get; set; }
+        public string id_create { get; set; }
+        public string id_edit { get; set; }
+        public string id_jbr { get; set; }
+        public string id_shop { get; set; }
+        public int print_count { get; set; }
+        public DateTime rq { get; set; }
+        public DateTime rq_create { get; set; }
+        public DateTime? rq_edit { get; set; }
+    }
+
+    public class Label_Request_Body_Data
+    {
+        public string id { get; set; }
+        public string id_masteruser { get; set; }
+        public string bz { get; set; }
+        public string id_bill { get; set; }
+        public int sort_id { get; set; }
+        public string id_kcsp { get; set; }
+        public string id_sp { get; set; }
+        public string id_shopsp { get; set; }
+        public DateTime rq_create { get; set; }
+    }
+
+    /// <summary>
     /// 币种及小数位
     /// </summary>
     [Serializable]

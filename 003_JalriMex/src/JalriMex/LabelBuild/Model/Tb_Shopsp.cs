@@ -268,6 +268,42 @@ namespace JalriMex.LabelBuild.Model
             Name = "预留字段5_文本", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL, LType = Enums.LTYPE.Field)]
         public string notes5 { get; set; }
 
+        [Property(Name = "币种符号", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string currency_symbol { get; set; }
+
+        [Property(Name = "配料表", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string ingredients { get; set; }
+
+        [Property(Name = "储存条件", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string storage { get; set; }
+
+        [Property(Name = "供应商", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string sup { get; set; }
+
+        [Property(Name = "供应商地址", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string sup_addr { get; set; }
+
+        [Property(Name = "供应商电话", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string sup_tel { get; set; }
+
+        [Property(Name = "生产商", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string mfr { get; set; }
+
+        [Property(Name = "生产商地址", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string mfr_addr { get; set; }
+
+        [Property(Name = "生产商电话", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string mfr_tel { get; set; }
+
+        [Property(Name = "生产日期", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string prod_date { get; set; }
+
+        [Property(Name = "食用方法", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string eat_way { get; set; }
+
+        [Property(Name = "货架位置码", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL)]
+        public string shelf_code { get; set; }
+
         [Property(false, false, DbIgnore.No, "", 0,
             DataGridViewContentAlignment.MiddleLeft, false, true, false, Enums.PTYPE.None, Enums.LTYPE.Field,
             Name = "预留字段6_文本", Width = 100, ReadOnly = true, PType = Enums.PTYPE.ESL, LType = Enums.LTYPE.Field)]

@@ -9,7 +9,7 @@ namespace JalriMex.LabelBuild.Utility
         /// rounds to that many places. A negative lenght is clamped after the zero check, so it
         /// gives an empty pattern and the value is not rounded.
         /// </summary>
-        public static decimal Digit(this decimal value, int lenght)
+        public static decimal Digit(this decimal value, int lenght = 0)
         {
             if (lenght == 0)
             {
@@ -28,7 +28,7 @@ namespace JalriMex.LabelBuild.Utility
             return Convert.ToDecimal(value.ToString(pattern));
         }
 
-        public static decimal? Digit(this decimal? value, int lenght)
+        public static decimal? Digit(this decimal? value, int lenght = 0)
         {
             if (value.HasValue)
             {
