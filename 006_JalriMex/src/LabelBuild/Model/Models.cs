@@ -123,6 +123,66 @@ namespace JalriMex.LabelBuild.Model
     }
 
     /// <summary>
+    /// 资源 (table tb_resource); nlast comes from the server as a base64 rowversion (LongConverter)
+    /// </summary>
+    [Serializable]
+    [Table("tb_resource")]
+    public class Tb_Resource
+    {
+        [Property(true)]
+        public string id { get; set; }
+        public string mc { get; set; }
+        public string file_size_mb_unit { get; set; }
+        public string size_resource { get; set; }
+        public string from_resource { get; set; }
+        public DateTime rq_create { get; set; }
+        public string resource_path { get; set; }
+        public string resource_type { get; set; }
+        public string file_md5 { get; set; }
+        public decimal file_size { get; set; }
+        public int res_type { get; set; }
+        public DateTime? rq_edit { get; set; }
+        public long nlast { get; set; }
+        public int flag_delete { get; set; }
+    }
+
+    /// <summary>
+    /// 待下载的资源
+    /// </summary>
+    [Serializable]
+    [Table("tb_resource_download")]
+    public class Tb_ResourceDownload : Tb_Resource
+    {
+        public string id_masteruser { get; set; }
+    }
+
+    /// <summary>
+    /// 界面词条及译文 (LangService)
+    /// </summary>
+    public class Ts_I18nterm
+    {
+        public string zh { get; set; }
+        public string translate { get; set; }
+        public string lang_ext { get; set; }
+    }
+
+    public class Ts_I18nterm_Query : Ts_I18nterm
+    {
+        public long nlast_long { get; set; }
+    }
+
+    /// <summary>
+    /// 语言表的一行 (key 中文, value 译文)
+    /// </summary>
+    public class LangModel
+    {
+        [Property(Name = "key")]
+        public string key { get; set; }
+        [Property(Name = "value")]
+        public string value { get; set; }
+    }
+
+    /// <summary>
     /// 币种及小数位
     /// </summary>
     [Serializable]

@@ -11,6 +11,8 @@ namespace JalriMex.LabelBuild.Utility
         /// <summary>
         /// 深拷贝 of a [Serializable] model or list.
         /// </summary>
+        public static System.Data.DataTable ToDataTable<T>(this System.Collections.Generic.IEnumerable<T> list) => ReflectUtil.ToDataTable(list);
+
         public static T CloneModel<T>(this T model)
         {
             if (model == null) return default(T);

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace JalriMex.LabelBuild.Utility
 {
-    public class VerifyUtil
+    public static class VerifyUtil
     {
         /// <summary>
         /// 验证string是否为数字类型
@@ -42,7 +42,7 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static bool HasChinese(string str)
+        public static bool HasChinese(this string str)
         {
             // Only the CJK Unified Ideographs range U+4E00 to U+9FA5 is checked; Chinese
             // punctuation does not count.

@@ -181,6 +181,11 @@ namespace JalriMex.LabelBuild.Utility
             return dt;
         }
 
+        /// <summary>
+        /// The rows of an Excel sheet: GetData's display-name dictionaries.
+        /// </summary>
+        public static List<Dictionary<string, object>> GetExcel<T>(List<T> list) => GetData(list);
+
         public static List<Dictionary<string, object>> GetData<T>(List<T> list)
         {
             var pItems = GetModelAttribute<T>();
