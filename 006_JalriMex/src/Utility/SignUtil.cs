@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace JalriMex.Utility
+namespace JalriMex.LabelBuild.Utility
 {
     /// <summary>
     /// Signs parameters as "k1=v1&amp;k2=v2&amp;key=secret" in sorted key order and returns the MD5
@@ -58,6 +58,19 @@ namespace JalriMex.Utility
             }
 
             return hexValue.ToString();
+        }
+
+        /// <summary>
+        /// 请求参数签名, leaving out the parameters named in ignore (comma separated).
+        /// </summary>
+        public static string SignRequest(IDictionary<string, string> parameters, string secret, string ignore)
+        {
+            var kept = new Dictionary<string, string>(parameters);
+            foreach (var name in (ignore ?? "").Split(','))
+            {
+                kept.Remove(name.Trim());
+            }
+            return SignRequest(kept, secret);
         }
 
     }

@@ -5,7 +5,7 @@ using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using JalriMex.LabelBuild.Model;
-using static JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Model.Enums;
 
 // ReSharper disable once CheckNamespace
 namespace JalriMex.LabelBuild.Utility
@@ -180,6 +180,11 @@ namespace JalriMex.LabelBuild.Utility
             }
             return dt;
         }
+
+        /// <summary>
+        /// The rows of an Excel sheet: GetData's display-name dictionaries.
+        /// </summary>
+        public static List<Dictionary<string, object>> GetExcel<T>(List<T> list) => GetData(list);
 
         public static List<Dictionary<string, object>> GetData<T>(List<T> list)
         {
