@@ -33,7 +33,7 @@ namespace JalriMex.CcTool.UI
             this.PNLSearch = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.PNLMain = new System.Windows.Forms.Panel();
-            this.dgv1 = new JalriMex.UI.DataGridViewEx();
+            this.dgv1 = new System.Windows.Forms.DataGridViewEx();
             this.Main = new System.Windows.Forms.Panel();
             this.btnExit = new System.Windows.Forms.LabelEx();
             this.PNLSearch.SuspendLayout();
@@ -166,7 +166,7 @@ namespace JalriMex.CcTool.UI
         private System.Windows.Forms.TitleEx lblTitle;
         private System.Windows.Forms.LabelEx btnFishing;
         private System.Windows.Forms.Panel Main;
-        private JalriMex.UI.DataGridViewEx dgv1;
+        private System.Windows.Forms.DataGridViewEx dgv1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.LabelEx btnExit;
     }

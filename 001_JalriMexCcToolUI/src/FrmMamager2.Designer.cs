@@ -31,7 +31,7 @@ namespace JalriMex.CcTool.UI
             this.btnNormal = new System.Windows.Forms.LabelEx();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
             this.lblTitle = new System.Windows.Forms.TitleEx();
-            this.dgv1 = new global::JalriMex.UI.DataGridViewEx();
+            this.dgv1 = new global::System.Windows.Forms.DataGridViewEx();
             this.lblLine2 = new System.Windows.Forms.Panel();
             this.Main = new System.Windows.Forms.Panel();
             this.lblLine1 = new System.Windows.Forms.Panel();
@@ -411,7 +411,7 @@ namespace JalriMex.CcTool.UI
         private System.Windows.Forms.Panel lblLine1;
         private System.Windows.Forms.LabelEx btnKeyword;
         private System.Windows.Forms.TextBoxEx txtKeyword;
-        private global::JalriMex.UI.DataGridViewEx dgv1;
+        private global::System.Windows.Forms.DataGridViewEx dgv1;
         private System.Windows.Forms.LabelEx btnSendPriceLabel;
         private System.Windows.Forms.LabelEx btnDelete;
         private System.Windows.Forms.LabelEx btnDbConfig;

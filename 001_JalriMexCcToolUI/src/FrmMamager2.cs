@@ -477,7 +477,7 @@ namespace JalriMex.CcTool.UI
                 item.mc_czfs = item.flag_czfs == 1 ? "称重" : item.flag_czfs == 2 ? "计件" : "普通";
                 item.check = true;
             }
-            dgv1.Fill(list, true, null, null, ",plu,tare,spzh,rj,dj_yj,");
+            dgv1.Fill(list, true, null, null, null, ",plu,tare,spzh,rj,dj_yj,");
             dgv1.dgv.Columns["dj_tj"].HeaderText = "现售价";
             dgv1.dgv.Columns["dj_ls"].HeaderText = "零售价";
         }

@@ -42,7 +42,7 @@ namespace JalriMex.CcTool.UI
             this.lblAutoSleep = new System.Windows.Forms.Label();
             this.txtAutoSend = new System.Windows.Forms.CheckBoxEx();
             this.PNLMain = new System.Windows.Forms.Panel();
-            this.dgv1 = new JalriMex.UI.DataGridViewEx();
+            this.dgv1 = new System.Windows.Forms.DataGridViewEx();
             this.Main = new System.Windows.Forms.Panel();
             this.btnAllTrue = new System.Windows.Forms.LabelEx();
             this.btnAllFalse = new System.Windows.Forms.LabelEx();
@@ -370,7 +370,7 @@ namespace JalriMex.CcTool.UI
         private System.Windows.Forms.LabelEx btnDelete;
         private System.Windows.Forms.LabelEx btnAdd;
         private System.Windows.Forms.Panel Main;
-        private JalriMex.UI.DataGridViewEx dgv1;
+        private System.Windows.Forms.DataGridViewEx dgv1;
         private System.Windows.Forms.CheckBoxEx txtAutoSend;
         private System.Windows.Forms.NumericUpDownEx txtAutoSleep;
         private System.Windows.Forms.TextBoxEx txtBS;

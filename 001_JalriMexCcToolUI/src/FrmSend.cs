@@ -257,7 +257,7 @@ namespace JalriMex.CcTool.UI
                 hide += ",xcrj,";
             }
             this.dgv1.Fill(list, true, _comboBoxs,
-                    null, hide);
+                    null, null, hide);
             this.dgv1.dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             if (_ccgj)
             {

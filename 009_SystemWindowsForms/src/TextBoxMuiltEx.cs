@@ -34,6 +34,58 @@ namespace System.Windows.Forms
 
             //txtTips更靠前一点
             txtTips.BringToFront();
+
+            // The clear and keyboard buttons sit at the right end of the box and are shown by
+            // Empty and Keyboard.
+            btnEmpty = new Label { Text = "×", Dock = DockStyle.Right, Width = 24, Visible = false, Cursor = Cursors.Hand, TextAlign = ContentAlignment.MiddleCenter, ForeColor = Color.FromArgb(150, 150, 150) };
+            btnKeyboard = new Label { Text = "⌨", Dock = DockStyle.Right, Width = 24, Visible = false, Cursor = Cursors.Hand, TextAlign = ContentAlignment.MiddleCenter, ForeColor = Color.FromArgb(150, 150, 150) };
+            btnEmpty.Click += PictureBox1_Click;
+            btnKeyboard.Click += (_o, _e) => KeyboardClick?.Invoke(this, _e);
+            txtBack.Controls.Add(btnEmpty);
+            txtBack.Controls.Add(btnKeyboard);
+        }
+
+        private readonly Label btnEmpty;
+        private readonly Label btnKeyboard;
+        private bool _empty, _keyboard;
+
+        /// <summary>
+        /// 清空按钮
+        /// </summary>
+        [Browsable(true)]
+        public bool Empty
+        {
+            set { _empty = btnEmpty.Visible = value; Buttons_Layout(); }
+            get { return _empty; }
+        }
+
+        /// <summary>
+        /// 软键盘按钮
+        /// A click on it raises KeyboardClick; the form then opens its on-screen keyboard for
+        /// txtText.
+        /// </summary>
+        [Browsable(true)]
+        public bool Keyboard
+        {
+            set { _keyboard = btnKeyboard.Visible = value; Buttons_Layout(); }
+            get { return _keyboard; }
+        }
+
+        /// <summary>
+        /// 按钮
+        /// Every designer sets it false and no caller reads it, so it only keeps the value.
+        /// </summary>
+        [Browsable(true)]
+        public bool Button { set; get; }
+
+        /// <summary>
+        /// The text box ends where the shown buttons begin, so typed text never runs under them.
+        /// </summary>
+        private void Buttons_Layout()
+        {
+            var right = (_empty ? btnEmpty.Width : 0) + (_keyboard ? btnKeyboard.Width : 0);
+            txtText.Width = txtBack.ClientSize.Width - txtText.Left - right - 1;
+            txtTips.Width = txtBack.ClientSize.Width - txtTips.Left - right - 1;
         }
 
         /// <summary>

@@ -6,6 +6,8 @@ using System.Windows.Forms.Properties;
 
 namespace System.Windows.Forms
 {
+    using Resources = System.Windows.Forms.Properties.Resources;
+
     /// <summary>
     /// 标题栏
     /// </summary>

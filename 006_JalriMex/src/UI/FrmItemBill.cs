@@ -903,7 +903,7 @@ namespace JalriMex.UI
             this.UI0207 = new System.Windows.Forms.DropDownEx();
             this.UI0208 = new System.Windows.Forms.TextBoxEx();
             this.UI0209 = new System.Windows.Forms.LabelEx();
-            this.UI03 = new JalriMex.UI.DataGridViewEx();
+            this.UI03 = new System.Windows.Forms.DataGridViewEx();
             this.UI04 = new System.Windows.Forms.Panel();
             this.UI0404 = new System.Windows.Forms.RadiosEx();
             this.UI0401 = new System.Windows.Forms.LabelEx();

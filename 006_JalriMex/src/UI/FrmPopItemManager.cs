@@ -468,7 +468,7 @@ namespace JalriMex.UI
 
                 // dbtype names the type to create. If nothing can be created, an empty list is
                 // returned.
-                JalriMex.DBAPI.IBLL.IDBAPIBLL dbapiBLL = Utility.ReflectUtil.Create<JalriMex.DBAPI.IBLL.IDBAPIBLL>(dbtype, null, null);
+                JalriMex.DBAPI.IBLL.IDBAPIBLL dbapiBLL = System.Windows.Forms.Utility.ReflectUtil.Create<JalriMex.DBAPI.IBLL.IDBAPIBLL>(dbtype, null, null);
                 if (dbapiBLL == null)
                 {
                     return list;

@@ -1,4 +1,4 @@
-namespace JalriMex.UI
+namespace System.Windows.Forms
 {
     partial class TextAlignEx
     {

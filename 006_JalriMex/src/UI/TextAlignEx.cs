@@ -3,8 +3,10 @@ using System.Windows.Forms;
 using JalriMex.UI.Properties;
 using System.Drawing;
 
-namespace JalriMex.UI
+namespace System.Windows.Forms
 {
+    using Resources = global::JalriMex.UI.Properties.Resources;
+
     public partial class TextAlignEx : UserControl
     {
         /// <summary>

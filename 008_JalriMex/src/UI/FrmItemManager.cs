@@ -1585,7 +1585,7 @@ namespace JalriMex.UI
             this.UI0202 = new System.Windows.Forms.NumericUpDownEx();
             this.UI0210 = new System.Windows.Forms.LabelEx();
             this.UI03 = new System.Windows.Forms.Panel();
-            this.UI0301 = new JalriMex.UI.DataGridViewEx();
+            this.UI0301 = new System.Windows.Forms.DataGridViewEx();
             this.titleEx1 = new System.Windows.Forms.TitleEx();
             this.UI01.SuspendLayout();
             this.UI0104.SuspendLayout();

@@ -53,6 +53,13 @@ namespace System.Windows.Forms
             }
         }
 
+        /// <summary>
+        /// The colours the picker offers on ink screens: 2 black and white, 3 adds red, 4 yellow,
+        /// 5 blue (FrmColor's ColorType).
+        /// </summary>
+        [System.ComponentModel.Browsable(true)]
+        public int ColorType { get; set; } = 3;
+
         [System.ComponentModel.Browsable(true)]
         public Color Back
         {
@@ -71,7 +78,7 @@ namespace System.Windows.Forms
 
         private void Ctl_Click(object sender, EventArgs e)
         {
-            using (var f = new JalriMex.UI.FrmColor(this.Back))
+            using (var f = new JalriMex.UI.FrmColor(this.Back, this.ColorType))
             {
                 // Colours the dialog reports are applied as they arrive; sender must be a Color or
                 // the cast throws.

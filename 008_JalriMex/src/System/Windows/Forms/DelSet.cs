@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace System.Windows.Forms
 {
+    using Resources = global::JalriMex.UI.Properties.Resources;
+
     public class DelSet : UserControl
     {
         private Label btnDel;

@@ -108,6 +108,18 @@ namespace System.Windows.Forms
         /// 打印时，不打印此标签
         /// </summary>
         public bool NotPrint { get; set; }
+        /// <summary>
+        /// 数字语言
+        /// </summary>
+        public string DigitLang { get; set; }
+        /// <summary>
+        /// 显示方式（0 常显，1 不促销时隐藏）
+        /// </summary>
+        public int ShowType { get; set; }
+        /// <summary>
+        /// 字号自适应
+        /// </summary>
+        public bool AdaptFontSize { get; set; }
         #endregion
 
         /// <summary>

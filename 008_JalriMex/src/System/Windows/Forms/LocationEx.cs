@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace System.Windows.Forms
 {
+    using Resources = global::JalriMex.UI.Properties.Resources;
+
     public class LocationEx : UserControl
     {
         private Label btnUp;
