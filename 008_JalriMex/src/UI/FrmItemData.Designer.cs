@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace JalriMex.UI
 {
 	partial class FrmItemData
