@@ -34,6 +34,7 @@ namespace System.Windows.Forms
                 current.Size = new Size(Math.Max(1, current.Width + _e.X - start.X), Math.Max(1, current.Height + _e.Y - start.Y));
                 PlaceGrip();
             };
+            grip.MouseUp += (_o, _e) => current?.Parent?.Refresh();
         }
 
         /// <summary>
@@ -46,6 +47,9 @@ namespace System.Windows.Forms
         {
             control.MouseDown += Control_MouseDown;
             control.MouseMove += Control_MouseMove;
+            // The labels draw their borders within the part being repainted, so the canvas is
+            // repainted whole once a drag ends.
+            control.MouseUp += (_o, _e) => control.Parent?.Refresh();
             control.LocationChanged += (_o, _e) => { if (_o == current) PlaceGrip(); };
             control.SizeChanged += (_o, _e) => { if (_o == current) PlaceGrip(); };
             if (isMoveAble)
