@@ -20,10 +20,11 @@ namespace JalriMex.LabelBuild.Model
 
     /// <summary>
     /// 字段特性: database use (IsPKey, IsInc, Ignore) and grid/label display (Name, Width, Alignment,
-    /// ReadOnly, Visible, Print, PType, LType).
+    /// ReadOnly, Visible, Print, PType, LType); the grid reads the display members from the control
+    /// library's base class.
     /// </summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
-    public class PropertyAttribute : Attribute
+    public class PropertyAttribute : System.Windows.Forms.Model.PropertyAttribute
     {
         public PropertyAttribute(bool isPKey = false, bool isInc = false, DbIgnore ignore = DbIgnore.No, string name = "", int width = 0,
             DataGridViewContentAlignment alignment = DataGridViewContentAlignment.MiddleLeft, bool readOnly = false, bool visible = true,
@@ -44,13 +45,7 @@ namespace JalriMex.LabelBuild.Model
         public bool IsPKey { get; set; }
         public bool IsPrimaryKey { get => IsPKey; set => IsPKey = value; }
         public bool IsInc { get; set; }
-        public DbIgnore Ignore { get; set; }
-        public string Name { get; set; }
-        public int Width { get; set; }
-        public DataGridViewContentAlignment Alignment { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool Visible { get; set; }
-        public bool IsKey { get; set; }
+        public new DbIgnore Ignore { get; set; }
         public bool Print { get; set; } = true;
         public PTYPE PType { get; set; }
         public LTYPE LType { get; set; }
