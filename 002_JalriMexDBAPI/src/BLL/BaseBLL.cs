@@ -48,9 +48,7 @@ namespace JalriMex.DBAPI.BLL
                 string parms = _client.BuildQuery(dics, true);
                 string request04 = Generate4DigitId();
                 Log.Info($"[{request04}]请求报文：{url.ToLower()}?{parms}");
-                // The original url is posted, not serverUrl, so the added prefix only affects the
-                // logged text.
-                string resultStr = _client.PostAsync(url, parms);
+                string resultStr = _client.PostAsync(serverUrl, parms);
                 string resultLog = string.Format("{0}", resultStr);
                 // Replies longer than 300 characters are cut for the log, for example 500
                 // characters becomes the first 300 plus "...".

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Enums = JalriMex.DBAPI.Model.Enums;
 
 namespace JalriMex.DBAPI.BLL
 {
@@ -157,7 +158,7 @@ namespace JalriMex.DBAPI.BLL
             if (string.IsNullOrEmpty(rt.Message.FirstOrDefault()))
             {
                 rt.Message.Clear();
-                rt.Message.Add("刷新失败");
+                rt.Message.Add(rt.Success ? "刷新成功" : "刷新失败");
             }
             return rt;
         }

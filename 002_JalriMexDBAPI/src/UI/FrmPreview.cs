@@ -1,5 +1,4 @@
 using JalriMex.DBAPI.Model;
-using JalriMex.DBAPI.Service.IService;
 using JalriMex.DBAPI.Utility;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
-using minilog4net;
-using minilog4net.Config;
+using log4net;
+using log4net.Config;
 
 namespace JalriMex.DBAPI.Utility
 {
@@ -81,8 +81,8 @@ namespace JalriMex.DBAPI.Utility
                                                 <param name='RollingStyle' value='Composite'/>
                                                 <param name='StaticLogFileName' value='false'/>
                                                 <param name='DatePattern' value='&quot;&quot;yyyy-MM-dd&quot;.txt&quot;' />    
-                                                <param name='lockingModel' type='minilog4net.Appender.FileAppender+MinimalLock' />           
-                                                <layout type='minilog4net.Layout.PatternLayout'>
+                                                <param name='lockingModel' type='log4net.Appender.FileAppender+MinimalLock' />           
+                                                <layout type='log4net.Layout.PatternLayout'>
                                                     <param name='ConversionPattern' value='%d{yyyy-MM-dd HH:mm:ss fff}  %m%n'/>
                                                 </layout>
                                             </appender>
