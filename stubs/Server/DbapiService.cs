@@ -38,7 +38,7 @@ namespace JalriMex.StubServer
                     && (string)u["merchant"] == (req["merchant"] ?? (string)u["merchant"])
                     && DbapiMd5((string)u["password"]) == req["password"]);
                 if (user == null) return Reply.Fail("用户名或密码错误");
-                return Reply.Done(new JObject { ["id_user"] = user["id_user"], ["id_gsjg"] = user["id_gsjg"], ["id_masteruser"] = user["id_masteruser"], ["shopList"] = user["shopList"] });
+                return Reply.Done(new JObject { ["id_user"] = user["id_user"], ["id_gsjg"] = user["id_gsjg"], ["id_masteruser"] = user["id_masteruser"], ["shopList"] = user["shopList"] }, "登录成功");
             });
             // Items of the account and shop, paged by "page:N|pageSize:M|…" in query1.
             Map("/shyj/ExternalService/GetItemData", req =>
@@ -51,13 +51,13 @@ namespace JalriMex.StubServer
                 var shop = query.TryGetValue("id_gsjg", out var g) && g != "" ? g : req["id_gsjg"];
                 var items = Table("dbapi_shyj_items").Where(i => (string)i["id_masteruser"] == req["id_masteruser"] && (string)i["id_gsjg"] == shop);
                 if (pageSize > 0) items = items.Skip(page * pageSize).Take(pageSize);
-                return Reply.Done(new JObject { ["rList"] = new JArray(items) });
+                return Reply.Done(new JObject { ["rList"] = new JArray(items) }, "获取成功");
             });
             Map("/shyj/ExternalService/GetCategoryData", req =>
             {
                 var spfl = Table("dbapi_shyj_items").Where(i => (string)i["id_masteruser"] == req["id_masteruser"] && i["bm_spfl"] != null)
                     .Select(i => (string)i["bm_spfl"]).Distinct().Select(bm => new JObject { ["id"] = bm, ["bm"] = bm, ["mc"] = bm });
-                return Reply.Done(new JObject { ["rList"] = new JArray(spfl) });
+                return Reply.Done(new JObject { ["rList"] = new JArray(spfl) }, "获取成功");
             });
 
             // KM: JSON {BranchNo, GetMode, BreakPoint, TimeStamp, Sign}; Sign is the upper MD5 of the
