@@ -56,7 +56,7 @@ namespace System.Windows.Forms
         /// The form's own key for the choice, such as the field code a design radio stands for.
         /// </summary>
         [Browsable(true)]
-        public object Code { set; get; }
+        public string Code { set; get; }
 
         /// <summary>
         /// 标题

@@ -52,11 +52,11 @@ namespace JalriMex.BLL
                 conn.BatchInsert<Ts_Local>(list, 500, tran);
             }, System.Data.IsolationLevel.ReadCommitted);
         }
-        public object GetVal<T>(string bm)
+        public T GetVal<T>(string bm)
         {
             var val = this.DAL.GetItem<Ts_Local>(new { bm })?.value ?? string.Empty;
             var d = ConvertsUtil.ToDestinationType(typeof(T), val);
-            return d;
+            return (T)d;
         }
 
         public List<Tb_Component> GetList()

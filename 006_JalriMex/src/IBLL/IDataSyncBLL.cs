@@ -14,11 +14,11 @@ namespace JalriMex.IBLL
         Task<BaseResult> Get3(BackgroundWorker bw);
         Task<BaseResult> Get4(BackgroundWorker bw);
         Task<BaseResult> Get5(BackgroundWorker bw);
-        Task<BaseResult> Get6(BackgroundWorker bw);
+        Task<BaseResult> Get6(BackgroundWorker bw = null);
         Task<BaseResult> Get7(BackgroundWorker bw);
         Task<BaseResult> Get8(BackgroundWorker bw);
         Task<BaseResult> Get9(BackgroundWorker bw);
-        Task<BaseResult> Get10(BackgroundWorker bw);
-        Task<BaseResult> Set10(BackgroundWorker bw);
+        Task<BaseResult> Get10(BackgroundWorker bw = null);
+        Task<BaseResult> Set10(BackgroundWorker bw = null);
     }
 }

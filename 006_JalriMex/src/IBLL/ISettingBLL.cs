@@ -11,12 +11,12 @@ namespace JalriMex.IBLL
     public interface ISettingBLL
     {
         void SetUrl();
-        Task<BaseResult> GetPlatform(Hashtable ht);
+        Task<BaseResult> GetPlatform(Hashtable ht = null);
         void AddRang(List<Ts_Local> list);
         /// <summary>
         /// Returns the value stored under bm, typed by T.
         /// </summary>
-        object GetVal<T>(string bm);
+        T GetVal<T>(string bm);
         List<Tb_Component> GetList();
         Task<BaseResult> Save(Hashtable ht);
         BaseResult Delete(Hashtable ht);

@@ -17,7 +17,7 @@ namespace JalriMex.IBLL
         Task<BaseResult> GetItemData(Hashtable ht);
         Task<BaseResult> GetCategoryData(Hashtable ht);
         Task<BaseResult> GetItemBill(Hashtable ht);
-        Task<BaseResult> GetBillTitle(Hashtable ht);
+        Task<BaseResult> GetBillTitle(Hashtable ht = null);
         Task<BaseResult> GetBillQuery(Hashtable ht);
         Task<BaseResult> PostRequest(Hashtable ht);
         Task<BaseResult> EditRequest(Hashtable ht);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Model.Enums;
 
 namespace JalriMex.UI
 {

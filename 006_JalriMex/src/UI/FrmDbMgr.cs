@@ -1,7 +1,6 @@
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Utility;
-using JalriMex.UI.Common;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -2,9 +2,9 @@ using Dapper;
 using JalriMex.LabelBuild.Utility;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Model = JalriMex.LabelBuild.Model;
 
 namespace JalriMex.UI {
+    using Model = JalriMex.LabelBuild.Model;
 
     public partial class FrmHost : FrmBase {
 

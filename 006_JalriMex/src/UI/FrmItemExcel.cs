@@ -210,7 +210,7 @@ namespace JalriMex.UI
             {
                 try
                 {
-                    var stream = ConvertsUtil.FileToStream(fileName);
+                    var stream = JalriMex.DBAPI.Utility.ConvertUtil.FileToStream(fileName);
                     // The first row becomes the column names. Those names are what the drop-down
                     // offers and what GetList looks up.
                     return stream.QueryAsDataTable(useHeaderRow: true);
@@ -229,7 +229,7 @@ namespace JalriMex.UI
                 {
                     try
                     {
-                        return NPOIUtil.ExcelToTable(fileName);
+                        return JalriMex.DBAPI.Utility.NPOIUtil.ExcelToTable(fileName);
                     }
                     catch (Exception ex)
                     {
@@ -495,7 +495,7 @@ namespace JalriMex.UI
                 return list;
             }
 
-            return _Table.ToList<T>();
+            return JalriMex.DBAPI.Utility.ConvertUtil.ToList<T>(_Table);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -13,7 +13,6 @@ using JalriMex.LabelBuild.Utility;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.UI.Properties;
 using Panel = System.Windows.Forms.Panel;
-using JalriMex.BLLFactory;
 namespace JalriMex.UI
 {
     public partial class FrmLabelDesign :  FrmBase, IMessageFilter

@@ -42,9 +42,9 @@ namespace JalriMex.UI
                 _Canvas.Paper = null;
                 _Canvas.BackgroundImage = null;
             }
-            UI050210.ColorType = model.EslColor;
-            UI050211.ColorType = model.EslColor;
-            UI050306.ColorType = model.EslColor;
+            UI050210.ColorType = model.EslColor.GetValueOrDefault(3);
+            UI050211.ColorType = model.EslColor.GetValueOrDefault(3);
+            UI050306.ColorType = model.EslColor.GetValueOrDefault(3);
             // Clears the old field controls before the new ones are added, so fields from two
             // templates never mix.
             _Canvas.Controls.Clear();
@@ -115,7 +115,7 @@ namespace JalriMex.UI
             // All field radios are unchecked first. The loop below re-checks only those whose Code
             // matches a field on this template.
             List<Ts_LabelTypeColumn> columns = GetColumns();
-            List<RadioBoxEx> radios = UI02.Controls.Find<RadioBoxEx>(b: false);
+            List<RadioBoxEx> radios = UI02.Controls.Find<RadioBoxEx>(false);
             foreach (RadioBoxEx rb in radios)
             {
                 rb.Checked = false;
@@ -254,7 +254,7 @@ namespace JalriMex.UI
             List<Ts_LabelAttribute> designFile = new List<Ts_LabelAttribute>();
             // Controls are taken in TabIndex order, so the saved field order follows the tab
             // order.
-            List<LabelControl> ctls = (from t in _Canvas.Controls.Find<LabelControl>(b: false)
+            List<LabelControl> ctls = (from t in _Canvas.Controls.Find<LabelControl>(false)
                                        orderby t.TabIndex
                                        select t).ToList();
             foreach (LabelControl label in ctls)
@@ -489,7 +489,7 @@ namespace JalriMex.UI
             string mode = btnMode.Value?.ToString() ?? "";
             if (mode != "0")
             {
-                new Messages(StringExtensions.ToLang("[" + btnMode.DisplayText + "]模式不可复制"), b2: true, b: true).ShowDialog(this);
+                new Messages(StringExtensions.ToLang("[" + btnMode.DisplayText + "]模式不可复制"), true, true).ShowDialog(this);
                 return;
             }
             Ts_LabelFormat current = await GetLabel();
@@ -497,7 +497,7 @@ namespace JalriMex.UI
             Ts_LabelFormat copyModel = current;
             if (copyModel.DesignFile == null)
             {
-                new Messages(StringExtensions.ToLang("无法复制空模板"), b2: true, b: true).ShowDialog(this);
+                new Messages(StringExtensions.ToLang("无法复制空模板"), true, true).ShowDialog(this);
                 return;
             }
             // _copyIndex rises on every copy that gets this far, even when the name below takes
@@ -548,7 +548,7 @@ namespace JalriMex.UI
             }
             // The canvas is reloaded from the copy, which also sets _labelID again.
             SetLabel(copyModel);
-            using (Messages m = new Messages(StringExtensions.ToLang("复制成功"), b2: true, b: true))
+            using (Messages m = new Messages(StringExtensions.ToLang("复制成功"), true, true))
             {
                 m.ShowDialog(this);
             }

@@ -74,7 +74,7 @@ namespace JalriMex.UI
             MaskPanel mask = new MaskPanel(this, 30, true, "正在保存".ToLang());
             BaseResult res = await Task.Run(async () =>
             {
-                return await BLL_LabelTool.Instance.SetLabelTdsaveorig(labelModel);
+                return await SaveLabelFormatsAsync(labelModel);
             });
             mask.Dispose();
             // The ID is kept even when the save fails, so later actions refer to this template.
@@ -89,7 +89,7 @@ namespace JalriMex.UI
                 // The returned data is discarded here.
                 await Task.Run(() =>
                 {
-                    return BLL_LabelTool.Instance.GetLabelByUse(labelModel.ID, (int)DataType.All);
+                    return GetLabelFormats();
                 });
                 mask.Dispose();
             }

@@ -4,7 +4,6 @@ using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Properties;
 using JalriMex.LabelBuild.Utility;
-using JalriMex.Model.Yuntsg;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,11 +1,7 @@
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
-using JalriMex.LabelBuild.Model.Label;
 using JalriMex.LabelBuild.Utility;
-using JalriMex.Net;
 using Dapper;
-using Dapper_Cnn_V461;
-using Dapper_Cnn_V461.Utility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -13,6 +13,7 @@ using JalriMex.LabelBuild;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
+using ResourceEx = System.Windows.Forms.ResourceEx;
 
 namespace JalriMex.UI
 {
@@ -268,7 +269,7 @@ namespace JalriMex.UI
                 }
                 catch (Exception ex)
                 {
-                    Utility.Log.Error(ex);
+                    Log.Error(ex);
                 }
                 #endregion
 
@@ -462,7 +463,7 @@ namespace JalriMex.UI
             {
                 // Any failure during setup is logged by message only. The form is still created,
                 // with the steps after the failure point skipped.
-                Utility.Log.Error(ex.Message ?? "");
+                Log.Error(ex.Message ?? "");
             }
         }
 
@@ -517,7 +518,7 @@ namespace JalriMex.UI
             }
             catch (Exception ex)
             {
-                Utility.Log.Error(ex.Message ?? "");
+                Log.Error(ex.Message ?? "");
             }
             return Guid.NewGuid().ToString();
         }

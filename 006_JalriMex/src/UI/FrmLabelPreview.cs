@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using JalriMex.IBLL;
-using JalriMex.LabelBuild.BLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;

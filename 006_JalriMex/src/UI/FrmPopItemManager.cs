@@ -601,7 +601,7 @@ namespace JalriMex.UI
             }
             else
             {
-                using (Messages m = new Messages("列表已有商品，是否追加？".ToLang(), yesAutoClose: false, noAutoClose: false, yestext: "追加商品(Enter)".ToLang(), notext: "替换商品(Esc)".ToLang()))
+                using (Messages m = new Messages("列表已有商品，是否追加？".ToLang(), false, false, "追加商品(Enter)".ToLang(), "替换商品(Esc)".ToLang()))
                 {
                     DialogResult dr = m.ShowDialog(ParentForm);
 
@@ -812,7 +812,7 @@ namespace JalriMex.UI
                 return;
             }
 
-            using (Messages m = new Messages("确定移除选中数据吗？".ToLang(), yesAutoClose: false, noAutoClose: false))
+            using (Messages m = new Messages("确定移除选中数据吗？".ToLang(), false, false))
             {
                 if (m.ShowDialog(ParentForm) != DialogResult.OK)
                 {

@@ -9,7 +9,6 @@ using JalriMex.Utility;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
-using JalriMex.LabelBuild.BLL;
 using JalriMex.LabelBuild.Utility;
 
 namespace JalriMex.UI

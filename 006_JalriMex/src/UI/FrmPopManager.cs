@@ -4,7 +4,6 @@ using JalriMex.Model;
 using JalriMex.LabelBuild;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Utility;
-using Cyotek.Windows.Forms.ColorPicker;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

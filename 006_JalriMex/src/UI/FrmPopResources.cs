@@ -190,7 +190,7 @@ namespace JalriMex.UI
             var dgv = dgv1.dgv;
             var master = LoginInfo_POP.id_masteruser == "0";
 
-            var mask = new MaskPanel(UI0301, loadingText: "正在加载".ToLang());
+            var mask = new MaskPanel(UI0301, msg: "正在加载".ToLang());
 
             // Thumbnails load off the UI thread while the mask covers the grid panel.
             await Task.Run(() =>
@@ -318,7 +318,7 @@ namespace JalriMex.UI
             }
 
             var br = new BaseResult();
-            var mask = new MaskPanel(UI0301, loadingText: "正在删除".ToLang());
+            var mask = new MaskPanel(UI0301, msg: "正在删除".ToLang());
             br = await Task.Run(async () =>
             {
                 var idArray = ids.Split(',');

@@ -1,4 +1,3 @@
-using JalriMex.BLL.Tb_ShopspBLL;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;

@@ -1,6 +1,7 @@
 using JalriMex.Model;
 using JalriMex.Model.Enums;
 using JalriMex.Utility;
+using JalriMex.LabelBuild.Utility;
 using MiniExcelLibs;
 using System;
 using System.Collections.Generic;
@@ -26,7 +27,7 @@ namespace JalriMex.UI
         {
             if (string.IsNullOrEmpty(value)) return value;
 
-            switch (Lang)
+            switch ((MultiLang)Lang)
             {
                 case MultiLang.zh_cn: return value;
                 case MultiLang.zh_hk: return ToTraditional(value);
@@ -84,32 +85,15 @@ namespace JalriMex.UI
             }
         }
 
-        public static MultiLang Lang
+        /// <summary>
+        /// The interface language: one state, the one JalriMex.LabelBuild.Utility.LangUtil keeps
+        /// (read from the INI REMEMBER/LANG entry, then the app setting, then zh_cn).
+        /// </summary>
+        public static LabelBuild.Model.Enums.MultiLang Lang
         {
-            get
-            {
-                // Resolved once from the INI REMEMBER/LANG entry, then from the app setting, then
-                // zh_cn; a name that fails to parse leaves none, so the lookup runs again next
-                // time.
-                if (_Lang == MultiLang.none)
-                {
-                    string lang = ini.GetValue("REMEMBER", "LANG");
-                    if (string.IsNullOrEmpty(lang))
-                    {
-                        lang = ConfigurationManager.AppSettings["Lang"] ?? "zh_cn";
-                    }
-                    Enum.TryParse(lang, out _Lang);
-                }
-                return _Lang;
-            }
-            set
-            {
-                _Lang = value;
-            }
+            get => LabelBuild.Utility.LangUtil.Lang;
+            set => LabelBuild.Utility.LangUtil.Lang = value;
         }
-        private static MultiLang _Lang = MultiLang.none;
-
-        private static IniUtil ini = new IniUtil(null);
 
         /// <summary>
         /// 简体中文转为繁体中文

@@ -37,7 +37,7 @@ namespace JalriMex.UI
                 ht.Add("page", "0");
                 // Page 0 with this page size asks for every match in a single page.
                 ht.Add("pageSize", "9999999");
-                var br = Tb_ShopspBLL.GetItemData(ht);
+                var br = Tb_ShopspBLL.GetItemData(ht).Result;
                 // When the result is not a list, _list is left as it was, and LoadData below still
                 // rebinds it.
                 if (!(br.Data is List<Tb_Shopsp_Print> models)) return;
@@ -84,8 +84,8 @@ namespace JalriMex.UI
                 }
                 else if (PUtil.TYPE == PTYPE.LBL || PUtil.TYPE == PTYPE.CHST)
                 {
-                    UI010401.Tab1 = JalriMex.LabelBuild.Utility.StringExtension.ToLang("标价签");//图形标签
-                    UI010401.Tab2 = JalriMex.LabelBuild.Utility.StringExtension.ToLang("条码签");//列表标签
+                    UI010401.Tab1 = JalriMex.LabelBuild.Utility.StringExtensions.ToLang("标价签");//图形标签
+                    UI010401.Tab2 = JalriMex.LabelBuild.Utility.StringExtensions.ToLang("条码签");//列表标签
                     if (PUtil.TYPE == PTYPE.CHST)
                     {
                         UI010401.Visible = false;
@@ -116,7 +116,7 @@ namespace JalriMex.UI
                     UI0210.Visible = true;//标签工具，打印记录
                     UI0202.Visible = false;//标签工具，调整打印数量
                     UI0201.Visible = false;//标签工具，查询条件
-                    var br1 = Tb_ShopspBLL.GetBillTitle();
+                    var br1 = await Tb_ShopspBLL.GetBillTitle();
                     if (br1.Success && br1.Data != null)
                     {
                         List<KeyValue> btList = JsonConvert.DeserializeObject<List<KeyValue>>(br1.Data?.ToString() ?? "");
@@ -751,7 +751,7 @@ namespace JalriMex.UI
                 ht.Add("ids", ids.Length == 0 ? "___" : ids.ToString());
                 ht.Add("page", "0");
                 ht.Add("pageSize", "9999999");
-                var br = Tb_ShopspBLL.GetItemData(ht);
+                var br = Tb_ShopspBLL.GetItemData(ht).Result;
                 if (!(br.Data is List<Tb_Shopsp_Print> models)) return;
                 // Carried-over rows are appended after the refreshed ones, so after a refresh the
                 // rows with a dh move to the end and xh is renumbered.
@@ -1100,7 +1100,7 @@ namespace JalriMex.UI
                     var id_bill = _items.FirstOrDefault()?.id_bill;
                     if (id_bill != null)
                     {
-                        var res = Tb_ShopspBLL.GetChstJhdPrint(new Hashtable() { { "id_bill", id_bill } });
+                        var res = await Tb_ShopspBLL.GetChstJhdPrint(new Hashtable() { { "id_bill", id_bill } });
                         if (res != null && res.Data is List<Tb_Shopsp_Print> data)
                         {
                             _items = EntityUtil.Mapper<Tb_Shopsp, Tb_Shopsp_Print>(data);

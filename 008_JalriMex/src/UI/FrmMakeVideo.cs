@@ -1,5 +1,6 @@
 using Autofac;
 using JalriMex.DBAPI.Model;
+using BaseResult = JalriMex.LabelBuild.Model.BaseResult;
 using JalriMex.DBAPI.Utility;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild;

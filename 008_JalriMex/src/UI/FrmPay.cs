@@ -167,7 +167,7 @@ namespace JalriMex.UI
                         }
                         ht.Clear();
                         ht.Add("id_bill", _id_bill);
-                        _br = PayServiceBLL.Query(ht);
+                        _br = PayServiceBLL.Query(ht).Result;
                         if (_br.Success && (pq = _br.Data as LabelBuild.Model.PayOrderQuery) != null)
                         {
                             // Templates are reloaded before the loop exits, so they are current

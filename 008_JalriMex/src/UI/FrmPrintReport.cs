@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using JalriMex.LabelBuild.Model;
-using JalriMex.DbUtils;
-using JalriMex.LabelBuild.DBUtility;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.IBLL;
 using System.Threading.Tasks;

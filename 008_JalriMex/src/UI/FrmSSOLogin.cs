@@ -31,16 +31,16 @@ namespace JalriMex.UI
         /// <summary>
         /// 登录
         /// </summary>
-        public Form Login(Account model, int edition = 0)
+        public Form Login(Account model, int edition = 0, int ptype = 0)
         {
-            return SSOLogin(model, (Edition)edition);
+            return SSOLogin(model, (Edition)edition, ptype == 0 ? PTYPE.LBL : (PTYPE)ptype);
         }
 
-        private Form SSOLogin(Account model, Edition edition)
+        private Form SSOLogin(Account model, Edition edition, PTYPE ptype)
         {
             try
             {
-                PUtil.TYPE = PTYPE.LBL;
+                PUtil.TYPE = ptype;
                 EditionConfig.Edition = edition;
 
                 if (edition == Edition.Lite)
@@ -52,7 +52,7 @@ namespace JalriMex.UI
                     { "model",model }
                 };
                 DbUpdateBLL.Update();
-                var result = AccountBLL.Login(ht);
+                var result = Task.Run(() => AccountBLL.Login(ht)).Result;
                 if (!result.Success)
                 {
                     return null;

@@ -125,7 +125,7 @@ namespace JalriMex.UI
         private BaseResult SetStortId(string id)
         {
             ini.SetValue(Global.Remember, "STORES", id);
-            var result = Tb_ShopBLL.SetShopId(id);
+            var result = System.Threading.Tasks.Task.Run(() => Tb_ShopBLL.SetShopId(id)).Result;
             return result;
         }
 

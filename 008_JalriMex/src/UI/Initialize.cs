@@ -73,7 +73,7 @@ namespace JalriMex.UI
                             { "username",username },
                             { "password",password }
                         };
-                        var result_s = login.AccountBLL.Login(ht_s);
+                        var result_s = System.Threading.Tasks.Task.Run(() => login.AccountBLL.Login(ht_s)).Result;
                         if (result_s.Success)
                         {
                             isSSOLogin = true;

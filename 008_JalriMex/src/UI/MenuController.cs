@@ -10,7 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using JalriMex.UI.Properties;
 using JalriMex.Model;
-using JalriMex.UI.Pop;
 
 namespace JalriMex.UI
 {
@@ -28,9 +27,9 @@ namespace JalriMex.UI
                 new MenuEntity { Name = "资源管理", Sort = 20, ParentCode = nameof(FrmLabelManager), Code = nameof(FrmPopResources) },
                 new MenuEntity { Name = "模板中心", Sort = 30, ParentCode = nameof(FrmLabelManager), Code = nameof(FrmPopLabelManager) },
 
-                new MenuEntity { Name = "", Title = "商品管理", Sort = 10, ParentCode = nameof(FrmPopManager1), Code = nameof(FrmPopManager1), Image = Resources.nu_items },
+                new MenuEntity { Name = "", Title = "商品管理", Sort = 10, ParentCode = nameof(NavbarController.FrmPopManager1), Code = nameof(NavbarController.FrmPopManager1), Image = Resources.nu_items },
 
-                new MenuEntity { Name = "", Title = "海报输出", Sort = 10, ParentCode = nameof(FrmPopManager2), Code = nameof(FrmPopManager2), Image = Resources.nu_resource },
+                new MenuEntity { Name = "", Title = "海报输出", Sort = 10, ParentCode = nameof(NavbarController.FrmPopManager2), Code = nameof(NavbarController.FrmPopManager2), Image = Resources.nu_resource },
 
                 new MenuEntity { Name = "", Title = "系统设置", Sort = 10, ParentCode = nameof(FrmSettingExtension), Code = nameof(FrmSettingExtension), Image = Resources.nu_setting },
 

@@ -14,7 +14,8 @@ namespace System.Windows.Forms.Utility
         /// <summary>
         /// 根据名称创建类
         /// Creates the class that implements T and is named name, or name followed by the last word
-        /// of T's name: for T = IDBAPIBLL and name "MSSQL" that is MSSQLBLL. Case is ignored. The
+        /// of T's name: for T = IDBAPIBLL and name "MSSQL" that is MSSQLBLL (a name in capitals
+        /// alone, as IDBAPIBLL, takes any ending of it that follows name). Case is ignored. The
         /// class is looked for in assembly (loaded by name) or else in T's assembly and then in
         /// every loaded one, and only in nameSpace when it is given. Null when there is none.
         /// </summary>
@@ -33,7 +34,8 @@ namespace System.Windows.Forms.Utility
                 catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
                 var type = types.FirstOrDefault(t => t.IsClass && !t.IsAbstract && typeof(T).IsAssignableFrom(t)
                     && (nameSpace == null || t.Namespace == nameSpace)
-                    && (t.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || t.Name.Equals(name + suffix, StringComparison.OrdinalIgnoreCase)));
+                    && (t.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || t.Name.Equals(name + suffix, StringComparison.OrdinalIgnoreCase)
+                        || t.Name.Length > name.Length && t.Name.StartsWith(name, StringComparison.OrdinalIgnoreCase) && typeof(T).Name.EndsWith(t.Name.Substring(name.Length), StringComparison.OrdinalIgnoreCase)));
                 if (type != null)
                     return (T)Activator.CreateInstance(type);
             }

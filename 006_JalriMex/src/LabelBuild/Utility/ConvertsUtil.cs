@@ -17,6 +17,24 @@ namespace JalriMex.LabelBuild.Utility
                 return type.IsValueType ? Activator.CreateInstance(type) : null;
             return TypeDescriptor.GetConverter(type).ConvertFrom(null, System.Globalization.CultureInfo.InvariantCulture, value.ToString());
         }
+
+        /// <summary>
+        /// Base64转图片; null when the text is empty or no picture.
+        /// </summary>
+        public static System.Drawing.Image ConvertBase64ToImage(string base64)
+        {
+            if (string.IsNullOrEmpty(base64)) return null;
+            try
+            {
+                using (var stream = new System.IO.MemoryStream(Convert.FromBase64String(base64)))
+                using (var image = System.Drawing.Image.FromStream(stream))
+                    return new System.Drawing.Bitmap(image);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 
     public static class ConfigUtil

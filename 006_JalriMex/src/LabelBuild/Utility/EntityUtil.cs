@@ -33,6 +33,11 @@ namespace JalriMex.LabelBuild.Utility
 
 
 
+        /// <summary>
+        /// 映射 a typed list (source S) to a list of D.
+        /// </summary>
+        public static List<D> Mapper<D, S>(IEnumerable<S> s) where D : new() => Mapper<D>(s?.Cast<object>());
+
         /// <summary
         /// 映射
         /// </summary

@@ -13,6 +13,11 @@ namespace JalriMex.LabelBuild.Utility
             _Find(controlCollection, ref retVal, searchAllChildren);
             return retVal;
         }
+        /// <summary>
+        /// The label elements (LabelControl) among the controls, as on a design canvas.
+        /// </summary>
+        public static List<LabelControl> Find(this Control.ControlCollection controlCollection, bool searchAllChildren = false) => controlCollection.Find<LabelControl>(searchAllChildren);
+
         public static int FindMaxTabIndex(this Control container)
         {
             int maxTabIndex = -1;

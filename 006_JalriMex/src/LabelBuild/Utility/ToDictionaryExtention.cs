@@ -46,5 +46,15 @@ namespace JalriMex.LabelBuild.Utility
             }
             return dic;
         }
+        /// <summary>
+        /// Adds the entry unless the key is there already; false when it was (the framework's own
+        /// TryAdd, which .NET Framework lacks).
+        /// </summary>
+        public static bool TryAdd<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            if (dictionary.ContainsKey(key)) return false;
+            dictionary.Add(key, value);
+            return true;
+        }
     }
 }

@@ -48,5 +48,17 @@ namespace JalriMex.LabelBuild.Utility
             // punctuation does not count.
             return Regex.IsMatch(str, @"[\u4e00-\u9fa5]");
         }
+        /// <summary>
+        /// WebP图片: the stream starts with "RIFF" and has "WEBP" at byte 8; the position is put
+        /// back where it was.
+        /// </summary>
+        public static bool IsWebP(System.IO.Stream stream)
+        {
+            var head = new byte[12];
+            long position = stream.Position;
+            int read = stream.Read(head, 0, 12);
+            stream.Position = position;
+            return read == 12 && System.Text.Encoding.ASCII.GetString(head, 0, 4) == "RIFF" && System.Text.Encoding.ASCII.GetString(head, 8, 4) == "WEBP";
+        }
     }
 }

@@ -43,7 +43,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="format">缩进</param>
         /// <param name="notNull">忽略空值</param>
         /// <returns></returns>
-        public static string SerializeObject(object obj, string dateFormatString = "", bool format = false, bool notNull = false)
+        public static string SerializeObject(this object obj, string dateFormatString = "", bool format = false, bool notNull = false)
         {
             var settings = new JsonSerializerSettings()
             {
@@ -89,7 +89,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <param name="value"></param>
         /// <param name="anonymousTypeObject"></param>
         /// <returns></returns>
-        public static T DeserializeAnonymousType<T>(string value, T anonymousTypeObject)
+        public static T DeserializeAnonymousType<T>(this string value, T anonymousTypeObject)
         {
             if (string.IsNullOrEmpty(value))
             {

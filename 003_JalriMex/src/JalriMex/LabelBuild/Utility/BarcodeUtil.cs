@@ -25,10 +25,19 @@ namespace JalriMex.LabelBuild.Utility
         private static extern long MakeBarcodeBmpFile(string lpszFileName, int lDpi, int ntype, string as_barcode, int nNarrow, int nWide, int nHeight, int nRotate, int nReadable, out int err);
 
         /// <summary>
+        /// 彩色条码: as Builder, with the colours of the background and the bars.
+        /// </summary>
+        public static System.Drawing.Bitmap Builder(Color back, Color fore, BTYPE type, string barcode, int width, int height, int rotate = 0, int narrow = 1, int readable = 3)
+            => Builder(type, barcode, width, height, rotate, narrow, readable, true, back, fore);
+
+        /// <summary>
         /// width and height are the final size after rotation. Any failure returns a 1x1 bitmap
         /// instead of throwing.
         /// </summary>
-        public static System.Drawing.Bitmap Builder(BTYPE type, string barcode, int width, int height, int rotate = 0, int narrow = 1, int readable = 3)
+        /// <param name="native">false draws EAN-13 through ZXing in every edition</param>
+        /// <param name="back">background of the bars (transparent when not given)</param>
+        /// <param name="fore">colour of the bars (black when not given)</param>
+        public static System.Drawing.Bitmap Builder(BTYPE type, string barcode, int width, int height, int rotate = 0, int narrow = 1, int readable = 3, bool native = true, Color? back = null, Color? fore = null)
         {
             Bitmap img = new Bitmap(1, 1);
             try
@@ -50,7 +59,7 @@ namespace JalriMex.LabelBuild.Utility
                 }
                 // Every edition except ESL draws EAN-13 through the native encoder. ESL takes the
                 // ZXing branch below.
-                if (type == BTYPE.EAN_13 && PUtil.TYPE != PTYPE.ESL)
+                if (type == BTYPE.EAN_13 && PUtil.TYPE != PTYPE.ESL && native)
                 {
                     string path = AppDomain.CurrentDomain.BaseDirectory + "cache\\dll\\";
                     if (!System.IO.Directory.Exists(path))
@@ -127,7 +136,7 @@ namespace JalriMex.LabelBuild.Utility
                         },
                         Renderer = new BitmapRenderer
                         {
-                            Background = Color.Transparent, Foreground = Color.Black,
+                            Background = back ?? Color.Transparent, Foreground = fore ?? Color.Black,
                         }
                     };
                     img = NewBarCodeOne.Write(barcode);

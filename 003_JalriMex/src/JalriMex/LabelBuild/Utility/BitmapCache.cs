@@ -25,7 +25,7 @@ namespace JalriMex.LabelBuild.Utility
             {
                 try
                 {
-                    if (ValidUtil.IsWebP(fs))
+                    if (VerifyUtil.IsWebP(fs))
                     {
                         using (var webpBitmap = ConvertUtil.WebPToBitmap(fs))
                         {

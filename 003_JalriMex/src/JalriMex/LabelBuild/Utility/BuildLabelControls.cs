@@ -19,7 +19,7 @@ namespace JalriMex.LabelBuild.Utility
             bool ischild = false, bool checkpromote = true, bool ext = false,
             List<Tb_Component> coms = null,
             bool showpic = false, bool printer = false,
-            bool border = false)
+            bool border = false, bool cut = false, bool antiAlias = true, int rotate = 0)
         {
             var printplace = 2;
             try
@@ -52,6 +52,7 @@ namespace JalriMex.LabelBuild.Utility
                     
                     g = Graphics.FromImage(bitmap);
                 }
+                if (!ischild) SetQuality(g, antiAlias);
                 // The background is filled only when no paper image is used, or when ext is set.
                 // When printing, labels marked NotPrint get a transparent fill instead.
                 if (string.IsNullOrEmpty(main.Paper) | ext)
@@ -193,7 +194,7 @@ namespace JalriMex.LabelBuild.Utility
                         continue;
                     if ((lbl.FontSize != lbl.DecimalSize) && lbl.LabelType == LTYPE.Decimal)
                     {
-                        var text = string.Format("{0}", RefUtil.GetProperties(model, lbl.LabelField));
+                        var text = string.Format("{0}", ReflectUtil.GetProperties(model, lbl.LabelField));
                         ConvertUtil.GraphicsDrawDecimal(g, lbl, text, x, y);
                     }
                     else if (lbl.LabelType == LTYPE.Image)
@@ -382,7 +383,7 @@ namespace JalriMex.LabelBuild.Utility
                             {
                                 ff = "barcode";
                             }
-                            text = string.Format("{0}", RefUtil.GetProperties(model, ff));
+                            text = string.Format("{0}", ReflectUtil.GetProperties(model, ff));
                             // For ExpirationDateType "2" the field is read as a number of days
                             // from now. An empty or non-numeric value counts as 0, so today's date
                             // is printed.
@@ -505,6 +506,11 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     g.Dispose();
                 }
+                if (!ischild && bitmap != null)
+                {
+                    if (cut) bitmap = CutVideo(bitmap, main);
+                    bitmap = Rotate(bitmap, rotate);
+                }
                 return bitmap;
             }
             catch (Exception ex)
@@ -521,7 +527,7 @@ namespace JalriMex.LabelBuild.Utility
             bool _verticalprint = false,
             List<Tb_Shopsp> _list = null, Ts_LabelFormat _label = null,
             List<Ts_LabelFormat> _labels = null,
-            int _PaperRotate = 0, bool printer = false)
+            int _PaperRotate = 0, bool printer = false, bool antiAlias = true)
         {
 
             // Column and row counts below 1 are treated as 1. For example, 3 columns of 200 plus a
@@ -549,6 +555,7 @@ namespace JalriMex.LabelBuild.Utility
                 bp = new Bitmap(canvaswidth, canvasheight);
                 _g = Graphics.FromImage(bp);
             }
+            SetQuality(_g, antiAlias);
             if (_PaperRotate == 90)
                 _g.TranslateTransform(pageheight, 0);
             else if (_PaperRotate == 180)
@@ -644,7 +651,8 @@ namespace JalriMex.LabelBuild.Utility
         public static Bitmap BuildMaxTemplate(List<Tb_Shopsp> items, Ts_LabelFormat label, List<Ts_LabelFormat> labels,
             int pageindex,
             ref int pagesize, ref int pagetotal, ref int pagecount, Graphics g = null, int rotate = 0,
-            List<Tb_Component> coms = null, bool showpic = false, float pref = 1, bool printer = false)
+            List<Tb_Component> coms = null, bool showpic = false, float pref = 1, bool printer = false,
+            List<Resource> resources = null, bool cut = false, bool antiAlias = true)
         {
             Bitmap canvas = null;
             try
@@ -688,6 +696,7 @@ namespace JalriMex.LabelBuild.Utility
                     canvas = new Bitmap(canvaswidth, canvasheight);
                     g = Graphics.FromImage(canvas);
                 }
+                SetQuality(g, antiAlias);
                 if (rotate == 90)
                     g.TranslateTransform(pageHeight, 0);
                 else if (rotate == 180)
@@ -710,9 +719,10 @@ namespace JalriMex.LabelBuild.Utility
                             , label.Width, label.Height);
                     g.DrawImage(pbp, 0, 0, label.Width, label.Height);
                 }
-                Build(pricelist, onlydesign, null, g, 0, 0, canvas, null, true, false, false, coms, showpic, printer);
+                Build(pricelist, onlydesign, resources, g, 0, 0, canvas, null, true, false, false, coms, showpic, printer);
                 g.Dispose();
                 g = null;
+                if (cut && canvas != null) canvas = CutVideo(canvas, label);
             }
             catch (Exception ex)
             {
@@ -731,6 +741,46 @@ namespace JalriMex.LabelBuild.Utility
             }
 
             return canvas;
+        }
+
+        /// <summary>
+        /// 抗锯齿: smooth lines and text, or hard pixels (shelf-label screens that show one colour a
+        /// dot).
+        /// </summary>
+        private static void SetQuality(Graphics g, bool antiAlias)
+        {
+            if (g == null) return;
+            g.SmoothingMode = antiAlias ? System.Drawing.Drawing2D.SmoothingMode.AntiAlias : System.Drawing.Drawing2D.SmoothingMode.None;
+            g.TextRenderingHint = antiAlias ? System.Drawing.Text.TextRenderingHint.AntiAliasGridFit : System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+        }
+
+        /// <summary>
+        /// 裁剪视频区域: the picture without the strip of the template's first video element (the
+        /// part a shelf-label screen plays its video in), when that element spans the width or the
+        /// height at an edge; otherwise the picture as it is.
+        /// </summary>
+        private static Bitmap CutVideo(Bitmap bitmap, Ts_LabelFormat label)
+        {
+            var video = label?.DesignFile?.FirstOrDefault(t => t.LabelType == LTYPE.Video);
+            if (video == null) return bitmap;
+            var keep = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+            if (video.Width >= bitmap.Width && video.Y <= 0) keep = new Rectangle(0, video.Height, bitmap.Width, bitmap.Height - video.Height);
+            else if (video.Width >= bitmap.Width) keep = new Rectangle(0, 0, bitmap.Width, Math.Min(video.Y, bitmap.Height));
+            else if (video.Height >= bitmap.Height && video.X <= 0) keep = new Rectangle(video.Width, 0, bitmap.Width - video.Width, bitmap.Height);
+            else if (video.Height >= bitmap.Height) keep = new Rectangle(0, 0, Math.Min(video.X, bitmap.Width), bitmap.Height);
+            if (keep.Width <= 0 || keep.Height <= 0 || keep.Size == bitmap.Size) return bitmap;
+            return bitmap.Clone(keep, bitmap.PixelFormat);
+        }
+
+        /// <summary>
+        /// The picture turned by 90, 180 or 270 degrees; other angles leave it as it is.
+        /// </summary>
+        private static Bitmap Rotate(Bitmap bitmap, int rotate)
+        {
+            if (rotate == 90) bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            else if (rotate == 180) bitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            else if (rotate == 270) bitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            return bitmap;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace JalriMex.LabelBuild.Utility
 {
-    public class FileUtil
+    public static class FileUtil
     {
         /// <summary>
         /// Each folder property creates its folder on every access if it is missing, so lookups
@@ -40,7 +40,7 @@ namespace JalriMex.LabelBuild.Utility
 
             return f != null ? f.FullName : "";
         }
-        public static string GetComponentFile(string id)
+        public static string GetComponentFile(this string id)
         {
             if (string.IsNullOrEmpty(id))
             {

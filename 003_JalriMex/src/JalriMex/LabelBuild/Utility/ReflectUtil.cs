@@ -70,6 +70,17 @@ namespace JalriMex.LabelBuild.Utility
         }
 
         /// <summary>
+        /// 按枚举名取得描述: the description of the member of T named name; the name itself when
+        /// T has no such member or it has no description.
+        /// </summary>
+        public static string GetDescriptionByName<T>(string name)
+        {
+            var field = typeof(T).GetField(name ?? "");
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute), false);
+            return attribute?.Description ?? name;
+        }
+
+        /// <summary>
         /// 根据类的属性名字获取值
         /// </summary>
         /// <param name="t">对象</param>

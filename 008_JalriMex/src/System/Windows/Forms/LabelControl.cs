@@ -58,7 +58,7 @@ namespace System.Windows.Forms
         /// <summary>
         /// 引用资源Id
         /// </summary>
-        public object ResourceId { get; set; }
+        public string ResourceId { get; set; }
         /// <summary>
         /// 有效期类型
         /// </summary>
