@@ -44,8 +44,23 @@ namespace System.Windows.Forms
                 lblMessage.Text = e.UserState.ToString();
         }
 
+        /// <summary>
+        /// Work that reports failure as its result (success, message, level) leaves the message
+        /// in the box, which closes on a click or after three seconds; otherwise it closes at once.
+        /// </summary>
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null && !e.Cancelled && e.Result is Tuple<bool, string, int> result && !result.Item1 && !string.IsNullOrEmpty(result.Item2))
+            {
+                lblMessage.Image = null;
+                lblMessage.TextAlign = ContentAlignment.MiddleCenter;
+                lblMessage.Text = result.Item2;
+                lblMessage.Click += (_o, _e) => Close();
+                var timer = new Timer { Interval = 3000 };
+                timer.Tick += (_o, _e) => { timer.Dispose(); Close(); };
+                timer.Start();
+                return;
+            }
             this.Close();
         }
 

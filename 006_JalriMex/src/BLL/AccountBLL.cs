@@ -763,7 +763,7 @@ namespace JalriMex.BLL
                     { "id_shop", id_shop },
                     { "mac", mac },
                     { "os", "Windows" },
-                    { "osversion", SystemUtil.GetOSVersion() },
+                    { "osversion", osversion },
                     { "app_type", "label_print" }
                 };
 

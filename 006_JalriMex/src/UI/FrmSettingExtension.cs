@@ -261,7 +261,7 @@ namespace JalriMex.UI
                     frm.Left = x + 10;
                     frm.Top = y + 88;
                     _this.IsMdiContainer = true;
-                    frm.MdiParent = _this;
+                    // No MdiParent: the picker sits in UI05, as ShowForm places forms.
                     // The picker is embedded as a child of the grid panel instead of opening as
                     // its own window.
                     frm.TopLevel = false;

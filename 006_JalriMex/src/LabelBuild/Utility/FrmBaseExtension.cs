@@ -35,7 +35,8 @@ namespace JalriMex.LabelBuild.Utility
             }
             _this.IsMdiContainer = true;//树形菜单打开窗体
             frm.BackColor = ctl.BackColor;
-            frm.MdiParent = _this;
+            // No MdiParent: the form sits in the panel, and a form with another MDI parent than
+            // the panel's own form can't be added to it (Mono refuses it).
             frm.TopLevel = false;
             frm.Parent = ctl;
             frm.Dock = DockStyle.Fill;//充满整个panel

@@ -7,13 +7,15 @@ namespace JalriMex.LabelBuild.Utility
     {
         /// <summary>
         /// Reads OriginalFilename from the exe's version resource, so renaming the exe changes
-        /// nothing. Any failure falls back to the LBL name.
+        /// nothing. Any failure falls back to the LBL name. Hosted as a library, the host's exe
+        /// names it.
         /// </summary>
         public static string GetPName()
         {
             try
             {
-                return FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName).OriginalFilename.Replace(".exe","");
+                // The program's exe (under Mono the process's main module is mono itself).
+                return FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly()?.Location ?? Process.GetCurrentProcess().MainModule.FileName).OriginalFilename.Replace(".exe","");
             }
             catch
             {
