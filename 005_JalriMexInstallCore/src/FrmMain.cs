@@ -290,7 +290,7 @@ namespace JalriMex.Install.Core
             var upadte = false;
             // Entry names are decoded as GB2312 so that Chinese file names in the archive map to
             // the right paths.
-            using (ZipFile zip = ZipFile.Read(From, Encoding.GetEncoding("gb2312")))
+            using (ZipFile zip = ZipFile.Read(From, new ReadOptions { Encoding = Encoding.GetEncoding("gb2312") }))
             {
                 for (int i = 0; i < zip.Count; i++)
                 {

@@ -234,7 +234,7 @@ namespace JalriMex.Update
             bool b = false;
             try
             {
-                using (ZipFile zipFile = ZipFile.Read(From, Encoding.GetEncoding("gb2312")))
+                using (ZipFile zipFile = ZipFile.Read(From, new ReadOptions { Encoding = Encoding.GetEncoding("gb2312") }))
                 {
                     for (int i = 0; i < zipFile.Count; i++)
                     {
