@@ -13,8 +13,8 @@ namespace System.Windows.Forms.Utility
     {
         /// <summary>
         /// 根据名称创建类
-        /// Creates the class that implements T and is named name, or name followed by the last word
-        /// of T's name: for T = IDBAPIBLL and name "MSSQL" that is MSSQLBLL. Case is ignored. The
+        /// Creates the class that implements T and is named name, or name followed by an ending of
+        /// T's name: for T = IDBAPIBLL and name "MSSQL" that is MSSQLBLL. Case is ignored. The
         /// class is looked for in assembly (loaded by name) or else in T's assembly and then in
         /// every loaded one, and only in nameSpace when it is given. Null when there is none.
         /// </summary>
@@ -22,7 +22,6 @@ namespace System.Windows.Forms.Utility
         {
             if (string.IsNullOrEmpty(name))
                 return null;
-            var suffix = new string(typeof(T).Name.Reverse().TakeWhile(char.IsUpper).Reverse().ToArray());
             var assemblies = assembly != null
                 ? new[] { Assembly.Load(assembly) }
                 : new[] { typeof(T).Assembly }.Concat(AppDomain.CurrentDomain.GetAssemblies());
@@ -33,7 +32,7 @@ namespace System.Windows.Forms.Utility
                 catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
                 var type = types.FirstOrDefault(t => t.IsClass && !t.IsAbstract && typeof(T).IsAssignableFrom(t)
                     && (nameSpace == null || t.Namespace == nameSpace)
-                    && (t.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || t.Name.Equals(name + suffix, StringComparison.OrdinalIgnoreCase)));
+                    && (t.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || (t.Name.Length > name.Length && t.Name.StartsWith(name, StringComparison.OrdinalIgnoreCase) && typeof(T).Name.EndsWith(t.Name.Substring(name.Length)))));
                 if (type != null)
                     return (T)Activator.CreateInstance(type);
             }
