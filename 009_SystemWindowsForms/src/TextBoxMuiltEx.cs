@@ -147,9 +147,9 @@ namespace System.Windows.Forms
         [Browsable(true)]
         public string Value
         {
-            // Null is not accepted, because value.ToString() throws on it. Setting the text runs
-            // UserControl_TextChanged, which updates the hint and raises TextBoxChanged.
-            set { this.txtText.Text = value.ToString(); }
+            // Null gives an empty box. Setting the text runs UserControl_TextChanged, which
+            // updates the hint and raises TextBoxChanged.
+            set { this.txtText.Text = value; }
             get { return this.txtText.Text; }
         }
 
