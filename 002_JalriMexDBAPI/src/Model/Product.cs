@@ -15,23 +15,14 @@ namespace JalriMex.DBAPI.Model
         public string NAME { get; set; }
         [Property(Name = "编码", Width = 200, ReadOnly = true)]
         public string CODE { get; set; }
-        [Property(Visible = false)]
         public string DBTYPE { get; set; }
-        [Property(Visible = false)]
         public string SQLPATH { get; set; }
-        [Property(Visible = false)]
         public string DATABASE { get; set; }
-        [Property(Visible = false)]
         public string CONDITION { get; set; }
-        [Property(Visible = false)]
         public string PASSWORD { get; set; }
-        [Property(Visible = false)]
         public string USERNAME { get; set; }
-        [Property(Visible = false)]
         public string DBPATH { get; set; }
-        [Property(Visible = false)]
         public string ENABLEGROUP { get; set; }
-        [Property(Visible = false)]
         public string VERSION { get; set; }
     }
 
