@@ -1,6 +1,5 @@
 using JalriMex.CcTool.Model;
 using JalriMex.CcTool.Utility;
-using JalriMex.UI;
 
 using System;
 using System.Collections.Generic;

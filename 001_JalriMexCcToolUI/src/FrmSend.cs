@@ -14,6 +14,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.Utility;
+using ReflectUtil = System.Windows.Forms.Utility.ReflectUtil;
 
 namespace JalriMex.CcTool.UI
 {
