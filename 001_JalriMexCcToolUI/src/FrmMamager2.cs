@@ -326,7 +326,7 @@ namespace JalriMex.CcTool.UI
             try
             {
                 bool isOk = false;
-                string databse = ini.GetValue("PRODUCT", "DATABASE").ToUpper();
+                string databse = ini.GetValue("PRODUCT", "DATABASE");
                 if (!string.IsNullOrEmpty(path))
                 {
                     if (path.ToUpper() == DBAPI.Model.Enums.DBTYPE.TEXT.ToString().ToUpper()

@@ -14,7 +14,7 @@ using System.Text;
 namespace JalriMex.CcTool.BLL
 {
     /// <summary>
-    /// What the BLL classes share: the settings, the local database (Cache\data\cctool.db, SQLite)
+    /// What the BLL classes share: the settings, the local database (Cache\Data\cctool.db, SQLite)
     /// and posting to the label clouds.
     /// </summary>
     public class BaseBLL

@@ -28,8 +28,9 @@ namespace JalriMex.CcTool.BLL
         }
 
         /// <summary>
-        /// Goods are matched by barcode; those without one are left out. A known good takes the new
-        /// name, codes and scale fields (empty ones keep the old value); its prices change only when
+        /// Goods are matched by barcode; those without one are left out. A new good's missing code,
+        /// name and mnemonic are stored empty (the search reads them). A known good takes the new
+        /// name, codes and scale fields (missing ones keep the old value); its prices change only when
         /// updatePrice is set, and then dj_ls_old keeps the retail price it had. New goods and goods
         /// whose name or prices changed wait for the label cloud. clear empties the list first.
         /// </summary>
@@ -48,7 +49,7 @@ namespace JalriMex.CcTool.BLL
                 if (!old.TryGetValue(item.barcode, out Tb_Shopsp model))
                 {
                     item.id = string.IsNullOrEmpty(item.id) ? Guid.NewGuid().ToString() : item.id;
-                    conn.Execute("insert into tb_shopsp (id, bm, barcode, mc, zjm, dj_ls, dj_tj, dj_yj, dj_hy, dj_ls_old, flag_czfs, plu, tare, spzh, rj) values (@id, @bm, @barcode, @mc, @zjm, @dj_ls, @dj_tj, @dj_yj, @dj_hy, @dj_ls_old, @flag_czfs, @plu, @tare, @spzh, @rj);", item, tran);
+                    conn.Execute("insert into tb_shopsp (id, bm, barcode, mc, zjm, dj_ls, dj_tj, dj_yj, dj_hy, dj_ls_old, flag_czfs, plu, tare, spzh, rj) values (@id, coalesce(@bm, ''), @barcode, coalesce(@mc, ''), coalesce(@zjm, ''), @dj_ls, @dj_tj, @dj_yj, @dj_hy, @dj_ls_old, @flag_czfs, @plu, @tare, @spzh, @rj);", item, tran);
                     old[item.barcode] = item;
                     Queue(conn, tran, item.barcode);
                     continue;

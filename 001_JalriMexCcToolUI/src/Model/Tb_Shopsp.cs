@@ -12,7 +12,7 @@ namespace JalriMex.CcTool.Model
     {
         [Property(Name = "序号", Width = 50, Alignment = DataGridViewContentAlignment.MiddleCenter, Ignore = DbIgnore.None, ReadOnly = true)]
         public int xh { get; set; }
-        [Property(Name = "全选", Width = 60, Alignment = DataGridViewContentAlignment.MiddleCenter, Ignore = DbIgnore.None)]
+        [Property(Name = "全选", Width = 60, Alignment = DataGridViewContentAlignment.MiddleCenter, Ignore = DbIgnore.None, ReadOnly = true)]
         public bool check { get; set; }
         [Property(Name = "商品编码", Width = 100, Alignment = DataGridViewContentAlignment.MiddleLeft, ReadOnly = true)]
         public string bm { get; set; }

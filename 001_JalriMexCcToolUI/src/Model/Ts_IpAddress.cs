@@ -11,7 +11,7 @@ namespace JalriMex.CcTool.Model
     {
         [Property(Name = "序号", Width = 50, Alignment = DataGridViewContentAlignment.MiddleCenter, ReadOnly = true)]
         public int xh { get; set; }
-        [Property(Name = "选择", Width = 50, Alignment = DataGridViewContentAlignment.MiddleCenter)]
+        [Property(Name = "选择", Width = 50, Alignment = DataGridViewContentAlignment.MiddleCenter, ReadOnly = true)]
         public bool check { get; set; }
         [Property(Name = "名称", Width = 120, Alignment = DataGridViewContentAlignment.MiddleLeft)]
         public string name { get; set; }

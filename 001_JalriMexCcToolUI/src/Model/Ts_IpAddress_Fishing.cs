@@ -8,7 +8,7 @@ namespace JalriMex.CcTool.Model
     /// </summary>
     public class Ts_IpAddress_Fishing
     {
-        [Property(Name = "选择", Width = 60, Alignment = DataGridViewContentAlignment.MiddleCenter)]
+        [Property(Name = "选择", Width = 60, Alignment = DataGridViewContentAlignment.MiddleCenter, ReadOnly = true)]
         public bool check { get; set; }
         [Property(Name = "IP地址", Width = 200, Alignment = DataGridViewContentAlignment.MiddleLeft, ReadOnly = true)]
         public string ip { get; set; }

@@ -4,14 +4,15 @@ using System.IO;
 namespace JalriMex.CcTool.Utility
 {
     /// <summary>
-    /// Folders and files of the tool, under the program's folder. Each folder is created when it is
-    /// first asked for.
+    /// Folders and files of the tool, under the program's folder (AppDomain.BaseDirectory followed
+    /// by the name, as DBAPI finds the shared Setting.ini). Each folder is created when it is first
+    /// asked for.
     /// </summary>
     public class DirUtil
     {
         private static string Dir(string parent, string name)
         {
-            string path = Path.Combine(parent, name) + Path.DirectorySeparatorChar;
+            string path = parent + name + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(path);
             return path;
         }
@@ -21,7 +22,7 @@ namespace JalriMex.CcTool.Utility
         /// <summary>Setting.ini, shared with DBAPI, and the scale list.</summary>
         public static string CacheDir => Dir(BaseDir, "Cache");
 
-        public static string DataDir => Dir(CacheDir, "data");
+        public static string DataDir => Dir(CacheDir, "Data");
 
         public static string LogDir => Dir(CacheDir, "Logs");
 
