@@ -46,7 +46,7 @@ namespace MQTTnet.Core.Packets
     }
 }
 
-namespace MQTTnet.Core
+namespace MQTTnet.Core.Client
 {
     public class MqttApplicationMessage
     {
@@ -59,10 +59,7 @@ namespace MQTTnet.Core
         public MqttApplicationMessageReceivedEventArgs(MqttApplicationMessage applicationMessage) => ApplicationMessage = applicationMessage;
         public MqttApplicationMessage ApplicationMessage { get; }
     }
-}
 
-namespace MQTTnet.Core.Client
-{
     public class MqttClientTcpOptions
     {
         public string Server { get; set; }
@@ -83,7 +80,7 @@ namespace MQTTnet.Core.Client
         private TaskCompletionSource<byte[]> _ack;
         private Timer _ping;
 
-        public event EventHandler<Core.MqttApplicationMessageReceivedEventArgs> ApplicationMessageReceived;
+        public event EventHandler<MqttApplicationMessageReceivedEventArgs> ApplicationMessageReceived;
         public event EventHandler Connected;
         public event EventHandler Disconnected;
 
@@ -162,7 +159,7 @@ namespace MQTTnet.Core.Client
                             if (qos == 2) Send(0x50, new[] { body[2 + len], body[3 + len] });
                             var payload = new byte[body.Length - start];
                             Array.Copy(body, start, payload, 0, payload.Length);
-                            ApplicationMessageReceived?.Invoke(this, new Core.MqttApplicationMessageReceivedEventArgs(new Core.MqttApplicationMessage { Topic = topic, Payload = payload }));
+                            ApplicationMessageReceived?.Invoke(this, new MqttApplicationMessageReceivedEventArgs(new MqttApplicationMessage { Topic = topic, Payload = payload }));
                             break;
                         case 6: // PUBREL of a QoS 2 message
                             Send(0x70, body);
