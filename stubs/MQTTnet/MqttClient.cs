@@ -50,7 +50,6 @@ namespace MQTTnet.Core.Client
 {
     public class MqttApplicationMessage
     {
-        public string Topic { get; set; }
         public byte[] Payload { get; set; }
     }
 
@@ -153,13 +152,12 @@ namespace MQTTnet.Core.Client
                     {
                         case 3: // PUBLISH
                             int len = body[0] << 8 | body[1];
-                            var topic = Encoding.UTF8.GetString(body, 2, len);
                             int qos = (type >> 1) & 3, start = 2 + len + (qos > 0 ? 2 : 0);
                             if (qos == 1) Send(0x40, new[] { body[2 + len], body[3 + len] });
                             if (qos == 2) Send(0x50, new[] { body[2 + len], body[3 + len] });
                             var payload = new byte[body.Length - start];
                             Array.Copy(body, start, payload, 0, payload.Length);
-                            ApplicationMessageReceived?.Invoke(this, new MqttApplicationMessageReceivedEventArgs(new MqttApplicationMessage { Topic = topic, Payload = payload }));
+                            ApplicationMessageReceived?.Invoke(this, new MqttApplicationMessageReceivedEventArgs(new MqttApplicationMessage { Payload = payload }));
                             break;
                         case 6: // PUBREL of a QoS 2 message
                             Send(0x70, body);
