@@ -42,7 +42,7 @@ namespace JalriMex.StubServer
         }
 
         /// <summary>Upper-case hex MD5 of UTF-8 text, as the program sends passwords.</summary>
-        public static string Md5(string text) =>
+        public static string LoginMd5(string text) =>
             BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text ?? ""))).Replace("-", "");
 
         /// <summary>The account of an edition (or of a list of editions) whose name and MD5 password match.</summary>
@@ -51,7 +51,7 @@ namespace JalriMex.StubServer
             return Table("accounts").FirstOrDefault(a => editions.Split(',').Contains($"{a["edition"]}")
                 && string.Equals($"{a["username"]}", username, StringComparison.OrdinalIgnoreCase)
                 && (merchant == null || $"{a["merchant"]}" == merchant)
-                && string.Equals(Md5($"{a["password"]}"), md5 ?? "", StringComparison.OrdinalIgnoreCase));
+                && string.Equals(LoginMd5($"{a["password"]}"), md5 ?? "", StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>This server's address as the program reached it.</summary>
@@ -72,7 +72,7 @@ namespace JalriMex.StubServer
                     id_user = a["id_user"],
                     id_shop_info = new { mc = a["mc_shop"] },
                     appid = a["id_user"],
-                    appsecret = Md5($"{a["id_user"]}{a["password"]}"),
+                    appsecret = LoginMd5($"{a["id_user"]}{a["password"]}"),
                 }
             });
         }
@@ -97,7 +97,7 @@ namespace JalriMex.StubServer
                 mc_shop = a["mc_shop"],
                 mc_user = a["mc_user"],
                 bm_shop = a["bm_shop"],
-                ticket = Md5($"{a["id_user"]}{DateTime.Now.Ticks}"),
+                ticket = LoginMd5($"{a["id_user"]}{DateTime.Now.Ticks}"),
                 flag_industry = (int?)a["flag_industry"] ?? 0,
             });
         }
@@ -135,7 +135,7 @@ namespace JalriMex.StubServer
             if (a == null) return Reply.Fail(WrongPassword);
             return Reply.Done(new
             {
-                name = a["mc_user"], id_user = a["id_user"], ticket = Md5($"{a["id_user"]}{DateTime.Now.Ticks}"), mc_user = a["mc_user"],
+                name = a["mc_user"], id_user = a["id_user"], ticket = LoginMd5($"{a["id_user"]}{DateTime.Now.Ticks}"), mc_user = a["mc_user"],
                 id_shop = a["id_shop"], username = a["username"], mc_shop = a["mc_shop"], appid = a["id_user"],
             });
         }

@@ -1,6 +1,5 @@
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
-using JalriMex.LabelBuild.Model.CommRsp;
 using JalriMex.LabelBuild.Utility;
 using MQTTnet;
 using MQTTnet.Core.Client;

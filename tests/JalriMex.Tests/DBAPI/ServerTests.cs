@@ -58,7 +58,11 @@ namespace JalriMex.Tests.DBAPI
         public void Refresh_downloads_the_catalogue_and_the_product_list_reads_it()
         {
             // The catalogue host is named in the code: it is reached through http_proxy.
+            // (HttpUtil.Post clears the process's default proxy, so a test that ran it before would
+            // leave the catalogue host unreachable: the proxy is set here too.)
             Environment.SetEnvironmentVariable("http_proxy", server.Url);
+            var defaultProxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Url);
             try
             {
                 foreach (var f in Directory.GetFiles(DirUtil.RtsDir)) File.Delete(f);
@@ -76,6 +80,7 @@ namespace JalriMex.Tests.DBAPI
             }
             finally
             {
+                System.Net.WebRequest.DefaultWebProxy = defaultProxy;
                 Environment.SetEnvironmentVariable("http_proxy", null);
             }
         }
