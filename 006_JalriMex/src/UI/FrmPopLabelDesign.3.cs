@@ -1,6 +1,5 @@
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model.Enums;
-using JalriMex.LabelBuild.Resources;
 using JalriMex.LabelBuild.Utility;
 using System;
 using System.Collections.Generic;
@@ -9,10 +8,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using JalriMex.LabelBuild.Model;
-using static JalriMex.LabelBuild.Utility.ExceptionExtension;
-using JalriMex.LabelBuild.Setting;
 using Autofac;
-using JalriMex.LabelBuild.Db;
+using JalriMex.Utility;
 
 namespace JalriMex.UI
 {
@@ -478,7 +475,7 @@ namespace JalriMex.UI
             var mask = new MaskPanel(this);
             var res = await Task.Run(async () =>
             {
-                return await Ts_LabelFormatBLL.Save(labelModel);
+                return await Ts_LabelFormatBLL.Save(new List<Ts_LabelFormat> { labelModel });
             });
             mask.Dispose();
             // The ID is recorded whether or not the save succeeded.
@@ -489,12 +486,12 @@ namespace JalriMex.UI
                 {
                     m.ShowDialog(this);
                 }
-                mask = new MaskPanel(this, loading: StringExtensions.ToLang("正在刷新"));
+                mask = new MaskPanel(this, msg: StringExtensions.ToLang("正在刷新"));
                 // The template list is fetched again after a successful save. The result is not
                 // stored by this method.
                 await Task.Run(async () =>
                 {
-                    var list = await Ts_LabelFormatBLL.GetLabelAll(null, null);
+                    var list = Ts_LabelFormatBLL.GetList(true);
                     return list;
                 });
                 mask.Dispose();

@@ -30,7 +30,7 @@ namespace JalriMex.UI
             // flag leave the selected item untouched. The same guard opens the other item handlers
             // below.
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(true).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(true).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl == null) return;
             // CtlChanged stays true only while the size is being applied and is reset at the end
             // of the method.
@@ -81,7 +81,7 @@ namespace JalriMex.UI
         private void LblFontSize_NumericValueChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 // The size in the editor is multiplied by UI04._multiple and rounded to a whole
@@ -96,7 +96,7 @@ namespace JalriMex.UI
         private void LblFamilyName_TextValueChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 // This keeps the current pixel size and style and only changes the family.
@@ -109,7 +109,7 @@ namespace JalriMex.UI
         private void LblAlignment_Click(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 lbl.TextAlign = lblAlignment.Value;
@@ -121,7 +121,7 @@ namespace JalriMex.UI
         private void LblBold_Click(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 // lblBold.Value is used as the whole FontStyle, so it replaces any other style
@@ -171,7 +171,7 @@ namespace JalriMex.UI
             if (ValChanged) return;
             // Only an image item reacts. Its text is cleared and the picked resource is stretched
             // over it as a background image.
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.LabelType == LTYPE.Image && t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.LabelType == LTYPE.Image && t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 lbl.Text = "";
@@ -186,7 +186,7 @@ namespace JalriMex.UI
         private void LblForeColor_ColorChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null && sender != null)
             {
                 // This event passes the chosen Color as sender, not the control that raised it.
@@ -200,7 +200,7 @@ namespace JalriMex.UI
         private void LblBackColor_ColorChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null && sender != null)
             {
                 Color clr = (Color)sender;
@@ -266,7 +266,7 @@ namespace JalriMex.UI
         {
             if (ValChanged) return;
 
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 lbl.VideoType = lblVideoType.Checked;
@@ -369,7 +369,7 @@ namespace JalriMex.UI
         private async void DisplayIndex_Click(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null && sender is LabelEx btn)
             {
                 if (btn.Name == "btnSetU")
@@ -404,7 +404,7 @@ namespace JalriMex.UI
         {
             // First, every item is numbered 0..count-1 in its current list order, so the moves
             // below work on a gap-free sequence.
-            List<LabelControl> controlArr = _Canvas.Controls.Find(false);
+            List<LabelControl> controlArr = _Canvas.Controls.Find<LabelControl>(false);
             int count = controlArr.Count;
             for (int i = 0; i < count; i++)
             {
@@ -464,7 +464,7 @@ namespace JalriMex.UI
         private void LblNotPrint_CheckedChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
-            LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+            LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
             if (lbl != null)
             {
                 lbl.NotPrint = lblNotPrint.Checked;
@@ -508,7 +508,7 @@ namespace JalriMex.UI
             else
             {
                 _Mlc.Remove();
-                LabelControl lbl = _Canvas.Controls.Find(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
+                LabelControl lbl = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);
                 if (lbl != null)
                 {
                     _Canvas.Controls.Remove(lbl);

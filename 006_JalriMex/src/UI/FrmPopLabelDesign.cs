@@ -8,7 +8,7 @@ using System.Drawing;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.IBLL;
-using static JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Model.Enums;
 
 namespace JalriMex.UI
 {
@@ -67,7 +67,7 @@ namespace JalriMex.UI
         public TextAlignEx lblAlignment;
         public ColorPanel lblForeColor;
         public ColorPanel lblBackColor;
-        public ResourceEx lblResource;
+        public System.Windows.Forms.ResourceEx lblResource;
         public Label UI020001;
         public Label UI030003;
         public AlignSet UI0402;
@@ -146,6 +146,10 @@ namespace JalriMex.UI
         /// 所有资源
         /// </summary>
         private List<Resource> resources = null;
+        /// <summary>
+        /// 存在的资源ID
+        /// </summary>
+        private List<string> ext_resourceid_list => Tb_ResourceBLL.GetList().Select(t => t.id).ToList();
         public ITs_LabelFormatBLL Ts_LabelFormatBLL { get; set; }
 
         public ITb_ShopspBLL Tb_ShopspBLL { get; set; }

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using JalriMex.BLL;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
-using JalriMex.LabelBuild.Model.DataGridView;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.Model;
+using JalriMex.Utility;
 using JalriMex.UI.Properties;
 using static JalriMex.LabelBuild.Utility.BuildLabelControls;
 
@@ -374,7 +374,7 @@ namespace JalriMex.UI
                         needSave = true;
                     }
                 }
-                else if (dbLabelModel != null && !dbLabelModel.DifferenceJson(labelModel))
+                else if (dbLabelModel != null && !ComparisonUtil.DifferenceJson(dbLabelModel, labelModel))
                 {
                     using (Messages m = new Messages("是否保存修改的模板？".ToLang(), false, false, "保存(Enter)", "不保存(Esc)", 1, ""))
                     {

@@ -222,7 +222,7 @@ namespace JalriMex.UI
             {
                 // Every Image entry must reference a resource that still exists. Each entry costs
                 // one Ts_ResourceBLL.Get lookup.
-                var ext_resourceid = labelModel.DesignFile.FirstOrDefault(t => t.LabelType == JalriMex.LabelBuild.Model.Enums.LTYPE.Image && !Ts_ResourceBLL.Get(r => r.ID == t.ResourceId).Any());
+                var ext_resourceid = labelModel.DesignFile.FirstOrDefault(t => t.LabelType == JalriMex.LabelBuild.Model.Enums.LTYPE.Image && !Tb_ResourceBLL.GetList().Any(r => r.id == t.ResourceId));
 
                 if (ext_resourceid != null)
                 {
@@ -261,7 +261,7 @@ namespace JalriMex.UI
                 // After a successful save, the list is reloaded and the canvas is rebuilt from the
                 // stored record rather than from the in-memory model.
                 mask = new MaskPanel(this, 30, true, "正在刷新".ToLang());
-                await Task.Run(() => _list_label = GetList());
+                await Task.Run(() => Ts_LabelFormatBLL.GetList(true));
                 var dbLabelModel = await Ts_LabelFormatBLL.Get($"{labelModel.ID}", false);
 
                 SetLabel(dbLabelModel);

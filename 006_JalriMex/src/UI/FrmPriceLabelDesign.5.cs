@@ -1,12 +1,7 @@
-using JalriMex.LabelBuild.EPD;
-using JalriMex.LabelBuild.Enums;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
-using JalriMex.LabelBuild.Printer;
 using JalriMex.LabelBuild.Utility;
-using JalriMex.URL;
 using JalriMex.UI;
-using DBUtility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,7 +9,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using Label = JalriMex.LabelBuild.Model.Label;
 
 namespace JalriMex.UI
 {

@@ -4,21 +4,24 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using JalriMex.UI.Common;
 using System.Data;
 using System.Data.SQLite;
-using JalriMex.LabelBuild.UI;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
-using JalriMex.LabelBuild.Model.Printer;
 using JalriMex.LabelBuild.Utility;
-using JalriMex.LabelBuild.BLL;
-using JalriMex.UI.Common.Controls;
 
 namespace JalriMex.UI
 {
     public partial class FrmPriceLabelDesign : FrmBase
     {
+        /// <summary>
+        /// 切换模式（正常/促销价/会员价）后按模式重新生成商品模板缩略图
+        /// </summary>
+        private void LabelMode_TextValueChanged(object sender, EventArgs e)
+        {
+            OnOptLabelBuildMultipurposeLabelTab(sender, e);
+        }
+
         /// <summary>
         /// 上线流程标签页点击以后读取商品并生成缩率图
         /// </summary>

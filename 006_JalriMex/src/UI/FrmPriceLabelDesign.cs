@@ -1,5 +1,6 @@
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
+using Enums = JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.PinYin;
 using System;
@@ -380,7 +381,7 @@ namespace JalriMex.UI
 
                 // Field-type templates and promotion or member price modes are left out of the
                 // preview list. Only plain list-mode layouts are offered.
-                var lblLimit = labelListLimit.Where(t => t.Type != (int)LabelControlType.labelfield
+                var lblLimit = labelListLimit.Where(t => t.Type != Ts_LabelFormat.TYPE.BITMAP
                 && t.Mode != (int)PMODE.Preferential 
                 && t.Mode!= (int)PMODE.Member);
                 // Paging works on the filtered list, so a page holds at most _pagesize (10)

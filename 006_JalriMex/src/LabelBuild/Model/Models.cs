@@ -226,7 +226,7 @@ namespace JalriMex.LabelBuild.Model
     [Serializable]
     public class Ts_Flag
     {
-        public string listdata { get; set; }
+        public int? listdata { get; set; }
         public string listdisplay { get; set; }
     }
 

@@ -137,6 +137,14 @@ namespace JalriMex.LabelBuild.Model
         /// </summary>
         public int Type { get; set; }
         /// <summary>
+        /// Values of Type: 0 an item label, 1 a price tag or poster that holds item labels
+        /// </summary>
+        public static class TYPE
+        {
+            public const int STANDARD = 0;
+            public const int BITMAP = 1;
+        }
+        /// <summary>
         /// 门店授权Id
         /// </summary>
         public string IdMasterUser { get; set; }
