@@ -31,9 +31,9 @@ namespace JalriMex.UI
             // Old controls are removed before the new template's elements are added, so loading a
             // second template does not stack onto the first.
             _Canvas.Controls.Clear();
-            labelBackColor.ColorType = model.EslColor;
-            lblForeColor.ColorType = model.EslColor;
-            lblBackColor.ColorType = model.EslColor;
+            labelBackColor.ColorType = model.EslColor.GetValueOrDefault(3);
+            lblForeColor.ColorType = model.EslColor.GetValueOrDefault(3);
+            lblBackColor.ColorType = model.EslColor.GetValueOrDefault(3);
             List<Ts_LabelAttribute> attributes = new List<Ts_LabelAttribute>();
             // Template sizes are stored unscaled and multiplied by UI04._multiple for display.
             // GetLabel divides by the same factor, so both must use the same value.
