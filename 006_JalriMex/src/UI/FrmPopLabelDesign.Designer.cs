@@ -413,7 +413,7 @@ namespace JalriMex.UI
             // 
             // UI04
             // 
-            UI04._mmtopixels = 1F;
+            UI04._mmtopixels = 4F;
             UI04._multiple = 1F;
             UI04._RuleColor = System.Drawing.Color.White;
             UI04.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;

@@ -285,9 +285,9 @@ namespace JalriMex.UI
                 var esl_size_list = await Ts_LabelFormatBLL.GetEslSize();
                 foreach (var item in esl_size_list)
                 {
-                    // Duplicates are checked by size, but entries are keyed by name. Two sizes
-                    // that share a name would make Add throw.
-                    if (esl_size_dics.ContainsKey(item.size) || string.IsNullOrEmpty(item.size)) continue;
+                    // Entries are keyed by name; a repeated name and the "全部" entry (no size)
+                    // are skipped.
+                    if (esl_size_dics.ContainsKey(item.mc) || string.IsNullOrEmpty(item.size)) continue;
                     esl_size_dics.Add(item.mc, item.size);
                 }
                 labelEslSize.Visible = true;
