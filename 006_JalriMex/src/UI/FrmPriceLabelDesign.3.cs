@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using JalriMex.BLL;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
-using JalriMex.LabelBuild.Model.DataGridView;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.Model;
+using JalriMex.Utility;
 using JalriMex.UI.Properties;
 using static JalriMex.LabelBuild.Utility.BuildLabelControls;
 
@@ -31,9 +31,9 @@ namespace JalriMex.UI
             // Old controls are removed before the new template's elements are added, so loading a
             // second template does not stack onto the first.
             _Canvas.Controls.Clear();
-            labelBackColor.ColorType = model.EslColor;
-            lblForeColor.ColorType = model.EslColor;
-            lblBackColor.ColorType = model.EslColor;
+            labelBackColor.ColorType = model.EslColor.GetValueOrDefault(3);
+            lblForeColor.ColorType = model.EslColor.GetValueOrDefault(3);
+            lblBackColor.ColorType = model.EslColor.GetValueOrDefault(3);
             List<Ts_LabelAttribute> attributes = new List<Ts_LabelAttribute>();
             // Template sizes are stored unscaled and multiplied by UI04._multiple for display.
             // GetLabel divides by the same factor, so both must use the same value.
@@ -374,7 +374,7 @@ namespace JalriMex.UI
                         needSave = true;
                     }
                 }
-                else if (dbLabelModel != null && !dbLabelModel.DifferenceJson(labelModel))
+                else if (dbLabelModel != null && !ComparisonUtil.DifferenceJson(dbLabelModel, labelModel))
                 {
                     using (Messages m = new Messages("是否保存修改的模板？".ToLang(), false, false, "保存(Enter)", "不保存(Esc)", 1, ""))
                     {

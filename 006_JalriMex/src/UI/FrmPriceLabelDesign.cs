@@ -1,5 +1,6 @@
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
+using Enums = JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.PinYin;
 using System;
@@ -284,9 +285,9 @@ namespace JalriMex.UI
                 var esl_size_list = await Ts_LabelFormatBLL.GetEslSize();
                 foreach (var item in esl_size_list)
                 {
-                    // Duplicates are checked by size, but entries are keyed by name. Two sizes
-                    // that share a name would make Add throw.
-                    if (esl_size_dics.ContainsKey(item.size) || string.IsNullOrEmpty(item.size)) continue;
+                    // Entries are keyed by name; a repeated name and the "全部" entry (no size)
+                    // are skipped.
+                    if (esl_size_dics.ContainsKey(item.mc) || string.IsNullOrEmpty(item.size)) continue;
                     esl_size_dics.Add(item.mc, item.size);
                 }
                 labelEslSize.Visible = true;
@@ -380,7 +381,7 @@ namespace JalriMex.UI
 
                 // Field-type templates and promotion or member price modes are left out of the
                 // preview list. Only plain list-mode layouts are offered.
-                var lblLimit = labelListLimit.Where(t => t.Type != (int)LabelControlType.labelfield
+                var lblLimit = labelListLimit.Where(t => t.Type != Ts_LabelFormat.TYPE.BITMAP
                 && t.Mode != (int)PMODE.Preferential 
                 && t.Mode!= (int)PMODE.Member);
                 // Paging works on the filtered list, so a page holds at most _pagesize (10)
