@@ -21,13 +21,33 @@ namespace JalriMex.UI
         [DllImport("User32.dll")]
         public static extern bool SetForegroundWindow(IntPtr hWnd);
 
+        /// <summary>
+        /// Under Mono every program runs as the runtime's process (named after it, "mono-sgen"), so
+        /// the other instances of this program are the runtime's processes whose command line
+        /// names this exe file (found from that process's folder); none on Windows.
+        /// </summary>
+        private static System.Collections.Generic.IEnumerable<Process> MonoInstances(Process current)
+        {
+            var exe = new System.IO.FileInfo(System.Reflection.Assembly.GetEntryAssembly()?.Location ?? "/");
+            if (Type.GetType("Mono.Runtime") == null || !exe.Exists) return Enumerable.Empty<Process>();
+            bool Same(int pid, string arg)
+            {
+                if (System.IO.Path.GetFileName(arg) != exe.Name) return false;
+                var file = new System.IO.FileInfo(System.IO.Path.IsPathRooted(arg) ? arg : $"/proc/{pid}/cwd/{arg}");
+                return file.Exists && file.Length == exe.Length && file.LastWriteTimeUtc == exe.LastWriteTimeUtc;
+            }
+            return Process.GetProcessesByName(System.IO.Path.GetFileNameWithoutExtension(current.MainModule.FileName))
+                .Where(p => p.Id != current.Id && System.IO.File.Exists($"/proc/{p.Id}/cmdline")
+                    && System.IO.File.ReadAllText($"/proc/{p.Id}/cmdline").Split('\0').Any(arg => Same(p.Id, arg)));
+        }
+
         public void Init(string[] args)
         {
             #region 防止多次打开程序主窗口
             //保存当前活动进程
             Process current = Process.GetCurrentProcess();
             //根据进程名称获取所有与当前活动进程名称相同的进程
-            Process[] processes = Process.GetProcessesByName(current.ProcessName);
+            Process[] processes = Process.GetProcessesByName(current.ProcessName).Concat(MonoInstances(current)).ToArray();
             //遍历这些进程，如果这些进程的ID不等于当前活动进程的ID，则激活已打开的主窗口或杀死该进程
             foreach (Process process in processes)
             {
