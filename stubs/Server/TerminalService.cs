@@ -2,10 +2,14 @@
 // retail terminals the program registers (/SystemService/LszdRegister, kept in terminals.json; a
 // terminal whose flag_stop is set to 1 there is refused at the next sign-in through
 // /SystemService/GetPosLszd), the server time (/SystemService/GetSystemtime) and the platform of an
-// address (/Manager/IsPlatform: Data "1" when platform.json holds {"IsPlatform":"1"}).
+// address (/Manager/IsPlatform: Data "1" when platform.json holds {"IsPlatform":"1"}); its root
+// answers, as FrmHost checks an address by asking for it (other unmapped paths stay downloads of
+// stored files).
 using Newtonsoft.Json.Linq;
 using System;
+using System.IO;
 using System.Linq;
+using System.Web;
 
 namespace JalriMex.StubServer
 {
@@ -13,6 +17,15 @@ namespace JalriMex.StubServer
     {
         void RegisterTerminal()
         {
+            // The key "" is the root; every path ends with it, so the longer keys win and what is
+            // left is a download, as Dispatch does.
+            Map("/", r =>
+            {
+                var path = r.Path.TrimEnd('/');
+                if (path == "") return Reply.Done(null, "JalriMex stand-in");
+                var file = FilePath(Path.GetFileName(HttpUtility.UrlDecode(path)));
+                return File.Exists(file) ? Reply.File(File.ReadAllBytes(file)) : Reply.NotFound();
+            });
             Map("/SystemService/LszdRegister", r =>
             {
                 var terminals = Table("terminals");

@@ -2,12 +2,17 @@
  * <dllmap> entries of the program's .config under Mono:
  * GetPrivateProfileString / WritePrivateProfileString read and write ini files, with sections and
  * keys matched without regard to case as Windows does; WriteProfileString, AddFontResource and
- * SetLocalTime change nothing here (the machine's clock stays as it is). */
+ * SetLocalTime change nothing here (the machine's clock stays as it is). The program's threads
+ * read and write the ini file at the same time (as Windows allows): the calls take one lock, and
+ * a write replaces the file whole (a new file renamed over it), so no reader sees it half written. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 #include <ctype.h>
+#include <pthread.h>
+
+static pthread_mutex_t ini_lock = PTHREAD_MUTEX_INITIALIZER;
 
 #define MAXLINES 4096
 #define MAXLINE 4096
@@ -69,7 +74,18 @@ static char *value_of(char *line, const char *key, char *buf)
     return strcasecmp(trim(buf), key) == 0 ? trim(eq + 1) : NULL;
 }
 
+static int get_string(const char *section, const char *key, const char *def, char *ret, int size, const char *path);
+
 int GetPrivateProfileString(const char *section, const char *key, const char *def, char *ret, int size, const char *path)
+{
+    int n;
+    pthread_mutex_lock(&ini_lock);
+    n = get_string(section, key, def, ret, size, path);
+    pthread_mutex_unlock(&ini_lock);
+    return n;
+}
+
+static int get_string(const char *section, const char *key, const char *def, char *ret, int size, const char *path)
 {
     char file[1024], buf[MAXLINE], *lines[MAXLINES], *found = NULL;
     int n, i, in = 0;
@@ -90,15 +106,27 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return (int)strlen(ret);
 }
 
+static long write_string(const char *section, const char *key, const char *value, const char *path);
+
 long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
 {
-    char file[1024], buf[MAXLINE], *lines[MAXLINES];
+    long r;
+    pthread_mutex_lock(&ini_lock);
+    r = write_string(section, key, value, path);
+    pthread_mutex_unlock(&ini_lock);
+    return r;
+}
+
+static long write_string(const char *section, const char *key, const char *value, const char *path)
+{
+    char file[1024], tmp[1100], buf[MAXLINE], *lines[MAXLINES];
     int n, i, in = 0, seen = 0, done = 0;
     FILE *f;
     unix_path(path, file, sizeof file);
     n = read_lines(file, lines);
     if (n < 0) n = 0;
-    f = fopen(file, "w");
+    snprintf(tmp, sizeof tmp, "%s.tmp", file);
+    f = fopen(tmp, "w");
     if (!f) return 0;
     for (i = 0; i < n; i++) {
         int h = section_of(lines[i], section);
@@ -122,6 +150,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
         fprintf(f, "%s=%s\n", key, value);
     }
     fclose(f);
+    rename(tmp, file);
     for (i = 0; i < n; i++) free(lines[i]);
     return 1;
 }
