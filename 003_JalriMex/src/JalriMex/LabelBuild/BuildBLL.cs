@@ -6,6 +6,14 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using JalriMex.LabelBuild.Model.Enums;
+// the names the TSPL requests use for the project's own classes: the JSON wrapper, the gzip text
+// of "H4s…" templates, the template and its elements, and the result
+using JSON = JalriMex.LabelBuild.Utility.JsonConvert;
+using LabelForTsplJSON = JalriMex.LabelBuild.Utility.JsonConvert;
+using LabelForTsplZipUtil = JalriMex.LabelBuild.Utility.GZipUtil;
+using LabelCommdModel = JalriMex.LabelBuild.Model.Ts_LabelFormat;
+using LabelForTsplAttribute = JalriMex.LabelBuild.Model.Ts_LabelAttribute;
+using LabelMiddlewareResult = JalriMex.LabelBuild.Model.BaseResult;
 
 namespace JalriMex.LabelBuild
 {
@@ -312,7 +320,7 @@ namespace JalriMex.LabelBuild
                     }
                     // The single data row is wrapped in brackets because Build expects a list of
                     // items.
-                    itemsJson = "[" + LabelForTsplJSON.Serialize(htPrint) + "]";
+                    itemsJson = "[" + LabelForTsplJSON.SerializeObject(htPrint) + "]";
                 }
                 else if (cmd.dataProvider == null)
                 {
@@ -333,7 +341,7 @@ namespace JalriMex.LabelBuild
                     {
                         htPrint = htPrint.DoFixedWithDigit(cmd.digit);
                     }
-                    itemsJson = "[" + LabelForTsplJSON.Serialize(htPrint) + "]";
+                    itemsJson = "[" + LabelForTsplJSON.SerializeObject(htPrint) + "]";
                 }
 
                 // A null result means the data was prepared without error, so rendering goes
@@ -342,7 +350,7 @@ namespace JalriMex.LabelBuild
                 {
                     // These fixed unit settings make Build halve the prices of any row whose unit
                     // is a kilogram form. For example, 10.00 per kg is shown as 5.00 per 斤.
-                    string dw = LabelForTsplJSON.Serialize(new { spunit = 2, spdisplayunit = 4 });
+                    string dw = LabelForTsplJSON.SerializeObject(new { spunit = 2, spdisplayunit = 4 });
                     temp = "[" + temp + "]";
                     // All five keys that Build requires are supplied. The resource list is empty
                     // and the serial number is blank.
