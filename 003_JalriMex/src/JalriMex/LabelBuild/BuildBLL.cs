@@ -6,10 +6,10 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using JalriMex.LabelBuild.Model.Enums;
-// the names the TSPL requests use for the project's own classes: the JSON wrapper, the gzip text
-// of "H4s…" templates, the template and its elements, and the result
-using JSON = JalriMex.LabelBuild.Utility.JsonConvert;
-using LabelForTsplJSON = JalriMex.LabelBuild.Utility.JsonConvert;
+// the names BuildBLL uses for classes held under other names: Newtonsoft's JSON (a text that is
+// no JSON throws), the gzip text of "H4s…" templates, the template and its elements, the result
+using JSON = Newtonsoft.Json.JsonConvert;
+using LabelForTsplJSON = Newtonsoft.Json.JsonConvert;
 using LabelForTsplZipUtil = JalriMex.LabelBuild.Utility.GZipUtil;
 using LabelCommdModel = JalriMex.LabelBuild.Model.Ts_LabelFormat;
 using LabelForTsplAttribute = JalriMex.LabelBuild.Model.Ts_LabelAttribute;
