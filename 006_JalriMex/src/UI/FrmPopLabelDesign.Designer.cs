@@ -959,6 +959,7 @@ namespace JalriMex.UI
             Controls.Add(UI0200);
             Controls.Add(UI01);
             Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
             KeyPreview = true;
             MinimizeBox = false;
             Name = "FrmPopLabelDesign";
