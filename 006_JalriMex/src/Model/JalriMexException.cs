@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace JalriMex.Model
+namespace JalriMex.LabelBuild.Model
 {
     /// <summary>
     /// 业务处理过程中系统异常信息。

@@ -1,4 +1,3 @@
-using JalriMex.SQLiteHelper;
 
 namespace JalriMex.Model
 {

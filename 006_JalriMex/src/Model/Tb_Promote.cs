@@ -1,4 +1,4 @@
-using JalriMex.SQLiteHelper;
+using JalriMex.LabelBuild.Model;
 using System;
 
 namespace JalriMex.Model

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using JalriMex.SQLiteHelper;
+using JalriMex.LabelBuild.Model;
 
 namespace JalriMex.Model
 {

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using JalriMex.Utility;
 using JalriMex.Model;
 using JalriMex.IBLL;
+using JalriMex.LabelBuild.Model;
+using JalriMex.LabelBuild.Utility;
 
 namespace JalriMex.UI
 {
@@ -68,7 +70,7 @@ namespace JalriMex.UI
                 ht.Add("keyword", keyword);
                 ht.Add("page", _pageindex);
                 ht.Add("pageSize", _pagesize);
-                return this.PayServiceBLL.GetTemplatePayPageList(ht);
+                return this.PayServiceBLL.GetList(ht);
             });
             mask.Dispose();
             // On failure the grid keeps its previous rows, but the footer text below is still

@@ -268,7 +268,7 @@ namespace JalriMex.UI
                     ht.Add("password", password);
                     ht.Add("img_code", code);
                     ht.Add("phonevaildcode", smscode);
-                    var br = RegisterBLL.Register(ht);
+                    var br = RegisterBLL.Register(ht).GetAwaiter().GetResult();
                     // Result carries success, a translated message (falling back to "注册失败") and
                     // the level as an int.
                     _e.Result = new Tuple<bool, string, int>(br.Success, (br.Message.FirstOrDefault() ?? "注册失败").ToLang(), (int)br.Level);

@@ -1,4 +1,3 @@
-using ChineseConvert;
 using JalriMex.LabelBuild.Utility;
 
 namespace JalriMex.UI

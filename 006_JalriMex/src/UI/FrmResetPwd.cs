@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using JalriMex.LabelBuild.Utility;
 using JalriMex.LabelBuild.Model;
-using ChineseConvert;
 
 namespace JalriMex.UI
 {
@@ -256,7 +255,7 @@ namespace JalriMex.UI
                 ht.Add("password2", password2);
                 ht.Add("img_code", code);
                 ht.Add("phonevaildcode", smscode);
-                var br = this.RegisterBLL.ResetPwd(ht);
+                var br = this.RegisterBLL.ResetPwd(ht).GetAwaiter().GetResult();
                 // Holds success, a localized message that falls back to a generic failure text,
                 // and the result level.
                 _e.Result = new Tuple<bool, string, int>(br.Success, (br.Message.FirstOrDefault() ?? "操作失败").ToLang(), (int)br.Level);

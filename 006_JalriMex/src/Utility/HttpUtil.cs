@@ -3,6 +3,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using JalriMex.LabelBuild.Utility;
 
 namespace JalriMex.Utility
 {
