@@ -234,15 +234,15 @@ namespace JalriMex.UI
                 }
             }
 
-            // The edited label is added to _labelList at most once, matched by ID, and only when
-            // this is not an existing model or the list is empty.
-            if (_LabelModel == null || !_labelList.Any())
+            // A new template gets its id from the server, as the label designer's save does.
+            if (string.IsNullOrEmpty(labelModel.ID))
             {
-                if (labelModel != null && _labelList != null && _labelList.FirstOrDefault(t => t.ID == labelModel.ID) == null)
-                {
-                    _labelList.Add(labelModel);
-                }
+                labelModel.ID = await GetNewId();
             }
+            // The edited label takes the place of the entry with its ID (the template as it was
+            // opened), so the save sends what was edited.
+            _labelList.RemoveAll(t => t.ID == labelModel.ID);
+            _labelList.Add(labelModel);
 
             //保存到本地
             var mask = new MaskPanel(this, 30, true);

@@ -2640,6 +2640,7 @@ namespace JalriMex.UI
             this.Controls.Add(this.UI03);
             this.Controls.Add(this.UI02);
             this.Controls.Add(this.UI01);
+            this.ForeColor = Color.FromArgb(51, 51, 51);
             this.Name = "FrmPriceLabelManager";
             this.Text = "价签模板管理";
             this.Load += new EventHandler(this.FrmPriceLabelManager_Load);
