@@ -49,6 +49,10 @@ namespace JalriMex.UI
                 float.TryParse(string.Format("{0}", ini.GetValue(Global.Remember, "MULTIPLE")), out _multiple);
                 if (_multiple <= 0) { _multiple = 1; }
                 UI04._multiple = _multiple;
+                // Shelf-label templates are measured in pixels; label templates in quarter
+                // millimetres (what Save posts divided by 4 and FrmLabelPaper multiplies by 4), so
+                // a millimetre of the ruler is 4 units there.
+                UI04._mmtopixels = Product.Type == PCLASS.ESL ? 1 : 4;
                 btnZoom.Value = (decimal)_multiple;
                 btnPaper.Visible = UI050301.Checked1;
                 List<Ts_LabelTypeColumn> list = GetColumns();

@@ -37,9 +37,9 @@ namespace JalriMex.LabelBuild.Utility
             }
         }
         /// <summary>
-        /// With isCover false, appends the content plus a newline and creates the file if absent.
-        /// With isCover true, replaces the whole file with no added newline. Exceptions reach the
-        /// caller.
+        /// With isCover false, writes the content plus a newline in place of the file (every caller
+        /// writes a whole JSON cache, which a second write appended would leave unreadable). With
+        /// isCover true, replaces the whole file with no added newline. Exceptions reach the caller.
         /// </summary>
         public static void WriteToFile(string fileName, string content, bool isCover = false, Encoding encoding = null)
         {
@@ -52,7 +52,7 @@ namespace JalriMex.LabelBuild.Utility
                 }
                 if (isCover == false)
                 {
-                    fs = new FileStream(fileName, FileMode.Append, FileAccess.Write);
+                    fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                     StreamWriter sw = new StreamWriter(fs, encoding);
                     sw.WriteLine(content);
                     sw.Flush();
