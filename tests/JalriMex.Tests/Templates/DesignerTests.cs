@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using JalriMex.IBLL;
+using JalriMex.LabelBuild.Model;
+using JalriMex.LabelBuild.Model.Enums;
+using JalriMex.UI;
+using Xunit;
+
+namespace JalriMex.Tests.Templates
+{
+    /// <summary>
+    /// The designers and the manager as a user works them: elements placed or moved on the canvas,
+    /// the save as the save button runs it, and what the stand-in then hands back.
+    /// </summary>
+    public class DesignerTests
+    {
+        [Fact]
+        public void LabelDesignerSavesThePlacedFields()
+        {
+            using (new Session(PTYPE.LBL, "lbl"))
+            using (var frm = Session.Resolve<FrmLabelDesign>())
+            {
+                frm.Show();
+                frm._LabelModel = null;
+                var fields = Forms.Field<FlowLayoutPanel>(frm, "UI02");
+                Forms.Until(() => fields.Controls.Count > 0);
+                foreach (var code in new[] { "mc", "barcode" })
+                {
+                    var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == code);
+                    box.Checked = true;
+                    Forms.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
+                }
+                Forms.Field<TextBoxEx>(frm, "UI050302").Value = "货架标签";
+
+                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+
+                var saved = Session.Resolve<ITs_LabelFormatBLL>().GetList().Single(t => t.Name == "货架标签" && t.IdMasterUser == "200");
+                // 40 mm square, in quarter millimetres; the barcode placed under the name
+                Assert.Equal(new Size(160, 160), new Size(saved.Width, saved.Height));
+                Assert.Equal(new[] { "mc", "barcode" }, saved.DesignFile.OrderBy(d => d.Y).Select(d => d.LabelField));
+                Assert.Equal(LTYPE.Barcode, saved.DesignFile.Single(d => d.LabelField == "barcode").LabelType);
+                Assert.Equal(80, saved.DesignFile.Single(d => d.LabelField == "mc").Width);
+            }
+        }
+
+        [Fact]
+        public void PriceTagDesignerSavesWhatWasEdited()
+        {
+            using (new Session(PTYPE.ESL, "esl"))
+            {
+                var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                var id = bll.GetId().Result;
+                var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Text, LabelName = "今日特价", X = 10, Y = 8, Width = 200, Height = 30, FontFamily = "Arial", FontSize = 20, Dock = DockStyle.None } };
+                bll.Save(new List<Ts_LabelFormat> { new Ts_LabelFormat { ID = id, Name = "早餐价签", Type = 1, Width = 296, Height = 128, EslSize = "10.1", BackColor = Color.White, DesignFile = design } }).Wait();
+                bll.GetList(true);
+                var template = bll.Get(id).Result;
+
+                // (once a form exists, the BLL's awaits come back on this thread: Forms.Wait runs them)
+                var frm = Session.Resolve<FrmPriceLabelDesign>();
+                frm.Show();
+                frm._LabelModel = template;
+                var name = Forms.Field<TextBoxEx>(frm, "labelName");
+                LabelControl canvas() => Forms.Field<LabelControl>(frm, "_Canvas");
+                Forms.Until(() => name.Value == "早餐价签" && canvas()?.Controls.OfType<LabelControl>().Any() == true);
+                name.Value = "午餐价签";
+                canvas().Controls.OfType<LabelControl>().Single().Left += 30;
+
+                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+
+                var saved = Forms.Wait(bll.Get(id));
+                Assert.Equal("午餐价签", saved.Name);
+                Assert.Equal(40, saved.DesignFile.Single().X);
+                Assert.Single(bll.GetList(), t => t.ID == id);
+                frm.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NewPriceTagGetsAnIdOfTheServer()
+        {
+            using (var session = new Session(PTYPE.ESL, "esl"))
+            using (var frm = Session.Resolve<FrmPriceLabelDesign>())
+            {
+                frm.Show();
+                frm._LabelModel = null; // as 新增价签(N) opens it: the new-template dialog, confirmed
+                Forms.Until(() => Forms.Field<TextBoxEx>(frm, "labelName").Value == "10.1寸价签模板");
+                Forms.Field<LabelControl>(frm, "_Canvas").Controls.Add(new LabelControl { LabelType = LTYPE.Text, Text = "双击编辑", Width = 100, Height = 30 });
+
+                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+
+                var row = Assert.Single(session.Server.Table("lcd_templates"));
+                Assert.False(string.IsNullOrEmpty((string)row["id"]));
+                Assert.Equal("10.1寸价签模板", (string)row["mc"]);
+            }
+        }
+    }
+}
