@@ -21,7 +21,8 @@ namespace JalriMex.BLL
             var url = "http://update.example/esb.axd/upgrade";
 
             var name = PNameUtil.GetPName();
-            var fileName = Process.GetCurrentProcess().MainModule.FileName;
+            // The program's exe (under Mono the process's main module is the runtime).
+            var fileName = System.Windows.Forms.Application.ExecutablePath;
     
             var allowkey = "<ALLOW_KEY>";
             var id = "<APP_ID>";

@@ -36,7 +36,9 @@ namespace JalriMex.UI
             });
             if (res)
             {
-                Process.Start(DirUtil.AuxiliaryToolUpdate);
+                // The full path: the updater finds its ini from its own folder, which Mono takes from
+                // this path as written (with the separators of this system).
+                Process.Start(System.IO.Path.GetFullPath(DirUtil.AuxiliaryToolUpdate));
                 Process.GetCurrentProcess().Kill();
             }
             else
