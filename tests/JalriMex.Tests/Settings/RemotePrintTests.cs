@@ -30,7 +30,7 @@ namespace JalriMex.Tests.Settings
         readonly string host = $"127.{id[0] % 250 + 1}.{id[1] % 250 + 1}.9";
         readonly Server server;
         readonly Process broker;
-        readonly string url = BaseUtil.ini.GetValue(Global.Remember, "URL");
+        readonly string url = BaseUtil.ini.GetValue(Global.Remember, "URL"), mac = BaseUtil.ini.GetValue(Global.Remember, "MAC");
 
         public RemotePrintTests()
         {
@@ -40,6 +40,7 @@ namespace JalriMex.Tests.Settings
             broker = Process.Start(new ProcessStartInfo("mosquitto", $"-c {Path.Combine(dir, "mosquitto.conf")}") { UseShellExecute = false });
             BaseUtil.ini.SetValue(Global.Remember, "URL", server.Url);
             BaseUtil.ini.SetValue(Global.Remember, "MAC", "02-00-00-00-00-10");
+            AutoFac.Resolve<ISettingBLL>().SetUrl();
             PUtil.TYPE = PTYPE.CHST;
         }
 
@@ -48,6 +49,10 @@ namespace JalriMex.Tests.Settings
             broker.Kill();
             server.Stop();
             BaseUtil.ini.SetValue(Global.Remember, "URL", url);
+            BaseUtil.ini.SetValue(Global.Remember, "MAC", mac);
+            // The program keeps the address and the MAC once read: read them again from the ini.
+            AutoFac.Resolve<ISettingBLL>().SetUrl();
+            ((BaseBLL)AutoFac.Resolve<IMQTTBLL>()).mac = null;
             PUtil.TYPE = PTYPE.NONE;
             Directory.Delete(dir, true);
         }
