@@ -17,7 +17,8 @@ namespace JalriMex.LabelBuild.Utility
         /// SYSLOG logs every level to files under cache\logs\. Composite rolling starts a new file
         /// per date (yyyy-MM-dd.txt) and when a file reaches 10MB, keeping up to 20 backups.
         /// MinimalLock opens the file only for each write, so other processes can read it. Each
-        /// line holds a millisecond timestamp and the message.
+        /// line holds a millisecond timestamp and the message. The files are written in gb2312, the
+        /// encoding FrmLogs reads them in (the Chinese Windows code page; Mono's default is UTF-8).
         /// </summary>
         private const string CONFIG_XML = @"<?xml version='1.0' encoding='utf-8' ?>
                                     <configuration>
@@ -37,6 +38,7 @@ namespace JalriMex.LabelBuild.Utility
                                                 <param name='StaticLogFileName' value='false'/>
                                                 <param name='DatePattern' value='&quot;&quot;yyyy-MM-dd&quot;.txt&quot;'/>
                                                 <param name='lockingModel' type='log4net.Appender.FileAppender+MinimalLock'/>
+                                                <param name='Encoding' value='gb2312'/>
                                                 <layout type='log4net.Layout.PatternLayout'>
                                                     <param name='ConversionPattern' value='%d{yyyy-MM-dd HH:mm:ss fff}  %m%n'/>
                                                 </layout>
