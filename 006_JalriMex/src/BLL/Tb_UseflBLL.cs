@@ -83,9 +83,9 @@ namespace JalriMex.BLL
                 Tb_Usefl model = val as Tb_Usefl;
                 if (model != null)
                 {
-                    // Only id, code and mc are projected out of the model, so a new category is
-                    // saved without its other fields.
-                    var st = new { id = "", code = "", mc = "" };
+                    // Only id, code, mc and the parent are projected out of the model, so a new
+                    // category is saved without its other fields.
+                    var st = new { id = "", code = "", mc = "", id_father = "" };
                     var json = JsonConvert.SerializeObject(model);
                     st = JsonConvert.DeserializeAnonymousType(json, st);
                     json = JsonConvert.SerializeObject(st);

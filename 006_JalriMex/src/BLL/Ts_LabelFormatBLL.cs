@@ -127,10 +127,11 @@ namespace JalriMex.BLL
                 }
                 // A resync runs when the caller asks for it, or when the cache file is missing or
                 // empty and the product type is not ESL. The sync blocks this thread until it
-                // finishes.
+                // finishes; it runs on the pool, so a caller on the UI thread does not wait on
+                // its own message loop.
                 if (init || (flagInit && PUtil.TYPE != PTYPE.ESL))
                 {
-                    DataSyncBLL.Get6(null).GetAwaiter().GetResult();
+                    Task.Run(() => DataSyncBLL.Get6(null)).GetAwaiter().GetResult();
                 }
                 try
                 {

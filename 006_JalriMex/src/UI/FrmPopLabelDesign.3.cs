@@ -439,6 +439,8 @@ namespace JalriMex.UI
             }
 
             Ts_LabelFormat labelModel = await this.GetLabel();
+            // A new template (no id yet) takes one from the server before its first save.
+            if (string.IsNullOrEmpty(labelModel.ID)) labelModel.ID = await GetNewId();
             var resourceid_null = labelModel.DesignFile.FirstOrDefault(t => t.LabelType == LTYPE.Image && string.IsNullOrEmpty(t.ResourceId));
             if (resourceid_null != null)
             {

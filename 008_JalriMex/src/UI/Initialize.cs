@@ -74,7 +74,6 @@ namespace JalriMex.UI
                 }
             }
             var isSSOLogin = false;
-            var frmMain = AutoFac.Resolve<FrmMain>();
             var login = AutoFac.Resolve<FrmLogin>();
             var isSSO = ini.GetValue(Global.Remember, "SSO");
             if ((args?.FirstOrDefault()) == "sso" || isSSO == "1")
@@ -115,6 +114,8 @@ namespace JalriMex.UI
                 }
             }
 
+            // Made after the login: its left menu shows 平台管理 by the account's accType.
+            var frmMain = AutoFac.Resolve<FrmMain>();
             if (args != null && args.Length >= 2 && args[1] == "min")
             {
                 frmMain.ShowInTaskbar = false;

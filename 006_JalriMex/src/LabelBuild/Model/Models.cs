@@ -231,13 +231,13 @@ namespace JalriMex.LabelBuild.Model
     }
 
     /// <summary>
-    /// POP 模板主题 (two levels: id_father "0" is a top theme); the link columns hold their texts.
+    /// POP 模板主题 (two levels: id_father "0" is a top theme); the link columns hold their texts and are captioned by them.
     /// </summary>
     [Serializable]
     public class Tb_Usefl
     {
-        [Property(Name = "", Width = 30)]
-        public Image fold { get; set; }
+        [Property(Name = "展开", Width = 40)]
+        public Bitmap fold { get; set; }
         [Property(IsPrimaryKey = true, Visible = false)]
         public string id { get; set; }
         [Property(Visible = false)]
@@ -252,21 +252,21 @@ namespace JalriMex.LabelBuild.Model
         public int cnt_template { get; set; }
         [Property(Name = "状态", Width = 80)]
         public string mc_stop { get; set; }
-        [Property(Name = "", Width = 110)]
+        [Property(Name = "新增", Width = 110)]
         public string add { get; set; }
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "编辑", Width = 50)]
         public string edit { get; set; } = "编辑";
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "启停", Width = 50)]
         public string stop { get; set; }
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "删除", Width = 50)]
         public string delete { get; set; } = "删除";
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "置顶", Width = 50)]
         public string sort_top { get; set; } = "置顶";
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "上移", Width = 50)]
         public string sort_up { get; set; } = "上移";
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "下移", Width = 50)]
         public string sort_dn { get; set; } = "下移";
-        [Property(Name = "", Width = 50)]
+        [Property(Name = "置底", Width = 50)]
         public string sort_bottom { get; set; } = "置底";
         [Property(Visible = false)]
         public int sort_id { get; set; }
