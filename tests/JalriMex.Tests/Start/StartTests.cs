@@ -145,7 +145,7 @@ namespace JalriMex.Tests.Start
             var saved = UI.LangUtil.Lang;
             try
             {
-                LabelBuild.Utility.LangUtil.Lang = MultiLang.en_us;
+                JalriMex.LabelBuild.Utility.LangUtil.Lang = MultiLang.en_us;
                 Assert.Equal(MultiLang.en_us, UI.LangUtil.Lang);
                 Assert.Equal("Log in", UI.StringExtension.ToLang("登录"));
             }
