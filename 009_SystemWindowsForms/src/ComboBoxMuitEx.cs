@@ -8,7 +8,8 @@ namespace System.Windows.Forms
     /// <summary>
     /// 多选下拉框
     /// Title, then the chosen display texts; a click opens a list with a check box for each key of
-    /// Items. Value is the values of the checked items joined with commas, e.g. "1,3".
+    /// Items. Value is the values of the checked items between commas, e.g. ",1,3," (the price-tag
+    /// manager finds a template's industry as ",1,"), or empty when none is checked.
     /// </summary>
     public class ComboBoxMuitEx : UserControl
     {
@@ -62,7 +63,8 @@ namespace System.Windows.Forms
             {
                 if (_items == null)
                     return _value;
-                return string.Join(",", lstItems.CheckedItems.Cast<string>().Select(k => _items[k]));
+                var values = string.Join(",", lstItems.CheckedItems.Cast<string>().Select(k => _items[k]));
+                return values == "" ? "" : "," + values + ",";
             }
         }
 

@@ -41,6 +41,7 @@ namespace System.Windows.Forms
             this.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             this.BringToFront();
+            if (Mono) Watch(parent, true);
             if (image)
             {
                 pnl = new Panel { BackColor = Color.Transparent, BackgroundImage = Properties.Resources.loadSquare, Size = new Size(120, 120) };
@@ -97,12 +98,55 @@ namespace System.Windows.Forms
             var aPen = new Pen(color, 0);
             var aBrush = new SolidBrush(color);
             base.OnPaint(e);
+            if (Mono && Parent != null) PaintBeneath(e.Graphics, Parent, -Left, -Top);
             e.Graphics.DrawRectangle(aPen, 0, 0, this.Width, this.Height);
             e.Graphics.FillRectangle(aBrush, 0, 0, this.Width, this.Height);
         }
 
+        /// <summary>
+        /// Mono's windows have no transparent extended style: a window hides what lies beneath it
+        /// (the mask showed whatever the screen held there before). There the mask paints what it
+        /// covers itself, its parent and the siblings behind it with their children, and paints
+        /// again when one of them changes.
+        /// </summary>
+        private static readonly bool Mono = Type.GetType("Mono.Runtime") != null;
+
+        private void PaintBeneath(Graphics g, Control c, int x, int y)
+        {
+            var state = g.Save();
+            g.TranslateTransform(x, y);
+            g.IntersectClip(new Rectangle(0, 0, c.Width, c.Height));
+            var pe = new PaintEventArgs(g, new Rectangle(0, 0, c.Width, c.Height));
+            InvokePaintBackground(c, pe);
+            InvokePaint(c, pe);
+            // back to front, down to the mask: the controls before it in the list lie above it
+            for (var i = c.Controls.Count - 1; i >= 0 && c.Controls[i] != this; i--)
+                if (c.Controls[i].Visible) PaintBeneath(g, c.Controls[i], c.Controls[i].Left, c.Controls[i].Top);
+            g.Restore(state);
+        }
+
+        private void Watch(Control c, bool on)
+        {
+            // (another mask over the same controls paints itself: watching it would bounce the
+            // invalidation between the two)
+            if (c is MaskPanel) return;
+            c.Invalidated -= Beneath_Invalidated;
+            c.ControlAdded -= Beneath_ControlAdded;
+            if (on)
+            {
+                c.Invalidated += Beneath_Invalidated;
+                c.ControlAdded += Beneath_ControlAdded;
+            }
+            foreach (Control child in c.Controls) Watch(child, on);
+        }
+
+        private void Beneath_Invalidated(object sender, InvalidateEventArgs e) => Invalidate();
+
+        private void Beneath_ControlAdded(object sender, ControlEventArgs e) => Watch(e.Control, true);
+
         protected override void Dispose(bool disposing)
         {
+            if (Mono && Parent != null) Watch(Parent, false);
             // Images are detached before the child panel and label are disposed along with this
             // control's Controls.
             if (lbl != null)

@@ -130,6 +130,9 @@ namespace System.Windows.Forms
             // 
             this.txtBack.BackColor = Color.White;
             this.txtBack.BorderStyle = BorderStyle.FixedSingle;
+            // sized before the box is added, so that its right anchor keeps it 4 px from the edge
+            // (at a Panel's default 200 px the box shrank by 66 px and cut off its digits)
+            this.txtBack.Size = new Size(138, 34);
             this.txtBack.Controls.Add(this.txtValue);
             this.txtBack.Dock = DockStyle.Fill;
             // 

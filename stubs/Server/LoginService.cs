@@ -92,7 +92,7 @@ namespace JalriMex.StubServer
                 data_url = "",
                 busin_url = self,
                 appserviceadress = self,
-                pricetag_domain = self,
+                pricetag_domain = self + "/esl",
                 is_label_to_pricetag = 0,
                 mc_shop = a["mc_shop"],
                 mc_user = a["mc_user"],

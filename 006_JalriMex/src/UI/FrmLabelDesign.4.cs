@@ -211,7 +211,9 @@ namespace JalriMex.UI
                             // Only the file name from the export is kept, placed under the local
                             // resource directory. An existing file with the same name is
                             // overwritten.
-                            string saveFileName = DirUtil.ResourceDir + Path.GetFileName(item.ImageFileName);
+                            // (the picture library takes the path as it is written: the folders' backslashes
+                            // are turned into this system's separator)
+                            string saveFileName = (DirUtil.ResourceDir + Path.GetFileName(item.ImageFileName)).Replace('\\', Path.DirectorySeparatorChar);
                             string saveExtension = Path.GetExtension(saveFileName);
                             Bitmap rs = new Bitmap(image);
                             switch (saveExtension.ToUpper())

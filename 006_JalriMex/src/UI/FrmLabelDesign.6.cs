@@ -357,10 +357,10 @@ namespace JalriMex.UI
         }
         private void UI020102_Click(object sender, EventArgs e)
         {
-            // Label products start an image the size of the canvas, passed through the mm-to-pixel
-            // factor. Other products use 20 by 20 mm.
-            int width = Product.Type == PCLASS.LBL ? _Canvas.Width : 20;
-            int height = Product.Type == PCLASS.LBL ? _Canvas.Height : 20;
+            // Label products start an image the size of the canvas (its pixels taken back to
+            // millimetres, then passed through the mm-to-pixel factor). Other products use 20 by 20 mm.
+            int width = Product.Type == PCLASS.LBL ? (int)(_Canvas.Width / UI04._mmtopixels) : 20;
+            int height = Product.Type == PCLASS.LBL ? (int)(_Canvas.Height / UI04._mmtopixels) : 20;
             Font font = new Font(Global.DefaultFontName, 14F * UI04._multiple, FontStyle.Regular, GraphicsUnit.Pixel); //字体设置
 
             LabelControl c = new LabelControl()

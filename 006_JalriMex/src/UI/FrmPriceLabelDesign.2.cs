@@ -169,8 +169,12 @@ namespace JalriMex.UI
                 Point point = Cursor.Position;
                 Form form = Owner?.Owner;
                 if (ParentForm != null) form = ParentForm;
-                int left = point.X - form.Left - UI03.Left;
-                int top = point.Y - form.Top - 54 - UI03.Top;
+                // A ready-made label follows as MaskPanel_MouseDown placed it; the elements of the
+                // toolbox stay centred on the cursor as their MouseDown placed them (the label's
+                // offsets moved them some 30 px left of and 80 px above it).
+                bool label = _lc.LabelType == LTYPE.Label;
+                int left = point.X - form.Left - (label ? UI03.Left : _lc.Width / 2);
+                int top = point.Y - form.Top - (label ? 54 + UI03.Top : 44 + _lc.Height / 2);
                 _lc.Location = new Point(left, top);
                 _Canvas.Refresh();
             }

@@ -36,7 +36,8 @@ namespace JalriMex.LabelBuild.Utility
 
                 var width = Convert.ToInt32(main.Width);
                 var height = Convert.ToInt32(main.Height);
-                if ((bitmap == null) && (g == null))
+                var made = (bitmap == null) && (g == null);
+                if (made)
                 {
                     if (!ext && !string.IsNullOrEmpty(main.Paper))
                     {
@@ -500,9 +501,10 @@ namespace JalriMex.LabelBuild.Utility
                         g.DrawImage(rt, lbl.X + x + px + 1, lbl.Y + y + py + 1, lbl.Width - 2, lbl.Height - 2);
                     }
                 }
-                // Only the top-level call disposes the Graphics. Nested calls leave it for their
-                // caller.
-                if (!ischild && (g != null))
+                // Only the top-level call disposes the Graphics, and only one made here. Nested calls
+                // and a printer page's Graphics (which Mono's printing ends the page with) go back
+                // to their caller.
+                if (!ischild && made)
                 {
                     g.Dispose();
                 }
