@@ -381,11 +381,12 @@ namespace JalriMex.UI
                 Ts_LabelFormat labelModel = await GetLabel();
                 Ts_LabelFormat dbLabelModel = await Ts_LabelFormatBLL.Get($"{labelModel.ID}");
                 // The stored IdMasterUser overrides the canvas value before the comparison and
-                // before ReutrnModel sees the model.
+                // before ReutrnModel sees the model, and so does a stored template's missing link
+                // (the canvas links a template of its own to itself).
                 if (dbLabelModel != null)
                 {
                     labelModel.IdMasterUser = dbLabelModel.IdMasterUser;
-                    if (string.IsNullOrEmpty(dbLabelModel.XtId) && string.IsNullOrEmpty(labelModel.XtId))
+                    if (string.IsNullOrEmpty(dbLabelModel.XtId) && !string.IsNullOrEmpty(labelModel.XtId))
                     {
                         labelModel.XtId = dbLabelModel.XtId;
                     }

@@ -45,6 +45,9 @@ namespace JalriMex.UI
                 result.Message.Add("未设置正常模板不允许保存");
                 return result;
             }
+            // The normal template links to itself, as the canvas links it when opened again (its
+            // link was taken before a new template got its server ID above).
+            normal.XtId = normal.ID;
 
             // Variants copy the normal template's name, size and colour, so a variant saved alone
             // always follows the current normal one.

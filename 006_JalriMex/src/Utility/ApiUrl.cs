@@ -73,8 +73,9 @@ namespace JalriMex.LabelBuild.Utility
         public static readonly string ExternalService_GetImportQuery = "/ExternalService/GetImportQuery";
 
         // POP_ members are paths on the POP domain (DoPost3).
-        public static readonly string EpdTemplateService_GetEslEpdColor = "/EpdTemplateService/GetEslEpdColor";
-        public static readonly string EpdTemplateService_GetEslEpdSize = "/EpdTemplateService/GetEslEpdSize";
+        // (DoPost puts the ink-screen service's "Epd" before TemplateService itself)
+        public static readonly string EpdTemplateService_GetEslEpdColor = "/TemplateService/GetEslEpdColor";
+        public static readonly string EpdTemplateService_GetEslEpdSize = "/TemplateService/GetEslEpdSize";
         public static readonly string ExternalService_CustomQuery = "/ExternalService/CustomQuery";
         public static readonly string ExternalService_GeneralWebProcQuery = "/ExternalService/GeneralWebProcQuery";
         public static readonly string LabelService_AddLabelPrintCount = "/LabelService/AddLabelPrintCount";
