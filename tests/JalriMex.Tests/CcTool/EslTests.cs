@@ -1,6 +1,7 @@
 using JalriMex.CcTool.IBLL;
 using JalriMex.CcTool.Model;
 using JalriMex.CcTool.Utility;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -11,8 +12,10 @@ namespace JalriMex.Tests.CcTool
 {
     /// <summary>Syncing shelf labels to the label clouds (FrmAsync) and the local label service.</summary>
     [Collection("Setting.ini")]
-    public class EslTests
+    public class EslTests : IDisposable
     {
+        public void Dispose() => Tool.Restore();
+
         static void Login(string brand)
         {
             Tool.Reset();

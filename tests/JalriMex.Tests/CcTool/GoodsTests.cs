@@ -2,10 +2,10 @@ using JalriMex.CcTool.IBLL;
 using JalriMex.CcTool.Model;
 using JalriMex.CcTool.UI;
 using MiniExcelLibs;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Xunit;
 
@@ -13,8 +13,10 @@ namespace JalriMex.Tests.CcTool
 {
     /// <summary>The local list of goods (FrmMamager2): merged from the data source through DBAPI, exported.</summary>
     [Collection("Setting.ini")]
-    public class GoodsTests
+    public class GoodsTests : IDisposable
     {
+        public void Dispose() => Tool.Restore();
+
         [Fact]
         public void Goods_of_the_data_source_are_merged_into_the_local_list_once_and_exported()
         {
@@ -26,25 +28,28 @@ namespace JalriMex.Tests.CcTool
             Tool.Ini.SetValue("PRODUCT", "DATABASE", file);
             var goods = Tool.Resolve<ITb_ShopspBLL>();
             goods.AddRang(new List<Tb_Shopsp> { Tool.Good("6901", "可乐", 3m, flag_czfs: 0) }, true, false);
-            using var frm = Tool.Resolve<FrmMamager2>();
-            _ = frm.Handle;
-            List<Tb_Shopsp> GetList() => (List<Tb_Shopsp>)typeof(FrmMamager2).GetMethod("GetList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
+            Ui.Run(() =>
+            {
+                using var frm = Tool.Resolve<FrmMamager2>();
+                _ = frm.Handle;
+                List<Tb_Shopsp> GetList() => (List<Tb_Shopsp>)Ui.Call(frm, "GetList");
 
-            var list = GetList();
+                var list = GetList();
 
-            Assert.Equal(new[] { "21004", "21005", "6901" }, list.Select(t => t.barcode));
-            var pork = list[0];
-            Assert.Equal(("猪肉", 12.8m, 12.8m, 12.8m), (pork.mc, pork.dj_ls, pork.dj_tj, pork.dj_yj));
-            Assert.Equal("6901", Tool.Ini.GetValue("PRODUCT", "BMS"));
-            // A removed good stays removed while the source file is unchanged.
-            goods.BatchDelete(new List<Tb_Shopsp> { pork });
-            Assert.DoesNotContain(GetList(), t => t.barcode == "21004");
+                Assert.Equal(new[] { "21004", "21005", "6901" }, list.Select(t => t.barcode));
+                var pork = list[0];
+                Assert.Equal(("猪肉", 12.8m, 12.8m, 12.8m), (pork.mc, pork.dj_ls, pork.dj_tj, pork.dj_yj));
+                Assert.Equal("6901", Tool.Ini.GetValue("PRODUCT", "BMS"));
+                // A removed good stays removed while the source file is unchanged.
+                goods.BatchDelete(new List<Tb_Shopsp> { pork });
+                Assert.DoesNotContain(GetList(), t => t.barcode == "21004");
 
-            // The export as BtnExport_Click writes it: the weighed goods, by column caption.
-            var xlsx = Path.Combine(Tool.Temp("export"), "goods.xlsx");
-            MiniExcel.SaveAs(xlsx, JalriMex.CcTool.Utility.ReflectUtil.GetData(GetList().Where(t => t.flag_czfs != 0).ToList()), true, "Sheet1", ExcelType.UNKNOWN, null, true);
-            var row = Assert.Single(MiniExcel.Query(xlsx, useHeaderRow: true).Cast<IDictionary<string, object>>());
-            Assert.Equal(("鸡肉", "21005"), ((string)row["商品名称"], (string)row["商品条码"]));
+                // The export as BtnExport_Click writes it: the weighed goods, by column caption.
+                var xlsx = Path.Combine(Tool.Temp("export"), "goods.xlsx");
+                MiniExcel.SaveAs(xlsx, JalriMex.CcTool.Utility.ReflectUtil.GetData(GetList().Where(t => t.flag_czfs != 0).ToList()), true, "Sheet1", ExcelType.UNKNOWN, null, true);
+                var row = Assert.Single(MiniExcel.Query(xlsx, useHeaderRow: true).Cast<IDictionary<string, object>>());
+                Assert.Equal(("鸡肉", "21005"), ((string)row["商品名称"], (string)row["商品条码"]));
+            });
         }
     }
 }

@@ -12,8 +12,10 @@ namespace JalriMex.Tests.CcTool
 {
     /// <summary>Price changes pushed by MQTT through a real broker (mosquitto) and the MQTTnet stand-in.</summary>
     [Collection("Setting.ini")]
-    public class MqttTests
+    public class MqttTests : IDisposable
     {
+        public void Dispose() => Tool.Restore();
+
         [Fact]
         public async System.Threading.Tasks.Task A_price_change_published_to_the_broker_reaches_MQTTBLL_and_the_local_list()
         {

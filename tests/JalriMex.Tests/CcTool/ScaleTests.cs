@@ -1,6 +1,7 @@
 using JalriMex.CcTool.IBLL;
 using JalriMex.CcTool.Model;
 using JalriMex.CcTool.Utility;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -10,8 +11,10 @@ namespace JalriMex.Tests.CcTool
 {
     /// <summary>Sending goods to scales (FrmSend, auto send) and pulling them back from devices (FrmFishing).</summary>
     [Collection("Setting.ini")]
-    public class ScaleTests
+    public class ScaleTests : IDisposable
     {
+        public void Dispose() => Tool.Restore();
+
         static Ts_IpAddress Scale(string brand, string port, bool check = true) =>
             new Ts_IpAddress { ip = "127.0.0.1", port = port, bm_dzc = brand, name = brand, check = check, bm_zh = "01" };
 

@@ -5,6 +5,7 @@ using JalriMex.CcTool.Utility;
 using JalriMex.ScaleStub;
 using JalriMex.StubServer;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -33,10 +34,14 @@ namespace JalriMex.Tests.CcTool
         public static Tb_Shopsp Good(string barcode, string mc, decimal price, int flag_czfs = 1) =>
             new Tb_Shopsp { barcode = barcode, bm = barcode, plu = barcode.Substring(barcode.Length - 3), mc = mc, dj_ls = price, dj_tj = price, dj_yj = price, flag_czfs = flag_czfs };
 
-        static readonly Lazy<Device> scale = new Lazy<Device>(() => new Device(Temp("scale")).Start());
+        static readonly Lazy<Device> scale = new Lazy<Device>(() => new Device(Folder("scale")).Start());
 
         /// <summary>The scale stand-in on 127.0.0.1 (TCP 5001/4001/3001, UDP 5001), started once.</summary>
         public static Device Scale => scale.Value;
+
+        static readonly List<Server> clouds = new List<Server>();
+        static readonly List<string> temps = new List<string>();
+        static IWebProxy proxy;
 
         /// <summary>
         /// A stand-in cloud server on a free port, reached as the program reaches its hosts: through
@@ -45,11 +50,30 @@ namespace JalriMex.Tests.CcTool
         public static Server Cloud(string state = null)
         {
             var server = new Server(0, state ?? Temp("cloud")).Start();
+            if (clouds.Count == 0) proxy = WebRequest.DefaultWebProxy;
+            clouds.Add(server);
             WebRequest.DefaultWebProxy = new WebProxy(server.Url);
             return server;
         }
 
-        public static string Temp(string name) => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cctool-" + name + "-" + Guid.NewGuid().ToString("N"))).FullName;
+        /// <summary>A test's own folder, deleted by Restore.</summary>
+        public static string Temp(string name)
+        {
+            temps.Add(Folder(name));
+            return temps[temps.Count - 1];
+        }
+
+        static string Folder(string name) => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cctool-" + name + "-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        /// <summary>After a test: its clouds stop, the proxy is put back and its folders go.</summary>
+        public static void Restore()
+        {
+            if (clouds.Count > 0) WebRequest.DefaultWebProxy = proxy;
+            clouds.ForEach(c => c.Stop());
+            clouds.Clear();
+            temps.ForEach(t => Directory.Delete(t, true));
+            temps.Clear();
+        }
 
         public static int FreePort()
         {

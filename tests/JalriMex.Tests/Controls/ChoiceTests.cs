@@ -12,33 +12,39 @@ namespace JalriMex.Tests.Controls
         [Fact]
         public void ComboBoxEx_value_follows_the_chosen_display_text_and_waits_for_its_items()
         {
-            var combo = new ComboBoxEx();
-            combo.Value = 2;
-            combo.Items = new Dictionary<string, object> { { "宝士杰", 1 }, { "汉朔", 2 } };
-            Assert.Equal("汉朔", combo.DisplayText);
+            Ui.Run(() =>
+            {
+                var combo = new ComboBoxEx();
+                combo.Value = 2;
+                combo.Items = new Dictionary<string, object> { { "宝士杰", 1 }, { "汉朔", 2 } };
+                Assert.Equal("汉朔", combo.DisplayText);
 
-            var raised = 0;
-            combo.TextValueChanged += (o, e) => raised++;
-            var list = (ComboBox)combo.Controls.Find("cboText", true).Single();
-            list.SelectedItem = "宝士杰";
-            Assert.Equal(1, combo.Value);
-            Assert.Equal(1, raised);
+                var raised = 0;
+                combo.TextValueChanged += (o, e) => raised++;
+                var list = (ComboBox)combo.Controls.Find("cboText", true).Single();
+                list.SelectedItem = "宝士杰";
+                Assert.Equal(1, combo.Value);
+                Assert.Equal(1, raised);
 
-            combo.Value = "3";
-            Assert.Null(combo.Value);
+                combo.Value = "3";
+                Assert.Null(combo.Value);
+            });
         }
 
         [Fact]
         public void Messages_confirm_returns_OK_and_cancel_returns_Cancel()
         {
-            foreach (var (button, expected) in new[] { ("btnConfirm", DialogResult.OK), ("btnCancel", DialogResult.Cancel) })
+            Ui.Run(() =>
             {
-                using (var msg = new Messages("确定删除吗？"))
+                foreach (var (button, expected) in new[] { ("btnConfirm", DialogResult.OK), ("btnCancel", DialogResult.Cancel) })
                 {
-                    msg.Shown += (o, e) => ((LabelEx)msg.Controls.Find(button, true).Single()).PerformClick();
-                    Assert.Equal(expected, msg.ShowDialog());
+                    using (var msg = new Messages("确定删除吗？"))
+                    {
+                        msg.Shown += (o, e) => ((LabelEx)msg.Controls.Find(button, true).Single()).PerformClick();
+                        Assert.Equal(expected, msg.ShowDialog());
+                    }
                 }
-            }
+            });
         }
     }
 }

@@ -36,30 +36,36 @@ namespace JalriMex.Tests.Controls
         [Fact]
         public void Fill_shows_the_list_with_the_attribute_captions_and_hides_the_named_and_unnamed_columns()
         {
-            using (var form = new Form())
+            Ui.Run(() =>
             {
-                var grid = Shown(form, new List<Row> { new Row { xh = 1, mc = "苹果", barcode = "690001", id = "a" } }, ",barcode,");
-                var visible = grid.dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToList();
-                Assert.Equal(new[] { "序号", "全选", "名称" }, visible);
-                Assert.Equal(1, grid.dgv.Rows.Count);
-                Assert.Equal("a", grid.dgv.Rows[0].Cells["id"].Value);
-                Assert.IsType<BindingList<Row>>(grid.dgv.DataSource);
-            }
+                using (var form = new Form())
+                {
+                    var grid = Shown(form, new List<Row> { new Row { xh = 1, mc = "苹果", barcode = "690001", id = "a" } }, ",barcode,");
+                    var visible = grid.dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToList();
+                    Assert.Equal(new[] { "序号", "全选", "名称" }, visible);
+                    Assert.Equal(1, grid.dgv.Rows.Count);
+                    Assert.Equal("a", grid.dgv.Rows[0].Cells["id"].Value);
+                    Assert.IsType<BindingList<Row>>(grid.dgv.DataSource);
+                }
+            });
         }
 
         [Fact]
         public void A_click_on_a_row_ticks_its_model_and_a_second_click_unticks_it()
         {
-            using (var form = new Form())
+            Ui.Run(() =>
             {
-                var rows = new List<Row> { new Row { xh = 1 }, new Row { xh = 2 } };
-                var grid = Shown(form, rows, null);
-                grid.DataGridView_CellClick(grid.dgv, new DataGridViewCellEventArgs(0, 1));
-                Assert.True(rows[1].check);
-                Assert.False(rows[0].check);
-                grid.DataGridView_CellClick(grid.dgv, new DataGridViewCellEventArgs(0, 1));
-                Assert.False(rows[1].check);
-            }
+                using (var form = new Form())
+                {
+                    var rows = new List<Row> { new Row { xh = 1 }, new Row { xh = 2 } };
+                    var grid = Shown(form, rows, null);
+                    grid.DataGridView_CellClick(grid.dgv, new DataGridViewCellEventArgs(0, 1));
+                    Assert.True(rows[1].check);
+                    Assert.False(rows[0].check);
+                    grid.DataGridView_CellClick(grid.dgv, new DataGridViewCellEventArgs(0, 1));
+                    Assert.False(rows[1].check);
+                }
+            });
         }
     }
 }

@@ -5,6 +5,7 @@ using JalriMex.StubServer;
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using Xunit;
 
 namespace JalriMex.Tests.DBAPI
@@ -14,8 +15,17 @@ namespace JalriMex.Tests.DBAPI
     public class ServerTests : IDisposable
     {
         readonly Server server = new Server(0, Path.Combine(Path.GetTempPath(), "dbapi-stub-" + Guid.NewGuid().ToString("N"))).Start();
+        // HttpUtil.Post clears the process's default proxy; the catalogue test sets it and http_proxy.
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        readonly string http_proxy = Environment.GetEnvironmentVariable("http_proxy");
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            server.Stop();
+            Directory.Delete(server.StateDir, true);
+            WebRequest.DefaultWebProxy = proxy;
+            Environment.SetEnvironmentVariable("http_proxy", http_proxy);
+        }
 
         [Fact]
         public void Shyj_logs_in_with_the_shop_code_then_reads_the_shops_items_at_the_sale_price()
@@ -61,28 +71,19 @@ namespace JalriMex.Tests.DBAPI
             // (HttpUtil.Post clears the process's default proxy, so a test that ran it before would
             // leave the catalogue host unreachable: the proxy is set here too.)
             Environment.SetEnvironmentVariable("http_proxy", server.Url);
-            var defaultProxy = System.Net.WebRequest.DefaultWebProxy;
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Url);
-            try
-            {
-                foreach (var f in Directory.GetFiles(DirUtil.RtsDir)) File.Delete(f);
-                var bll = new ProductBLL();
+            WebRequest.DefaultWebProxy = new WebProxy(server.Url);
+            foreach (var f in Directory.GetFiles(DirUtil.RtsDir)) File.Delete(f);
+            var bll = new ProductBLL();
 
-                var result = bll.Refresh();
+            var result = bll.Refresh();
 
-                Assert.Equal((true, "刷新成功"), (result.Success, result.Message.First()));
-                Assert.True(File.Exists(DirUtil.RtsDir + "pgodbc.sql"));
-                var products = bll.GetList();
-                Assert.Equal(new[] { "EMPTY", "EXCEL", "TEXT", "CYSHYJ", "KMAPI", "PGODBC", "YUNPOS", "ZSQL", "OTHER" }, products.Select(p => p.CODE));
-                Assert.Equal(new[] { "SHYJAPI", "KMAPI", "ODBC", "DSN", "MSSQL" }, products.Skip(3).Take(5).Select(p => p.DBTYPE));
-                Assert.False(File.Exists(DirUtil.RtsDir + "Product.txt"));
-                Assert.True(File.Exists(DirUtil.RtsDir + "Product.rts"));
-            }
-            finally
-            {
-                System.Net.WebRequest.DefaultWebProxy = defaultProxy;
-                Environment.SetEnvironmentVariable("http_proxy", null);
-            }
+            Assert.Equal((true, "刷新成功"), (result.Success, result.Message.First()));
+            Assert.True(File.Exists(DirUtil.RtsDir + "pgodbc.sql"));
+            var products = bll.GetList();
+            Assert.Equal(new[] { "EMPTY", "EXCEL", "TEXT", "CYSHYJ", "KMAPI", "PGODBC", "YUNPOS", "ZSQL", "OTHER" }, products.Select(p => p.CODE));
+            Assert.Equal(new[] { "SHYJAPI", "KMAPI", "ODBC", "DSN", "MSSQL" }, products.Skip(3).Take(5).Select(p => p.DBTYPE));
+            Assert.False(File.Exists(DirUtil.RtsDir + "Product.txt"));
+            Assert.True(File.Exists(DirUtil.RtsDir + "Product.rts"));
         }
     }
 }

@@ -11,9 +11,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,7 +24,6 @@ namespace JalriMex.Tests.Pay
     /// </summary>
     public class PayTests : IDisposable
     {
-        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         readonly Session session = new Session(PTYPE.ESL, "esl");
         Server server => session.Server;
 
@@ -52,14 +48,14 @@ namespace JalriMex.Tests.Pay
         JObject Order() => server.Table("pay_orders").SingleOrDefault();
 
         /// <summary>
-        /// Clicks "引用编辑(Y)" of a price-tag manager with the template selected, on a UI thread of
-        /// its own; tick runs every 200 ms while the windows that the click opens are up. Returns the
+        /// Clicks "引用编辑(Y)" of a price-tag manager with the template selected, on a UI thread;
+        /// tick runs every 200 ms while the windows that the click opens are up. Returns the
         /// template that the designer was opened with, or null when it was not opened.
         /// </summary>
         static Ts_LabelFormat ReferenceEdit(Ts_LabelFormat label, Action<FrmPriceLabelManager> tick)
         {
             Ts_LabelFormat opened = null;
-            OnUiThread(() =>
+            Ui.Run(() =>
             {
                 var manager = AutoFac.Resolve<FrmPriceLabelManager>();
                 manager._label = label;
@@ -75,40 +71,13 @@ namespace JalriMex.Tests.Pay
                     else tick(manager);
                 };
                 timer.Start();
-                typeof(FrmPriceLabelManager).GetMethod("UI0207_Click", Private).Invoke(manager, new object[] { null, EventArgs.Empty });
+                Ui.Call(manager, "UI0207_Click", null, EventArgs.Empty);
                 timer.Stop();
             });
             return opened;
         }
 
-        /// <summary>
-        /// Runs a window's work on a UI thread of its own. Mono's WinForms context posts every await
-        /// to one control of the first thread that made one, which may have ended: for this run it
-        /// posts to a control of this thread.
-        /// </summary>
-        static void OnUiThread(Action action)
-        {
-            var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            var saved = post.GetValue(null);
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                var control = new Control();
-                control.Handle.ToInt64();
-                post.SetValue(null, control);
-                try { action(); } catch (Exception e) { error = e; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            var ended = thread.Join(TimeSpan.FromSeconds(60));
-            post.SetValue(null, saved);
-            Assert.True(ended, "the window never closed");
-            if (error != null) ExceptionDispatchInfo.Capture(error is TargetInvocationException t ? t.InnerException : error).Throw();
-        }
-
         static System.Collections.Generic.List<System.Windows.Forms.Messages> Messages() => Application.OpenForms.OfType<System.Windows.Forms.Messages>().ToList();
-
-        static T Field<T>(object form, string name) => (T)form.GetType().GetField(name, Private).GetValue(form);
 
         [Fact]
         public void AnUnpaidOrderShowsItsQrCodeAndKeepsTheTemplateClosed()
@@ -124,7 +93,7 @@ namespace JalriMex.Tests.Pay
                 // Two polls, 3 s apart, find it unpaid; then the user gives up.
                 if (DateTime.Now - ordered < TimeSpan.FromSeconds(7)) return;
                 // The code is drawn without its quiet zone: a reader needs one around it.
-                var qr = Field<Label>(pay, "UI04").Image;
+                var qr = Ui.Field<Label>(pay, "UI04").Image;
                 using (var scan = new Bitmap(qr.Width + 40, qr.Height + 40))
                 {
                     using (var g = Graphics.FromImage(scan)) { g.Clear(Color.White); g.DrawImage(qr, 20, 20, qr.Width, qr.Height); }
@@ -186,17 +155,16 @@ namespace JalriMex.Tests.Pay
             // An unpaid order is no purchase.
             Buy();
 
-            OnUiThread(() =>
+            Ui.Run(() =>
             {
                 using (var form = AutoFac.Resolve<FrmBuyOrder>())
                 {
-                    var grid = Field<DataGridViewEx>(form, "dgv1").dgv;
-                    var footer = Field<Label>(form, "UI030203");
-                    void Click(string handler) => typeof(FrmBuyOrder).GetMethod(handler, Private).Invoke(form, new object[] { null, EventArgs.Empty });
+                    var grid = Ui.Field<DataGridViewEx>(form, "dgv1").dgv;
+                    var footer = Ui.Field<Label>(form, "UI030203");
+                    void Click(string handler) => Ui.Call(form, handler, null, EventArgs.Empty);
                     void WaitFor(string text)
                     {
-                        var end = DateTime.Now.AddSeconds(20);
-                        while (footer.Text != text && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(50); }
+                        Ui.Until(() => footer.Text == text, 20);
                         Assert.Equal(text, footer.Text);
                     }
                     form.Show();
@@ -210,7 +178,7 @@ namespace JalriMex.Tests.Pay
                     Click("UI030201_Click");
                     WaitFor("总数：12   1/2");
                     var dh = (string)server.Table("pay_orders").First()["dh"];
-                    Field<TextBoxEx>(form, "txtKeyword").Value = dh;
+                    Ui.Field<TextBoxEx>(form, "txtKeyword").Value = dh;
                     Click("BtnSearch_Click");
                     WaitFor("总数：1   1/1");
                     Assert.Equal(dh, grid.Rows[0].Cells["dh"].Value);

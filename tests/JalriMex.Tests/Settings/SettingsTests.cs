@@ -39,22 +39,27 @@ namespace JalriMex.Tests.Settings
             BaseUtil.ini.SetValue(Global.Remember, "dj_digit", "");
             BaseUtil.ini.SetValue(Global.Remember, "PRINTCLEANSP", "0");
 
-            Window.Run(() => AutoFac.Resolve<FrmSetting>(), form =>
+            Ui.Run(() =>
             {
+                var form = AutoFac.Resolve<FrmSetting>();
+                form.Show();
                 Assert.Equal(2, new PriceWindow().Places);
-                Assert.Equal("2", Window.Field<ComboBoxEx>(form, "UI0202").Value);
-                Window.Field<ComboBoxEx>(form, "UI0202").Value = "3";
-                Window.Field<RadioBoxEx>(form, "UI0205").Checked = true;
-                Window.Field<RadioBoxEx>(form, "ck_queryselfshop").Checked = true;
-                ((FrmSetting)form).BtnConfirm_Click(null, null);
-            }, closesItself: true);
+                Assert.Equal("2", Ui.Field<ComboBoxEx>(form, "UI0202").Value);
+                Ui.Field<ComboBoxEx>(form, "UI0202").Value = "3";
+                Ui.Field<RadioBoxEx>(form, "UI0205").Checked = true;
+                Ui.Field<RadioBoxEx>(form, "ck_queryselfshop").Checked = true;
+                form.BtnConfirm_Click(null, null);
+                Assert.True(Ui.Until(() => form.IsDisposed, 20), form.Text + " did not close");
+            });
 
             Assert.Equal(("3", "1", "1"), (BaseUtil.ini.GetValue(Global.Remember, "dj_digit"), BaseUtil.ini.GetValue(Global.Remember, "PRINTCLEANSP"), BaseUtil.ini.GetValue(Global.Remember, "queryselfshop")));
-            Window.Run(() => AutoFac.Resolve<FrmSetting>(), form =>
+            Ui.Run(() =>
             {
-                Assert.Equal("3", Window.Field<ComboBoxEx>(form, "UI0202").Value);
-                Assert.True(Window.Field<RadioBoxEx>(form, "UI0205").Checked);
-                Assert.True(Window.Field<RadioBoxEx>(form, "ck_queryselfshop").Checked);
+                var form = AutoFac.Resolve<FrmSetting>();
+                form.Show();
+                Assert.Equal("3", Ui.Field<ComboBoxEx>(form, "UI0202").Value);
+                Assert.True(Ui.Field<RadioBoxEx>(form, "UI0205").Checked);
+                Assert.True(Ui.Field<RadioBoxEx>(form, "ck_queryselfshop").Checked);
                 var prices = new PriceWindow();
                 Assert.Equal(3, prices.Places);
                 prices.InitDigit();
@@ -66,12 +71,8 @@ namespace JalriMex.Tests.Settings
         {
             // The program's folder ends with a separator, this test host's does not: Log's folder
             // (cache\logs\ under it) and DirUtil.LogsDir differ here, so Log writes where the program's
-            // would. MONO_IOMAP creates files in any folder named as the path's in another case: the
-            // host's DBAPI log folder (Cache\Logs beside that one) is cleared first.
+            // would.
             var logs = new DirectoryInfo(DirUtil.LogsDir.Replace('\\', '/'));
-            foreach (var cache in logs.Parent.Parent.GetDirectories().Where(d => d.Name.Equals(logs.Parent.Name, StringComparison.OrdinalIgnoreCase)))
-                foreach (var other in cache.GetDirectories().Where(d => d.Name.Equals(logs.Name, StringComparison.OrdinalIgnoreCase) && d.FullName.TrimEnd('/') != logs.FullName.TrimEnd('/')))
-                    other.Delete(true);
             var appender = (log4net.Appender.FileAppender)Log._ILOG.Logger.Repository.GetAppenders().Single();
             var hostLogs = Path.GetDirectoryName(appender.File) + "/";
             appender.File = DirUtil.LogsDir;
@@ -83,22 +84,24 @@ namespace JalriMex.Tests.Settings
                 var file = logs.GetFiles().OrderByDescending(f => f.LastWriteTime).First().FullName;
                 Assert.Contains(marker, File.ReadAllText(file));
 
-                Window.Run(() => AutoFac.Resolve<FrmLogs>(), form =>
+                Ui.Run(() =>
                 {
+                    var form = AutoFac.Resolve<FrmLogs>();
+                    form.Show();
                     var list = form.Controls.Find("flpMenus", true).Single();
                     Assert.Contains(list.Controls.Cast<Control>(), label => Path.GetFileName(label.Name) == Path.GetFileName(file) && label.Text == Path.GetFileName(file).Substring(0, 10));
-                    var text = Window.Field<RichTextBox>(form, "richTextBox1");
+                    var text = Ui.Field<RichTextBox>(form, "richTextBox1");
                     Assert.Contains(marker, text.Text);
 
-                    Window.Key(form, Keys.Control | Keys.F);
-                    var find = Window.Field<FrmFindText>(form, "frm");
+                    Ui.Key(form, Keys.Control | Keys.F);
+                    var find = Ui.Field<FrmFindText>(form, "frm");
                     find.TextSearch = marker;
-                    Window.Call(find, "UI03_Click", null, EventArgs.Empty);
+                    Ui.Call(find, "UI03_Click", null, EventArgs.Empty);
                     Assert.Equal((text.Text.IndexOf(marker), marker), (text.SelectionStart, text.SelectedText));
                     find.Close();
 
-                    Window.ConfirmNextMessage();
-                    Window.Key(form, Keys.Control | Keys.D);
+                    Ui.Confirm();
+                    Ui.Key(form, Keys.Control | Keys.D);
                     Assert.False(File.Exists(file));
                     Assert.DoesNotContain(marker, text.Text);
                 });

@@ -19,6 +19,7 @@ namespace JalriMex.Tests.Settings
         readonly string dir = Path.Combine(Path.GetTempPath(), "jalrimex-update-check-" + Guid.NewGuid().ToString("N"));
         readonly Server server;
         readonly string updater = DirUtil.AuxiliaryToolUpdate.Replace('\\', '/');
+        readonly string http_proxy = Environment.GetEnvironmentVariable("http_proxy");
 
         public UpdateTests()
         {
@@ -30,7 +31,7 @@ namespace JalriMex.Tests.Settings
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("http_proxy", null);
+            Environment.SetEnvironmentVariable("http_proxy", http_proxy);
             foreach (var key in new[] { "AppName", "URL", "FileName", "ProductName", "English", "Version", "Download" })
                 BaseUtil.ini.SetValue(Global.Update, key, null);
             File.Delete(updater);

@@ -40,7 +40,11 @@ namespace JalriMex.Tests.Start
             BaseUtil.ini.SetValue(Global.Remember, "IP", "127.0.0.1");
             BaseUtil.ini.SetValue(Global.Remember, "Osversion", "Linux");
             BaseUtil.ini.SetValue(Global.Remember, "DeviceName", "xvfb");
-            AutoFac.Resolve<ISettingBLL>().SetUrl();
+            // The program reads the address and this machine's values once: as at its start, from the ini.
+            var settings = AutoFac.Resolve<ISettingBLL>();
+            settings.SetUrl();
+            var bll = (JalriMex.BLL.BaseBLL)settings;
+            bll.mac = bll.ip = bll.osversion = bll.device_name = null;
             // As FrmLogin's Load does before a login.
             AutoFac.Resolve<IDbUpdateBLL>().Update();
         }
@@ -109,10 +113,7 @@ namespace JalriMex.Tests.Start
         {
             var model = new Account { id_user = "201", id_user_master = "200", id_shop = "2001", id_shop_master = "200", mc_user = "收银员", mc_shop = "二号店", busin_url = server.Url };
             Form form = null;
-            var thread = new Thread(() => form = new FrmInit().SSOLogin(model, 0, (int)PTYPE.LBL));
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            Ui.Run(() => form = new FrmInit().SSOLogin(model, 0, (int)PTYPE.LBL));
 
             Assert.IsType<FrmItemManager>(form);
             Assert.Equal("收银员", LoginInfo.mc_user);
@@ -142,16 +143,20 @@ namespace JalriMex.Tests.Start
         [Fact]
         public void InterfaceLanguageIsOneStateAndTranslatesFromTheProgramsSheet()
         {
-            var saved = UI.LangUtil.Lang;
+            var (saved, sheet, langs) = (UI.LangUtil.Lang, DirUtil._LangExcel, UI.LangUtil.langs);
             try
             {
+                // As a start in English with no sheet yet: the program writes out its own and reads it.
+                DirUtil.LangExcel = null;
+                UI.LangUtil.langs = null;
+                File.Delete((DirUtil.CacheDir + @"files\language.xlsx").Replace('\\', Path.DirectorySeparatorChar));
                 global::JalriMex.LabelBuild.Utility.LangUtil.Lang = MultiLang.en_us;
                 Assert.Equal(MultiLang.en_us, UI.LangUtil.Lang);
                 Assert.Equal("Log in", UI.StringExtension.ToLang("登录"));
             }
             finally
             {
-                UI.LangUtil.Lang = saved;
+                (UI.LangUtil.Lang, DirUtil.LangExcel, UI.LangUtil.langs) = (saved, sheet, langs);
             }
         }
 

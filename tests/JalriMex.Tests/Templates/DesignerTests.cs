@@ -18,25 +18,40 @@ namespace JalriMex.Tests.Templates
     /// </summary>
     public class DesignerTests
     {
+        /// <summary>
+        /// Runs a designer on a UI thread, where a user confirms each message box and the
+        /// new-template dialog.
+        /// </summary>
+        static void Designer(Action work) => Ui.Run(() =>
+        {
+            Ui.Confirm(form => { if (form is FrmPriceLabelAdd && form.Visible) Ui.Call(form, "BtnConfirm_Click", null, null); });
+            work();
+        });
+
         [Fact]
         public void LabelDesignerSavesThePlacedFields()
         {
             using (new Session(PTYPE.LBL, "lbl"))
-            using (var frm = Session.Resolve<FrmLabelDesign>())
             {
-                frm.Show();
-                frm._LabelModel = null;
-                var fields = Forms.Field<FlowLayoutPanel>(frm, "UI02");
-                Forms.Until(() => fields.Controls.Count > 0);
-                foreach (var code in new[] { "mc", "barcode" })
+                Designer(() =>
                 {
-                    var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == code);
-                    box.Checked = true;
-                    Forms.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
-                }
-                Forms.Field<TextBoxEx>(frm, "UI050302").Value = "货架标签";
+                    using (var frm = Session.Resolve<FrmLabelDesign>())
+                    {
+                        frm.Show();
+                        frm._LabelModel = null;
+                        var fields = Ui.Field<FlowLayoutPanel>(frm, "UI02");
+                        Assert.True(Ui.Until(() => fields.Controls.Count > 0));
+                        foreach (var code in new[] { "mc", "barcode" })
+                        {
+                            var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == code);
+                            box.Checked = true;
+                            Ui.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
+                        }
+                        Ui.Field<TextBoxEx>(frm, "UI050302").Value = "货架标签";
 
-                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+                        Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "SaveLabel")));
+                    }
+                });
 
                 var saved = Session.Resolve<ITs_LabelFormatBLL>().GetList().Single(t => t.Name == "货架标签" && t.IdMasterUser == "200");
                 // 40 mm square, in quarter millimetres; the barcode placed under the name
@@ -59,23 +74,26 @@ namespace JalriMex.Tests.Templates
                 bll.GetList(true);
                 var template = bll.Get(id).Result;
 
-                // (once a form exists, the BLL's awaits come back on this thread: Forms.Wait runs them)
-                var frm = Session.Resolve<FrmPriceLabelDesign>();
-                frm.Show();
-                frm._LabelModel = template;
-                var name = Forms.Field<TextBoxEx>(frm, "labelName");
-                LabelControl canvas() => Forms.Field<LabelControl>(frm, "_Canvas");
-                Forms.Until(() => name.Value == "早餐价签" && canvas()?.Controls.OfType<LabelControl>().Any() == true);
-                name.Value = "午餐价签";
-                canvas().Controls.OfType<LabelControl>().Single().Left += 30;
+                Designer(() =>
+                {
+                    using (var frm = Session.Resolve<FrmPriceLabelDesign>())
+                    {
+                        frm.Show();
+                        frm._LabelModel = template;
+                        var name = Ui.Field<TextBoxEx>(frm, "labelName");
+                        LabelControl canvas() => Ui.Field<LabelControl>(frm, "_Canvas");
+                        Assert.True(Ui.Until(() => name.Value == "早餐价签" && canvas()?.Controls.OfType<LabelControl>().Any() == true));
+                        name.Value = "午餐价签";
+                        canvas().Controls.OfType<LabelControl>().Single().Left += 30;
 
-                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+                        Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "SaveLabel")));
+                    }
+                });
 
-                var saved = Forms.Wait(bll.Get(id));
+                var saved = bll.Get(id).Result;
                 Assert.Equal("午餐价签", saved.Name);
                 Assert.Equal(40, saved.DesignFile.Single().X);
                 Assert.Single(bll.GetList(), t => t.ID == id);
-                frm.Dispose();
             }
         }
 
@@ -83,14 +101,19 @@ namespace JalriMex.Tests.Templates
         public void NewPriceTagGetsAnIdOfTheServer()
         {
             using (var session = new Session(PTYPE.ESL, "esl"))
-            using (var frm = Session.Resolve<FrmPriceLabelDesign>())
             {
-                frm.Show();
-                frm._LabelModel = null; // as 新增价签(N) opens it: the new-template dialog, confirmed
-                Forms.Until(() => Forms.Field<TextBoxEx>(frm, "labelName").Value == "10.1寸价签模板");
-                Forms.Field<LabelControl>(frm, "_Canvas").Controls.Add(new LabelControl { LabelType = LTYPE.Text, Text = "双击编辑", Width = 100, Height = 30 });
+                Designer(() =>
+                {
+                    using (var frm = Session.Resolve<FrmPriceLabelDesign>())
+                    {
+                        frm.Show();
+                        frm._LabelModel = null; // as 新增价签(N) opens it: the new-template dialog, confirmed
+                        Assert.True(Ui.Until(() => Ui.Field<TextBoxEx>(frm, "labelName").Value == "10.1寸价签模板"));
+                        Ui.Field<LabelControl>(frm, "_Canvas").Controls.Add(new LabelControl { LabelType = LTYPE.Text, Text = "双击编辑", Width = 100, Height = 30 });
 
-                Assert.True(Forms.Wait((Task<bool>)Forms.Call(frm, "SaveLabel")));
+                        Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "SaveLabel")));
+                    }
+                });
 
                 var row = Assert.Single(session.Server.Table("lcd_templates"));
                 Assert.False(string.IsNullOrEmpty((string)row["id"]));

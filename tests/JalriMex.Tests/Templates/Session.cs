@@ -50,6 +50,7 @@ namespace JalriMex.Tests.Templates
             foreach (var key in new[] { "ID_MASTERUSER", "RegEslType", "SType", "StoreID" })
                 BaseUtil.ini.SetValue(Global.Remember, key, "");
             Server.Stop();
+            Directory.Delete(Server.StateDir, true);
         }
     }
 }

@@ -5,8 +5,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace JalriMex.Tests.Update
@@ -43,34 +41,15 @@ namespace JalriMex.Tests.Update
             // ServiceName is set: Mono's ServiceController fails in its finalizer when its constructor
             // refuses an empty name.
             File.WriteAllText(ini, $"[UPDATE]\r\nAPPNAME=JalriMex更新\r\nURL={server.Url}/esb.axd/upgrade\r\nFILENAME={program}\r\nPRODUCTNAME=JalriMexTest\r\nSERVICENAME=JalriMexTest\r\nENGLISH=0\r\nVERSION={version}\r\n");
-            var thread = new Thread(() =>
+            Ui.Run(() =>
             {
                 // The window closes itself after an update; a message (up to date, failure) ends the run too.
                 var form = new FrmMain();
                 typeof(FrmMain).GetField("ini", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new IniUtil(ini));
-                SynchronizationContext.SetSynchronizationContext(new FormContext(form));
                 var message = form.Controls.Find("lblMsg", true)[0];
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                var end = DateTime.Now.AddSeconds(30);
-                timer.Tick += (o, e) => { if (message.Visible || DateTime.Now > end) form.Close(); };
-                timer.Start();
-                Application.Run(form);
-                timer.Dispose();
+                form.Show();
+                Ui.Until(() => form.IsDisposed || message.Visible);
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-        }
-
-        /// <summary>
-        /// Hands the updater's worker events to the window's thread. Mono's own WinForms context
-        /// posts to the first thread of the process that showed a window, which may have ended.
-        /// </summary>
-        class FormContext : SynchronizationContext
-        {
-            readonly Control control;
-            public FormContext(Control control) => this.control = control;
-            public override void Post(SendOrPostCallback d, object state) => control.BeginInvoke(d, state);
         }
 
         [Fact]
