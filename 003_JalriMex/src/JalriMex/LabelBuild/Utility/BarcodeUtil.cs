@@ -57,9 +57,10 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     type = BTYPE.CODE_128;
                 }
-                // Every edition except ESL draws EAN-13 through the native encoder. ESL takes the
-                // ZXing branch below.
-                if (type == BTYPE.EAN_13 && PUtil.TYPE != PTYPE.ESL && native)
+                // Every edition except ESL draws EAN-13 through the native encoder where the
+                // program holds it (a Windows DLL); ESL, and a program without it, take the ZXing
+                // branch below.
+                if (type == BTYPE.EAN_13 && PUtil.TYPE != PTYPE.ESL && native && Properties.Resources.BCEncode != null)
                 {
                     string path = AppDomain.CurrentDomain.BaseDirectory + "cache\\dll\\";
                     if (!System.IO.Directory.Exists(path))

@@ -639,8 +639,9 @@ namespace JalriMex.LabelBuild.Utility
                 // still show in the preview.
                 Build(onlylist, onlydesign, null, _g, _pagex, _pagey, bp, null, true, false, false, null, false, printer);
             }
-            // The Graphics is disposed here even when the caller passed it in.
-            _g.Dispose();
+            // Only a Graphics made here is disposed; a printer page's Graphics, which Mono reuses
+            // for the next page, goes back to the caller with its transform reset.
+            if (_canvasbitmap) _g.ResetTransform(); else _g.Dispose();
             _g = null;
             return bp;
         }

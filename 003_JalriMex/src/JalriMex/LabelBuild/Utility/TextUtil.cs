@@ -38,10 +38,10 @@ namespace JalriMex.LabelBuild.Utility
         }
         /// <summary>
         /// With isCover false, appends the content plus a newline and creates the file if absent.
-        /// With isCover true, replaces the whole file with no added newline. Exceptions reach the
-        /// caller.
+        /// With isCover true (the default: every caller writes a whole JSON document), replaces
+        /// the whole file with no added newline. Exceptions reach the caller.
         /// </summary>
-        public static void WriteToFile(string fileName, string content, bool isCover = false, Encoding encoding = null)
+        public static void WriteToFile(string fileName, string content, bool isCover = true, Encoding encoding = null)
         {
             FileStream fs = null;
             try
