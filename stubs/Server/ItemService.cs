@@ -89,7 +89,7 @@ namespace JalriMex.StubServer
                 {
                     line["id"] = Next().ToString();
                     line["dh"] = dh;
-                    line["print_count"] = line["sl"];
+                    line["print_count"] = (int?)line["sl"] ?? 1;
                     Add("label_requests", line);
                 }
                 return Reply.Done(dh, "提交成功");

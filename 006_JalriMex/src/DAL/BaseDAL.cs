@@ -74,7 +74,7 @@ namespace JalriMex.DAL
 
         public int Count<TModel>(object param = null) where TModel : class, new() => Run(conn => conn.Count<TModel>(param));
 
-        public T GetItem<T>(object param) => Run(conn => conn.QueryModel<T>(param));
+        public T GetItem<T>(object param) => Run(conn => conn.QueryModel<T>((object)Where(param)));
 
         public T GetItem<T>(Func<T, bool> predicate) => Run(conn => conn.QueryList<T>((object)null).FirstOrDefault(predicate));
 
@@ -87,8 +87,7 @@ namespace JalriMex.DAL
         /// </summary>
         public IEnumerable<TResult> QueryList<TResult>(object param = null)
         {
-            var where = param == null ? null : param as IDictionary<string, object> ?? (param is System.Collections.Hashtable ht ? ht.ToDictionary()
-                : param.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(param, null)));
+            var where = Where(param);
             int pageSize = 0, pageNumber = 1;
             if (where != null && where.ContainsKey("pageSize"))
             {
@@ -100,6 +99,17 @@ namespace JalriMex.DAL
             }
             var list = Run(conn => conn.QueryList<TResult>((object)where).ToList());
             return pageSize > 0 ? list.Skip((pageNumber - 1) * pageSize).Take(pageSize).ToList() : list;
+        }
+
+        /// <summary>
+        /// param as a dictionary of conditions, without "mark", which callers pass beside the columns.
+        /// </summary>
+        private static IDictionary<string, object> Where(object param)
+        {
+            var where = param == null ? null : new Dictionary<string, object>(param as IDictionary<string, object> ?? (param is System.Collections.Hashtable ht ? ht.ToDictionary()
+                : param.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(param, null))));
+            where?.Remove("mark");
+            return where;
         }
 
         public IEnumerable<TResult> QueryList<TResult>(string sql) => Run(conn => conn.QueryList<TResult>(sql, null, (IDbTransaction)null).ToList());
