@@ -4,7 +4,7 @@
 // (tb_shopsp.json, tb_spfl.json, …; seeded from data/) that belong to the account's id_masteruser
 // and whose nlast is above the one asked for, so a round that finds nothing newer comes back empty
 // and ends the program's recursion. Rows the stand-in changes (print counts) get a new nlast
-// through Touch, so the next pull brings them back.
+// through Touch (PopService.cs), so the next pull brings them back.
 using Newtonsoft.Json.Linq;
 using System.Linq;
 
@@ -32,8 +32,5 @@ namespace JalriMex.StubServer
         {
             lock (gate) return Table(table).Where(x => $"{x["id_masteruser"]}" == id_masteruser).ToArray();
         }
-
-        /// <summary>Marks a changed row newer than every row the program has pulled.</summary>
-        void Touch(JObject row) => row["nlast"] = Next();
     }
 }
