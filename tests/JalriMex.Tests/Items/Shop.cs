@@ -54,13 +54,25 @@ namespace JalriMex.Tests.ItemLabels
 
         /// <summary>
         /// While forms run: their awaits come back through this thread's message loop, which Until
-        /// pumps (no blocking on the program's tasks meanwhile).
+        /// pumps (no blocking on the program's tasks meanwhile). Mono's context posts to one control
+        /// of its own, made on the first thread that used forms (another test's): one made on this
+        /// thread takes its place meanwhile.
         /// </summary>
         public static IDisposable Forms()
         {
             var context = SynchronizationContext.Current;
+            var target = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var before = target?.GetValue(null);
+            var control = new Control();
+            control.CreateControl();
+            target?.SetValue(null, control);
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            return new Restore(() => SynchronizationContext.SetSynchronizationContext(context));
+            return new Restore(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                target?.SetValue(null, before);
+                control.Dispose();
+            });
         }
 
         sealed class Restore : IDisposable
