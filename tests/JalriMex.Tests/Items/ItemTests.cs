@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -113,19 +112,21 @@ namespace JalriMex.Tests.ItemLabels
                 Assert.Equal("5001", shops.GetList()["五号店"]);
                 shops.SetShopId("").Wait();
 
-                using (Shop.Forms())
-                using (var form = Shop.Resolve<FrmStores>())
+                Ui.Run(() =>
                 {
-                    form.Show();
-                    var panel = (FlowLayoutPanel)typeof(FrmStores).GetField("flp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    Assert.True(Shop.Until(() => panel.Controls.Count == 1));
-                    ((RadioBoxEx)panel.Controls[0]).Checked = true;
-                    typeof(FrmStores).GetMethod("BtnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    using (var form = Shop.Resolve<FrmStores>())
+                    {
+                        form.Show();
+                        var panel = Ui.Field<FlowLayoutPanel>(form, "flp");
+                        Assert.True(Ui.Until(() => panel.Controls.Count == 1));
+                        ((RadioBoxEx)panel.Controls[0]).Checked = true;
+                        Ui.Call(form, "BtnConfirm_Click", null, EventArgs.Empty);
+                    }
+                });
 
-                    Assert.Equal("5001", shops.GetShopId());
-                    Assert.Equal("5001", BaseUtil.ini.GetValue(Global.Remember, "STORES"));
-                    Assert.Equal("五号店", LoginInfo.mc_shop);
-                }
+                Assert.Equal("5001", shops.GetShopId());
+                Assert.Equal("5001", BaseUtil.ini.GetValue(Global.Remember, "STORES"));
+                Assert.Equal("五号店", LoginInfo.mc_shop);
             }
         }
     }

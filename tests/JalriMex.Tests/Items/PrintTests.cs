@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -51,7 +50,7 @@ namespace JalriMex.Tests.ItemLabels
             if (!Shop.Run("lpstat", "-r").Contains("is running"))
             {
                 Shop.Run("cupsd", "");
-                Assert.True(Shop.Until(() => Shop.Run("lpstat", "-r").Contains("is running"), 15));
+                Assert.True(Ui.Until(() => Shop.Run("lpstat", "-r").Contains("is running"), 15));
             }
             if (!Shop.Run("lpstat", "-v").Contains("PDF"))
                 Shop.Run("lpadmin", "-p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd");
@@ -65,7 +64,7 @@ namespace JalriMex.Tests.ItemLabels
             var before = Directory.GetFiles(PdfDir, "*.pdf").ToList();
             print();
             string file = null;
-            Assert.True(Shop.Until(() => (file = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault()) != null
+            Assert.True(Ui.Until(() => (file = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault()) != null
                 && new FileInfo(file).Length > 0 && Shop.Run("pdfinfo", file).Contains("Pages"), 60), "nothing printed");
             return file;
         }
@@ -90,19 +89,21 @@ namespace JalriMex.Tests.ItemLabels
                 var items = (List<Tb_Shopsp_Print>)Shop.Resolve<ITb_ShopspBLL>().GetItemBill(new Hashtable { { "bill_type", "BTNBQSQD" }, { "dh", "BQ0001" }, { "id_bill", "bq1" } }).Result.Data;
                 Assert.Equal(new[] { "sp5", "sp1" }, items.Select(i => i.id));
 
-                using (Shop.Forms())
-                using (var form = Shop.Resolve<FrmLabelPrint>())
-                using (Shop.Answer(DialogResult.OK))
+                Ui.Run(() =>
                 {
-                    form._label = Label();
-                    form._print = true;
-                    form._list = EntityUtil.Mapper<Tb_Shopsp, Tb_Shopsp_Print>(items);
-                    form.Show();
-                    var pdf = Printed(() => typeof(FrmLabelPrint).GetMethod("UI0307_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
+                    Ui.Confirm();
+                    using (var form = Shop.Resolve<FrmLabelPrint>())
+                    {
+                        form._label = Label();
+                        form._print = true;
+                        form._list = EntityUtil.Mapper<Tb_Shopsp, Tb_Shopsp_Print>(items);
+                        form.Show();
+                        var pdf = Printed(() => Ui.Call(form, "UI0307_Click", null, EventArgs.Empty));
 
-                    Assert.Equal(new[] { "6903456789014", "2000001000014" }, Barcodes(pdf));
-                    Assert.True(Shop.Until(() => (int?)shop.Server.Table("bills").First(b => $"{b["id"]}" == "bq1")["print_count"] == 1));
-                }
+                        Assert.Equal(new[] { "6903456789014", "2000001000014" }, Barcodes(pdf));
+                        Assert.True(Ui.Until(() => (int?)shop.Server.Table("bills").First(b => $"{b["id"]}" == "bq1")["print_count"] == 1));
+                    }
+                });
             }
         }
 
@@ -114,17 +115,18 @@ namespace JalriMex.Tests.ItemLabels
                 Templates(new Ts_LabelFormat { ID = "other", Name = "其他", Type = 1, LabelType = 4, Width = 100, Height = 50, DesignFile = new List<Ts_LabelAttribute>() }, Label());
                 var json = JsonConvert.SerializeObject(new[] { new { id = "sp1", mc = "红富士苹果", barcode = "2000001000014", dj_ls = 12.8, dw = "kg", flag_czfs = 1, count = 2 } });
 
-                using (Shop.Forms())
-                using (Shop.Answer(DialogResult.OK))
+                string pdf = null;
+                Ui.Run(() =>
                 {
-                    var pdf = Printed(() => new FrmInit().Print(json, "标价签"));
+                    Ui.Confirm();
+                    pdf = Printed(() => new FrmInit().Print(json, "标价签"));
+                });
 
-                    Assert.Equal(new[] { "2000001000014", "2000001000014" }, Barcodes(pdf));
-                    // 12.8 a kilogram, two decimals, prints per jin.
-                    var text = Shop.Run("pdftotext", pdf + " -");
-                    Assert.Contains("6.40", text);
-                    Assert.Contains("斤", text);
-                }
+                Assert.Equal(new[] { "2000001000014", "2000001000014" }, Barcodes(pdf));
+                // 12.8 a kilogram, two decimals, prints per jin.
+                var text = Shop.Run("pdftotext", pdf + " -");
+                Assert.Contains("6.40", text);
+                Assert.Contains("斤", text);
             }
         }
 
@@ -139,21 +141,23 @@ namespace JalriMex.Tests.ItemLabels
                 foreach (var id in new[] { "r1", "r2" })
                     Shop.Resolve<IBaseDAL>().Insert(new PrintReport { id = id, id_template = "lbl1", content_template = GZipUtil.GZipCompressString(items), rq_create = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), flag_state = 0, flag_delete = 0 });
 
-                using (Shop.Forms())
-                using (var form = Shop.Resolve<FrmPrintReport>())
-                using (Shop.Answer(DialogResult.OK))
+                Ui.Run(() =>
                 {
-                    form.Show();
-                    var grid = ((DataGridViewEx)typeof(FrmPrintReport).GetField("dgv1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).dgv;
-                    Assert.True(Shop.Until(() => grid.Rows.Count == 2));
-                    var click = typeof(FrmPrintReport).GetMethod("Dgv_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Ui.Confirm();
+                    using (var form = Shop.Resolve<FrmPrintReport>())
+                    {
+                        form.Show();
+                        var grid = Ui.Field<DataGridViewEx>(form, "dgv1").dgv;
+                        Assert.True(Ui.Until(() => grid.Rows.Count == 2));
+                        void Click(string column) => Ui.Call(form, "Dgv_CellContentClick", null, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
 
-                    var pdf = Printed(() => click.Invoke(form, new object[] { null, new DataGridViewCellEventArgs(grid.Columns["retry"].Index, 0) }));
-                    Assert.Equal(new[] { "6901234567892" }, Barcodes(pdf));
+                        var pdf = Printed(() => Click("retry"));
+                        Assert.Equal(new[] { "6901234567892" }, Barcodes(pdf));
 
-                    click.Invoke(form, new object[] { null, new DataGridViewCellEventArgs(grid.Columns["delete"].Index, 0) });
-                    Assert.True(Shop.Until(() => grid.Rows.Count == 1));
-                }
+                        Click("delete");
+                        Assert.True(Ui.Until(() => grid.Rows.Count == 1));
+                    }
+                });
             }
         }
 

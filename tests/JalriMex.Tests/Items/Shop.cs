@@ -9,8 +9,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace JalriMex.Tests.ItemLabels
 {
@@ -29,11 +27,6 @@ namespace JalriMex.Tests.ItemLabels
         public Shop(PTYPE type, string username, string password = "123456")
         {
             PUtil.TYPE = type;
-            // The test host's base folder comes without its closing separator, so the program's
-            // folders are bin/Debugcache…, beside DBAPI's and CcTool's bin/DebugCache; MONO_IOMAP's
-            // case-blind lookup would take one for the other, so that one goes while these run.
-            var other = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "Cache";
-            if (Directory.Exists(other)) Directory.Delete(other, true);
             foreach (var f in new[] { DirUtil.DataBase, DirUtil.CacheDir + "Setting.ini", DirUtil.LabelTemplate, DirUtil.ItemData, DirUtil.UserData, DirUtil.ShopData })
                 File.Delete(f.Replace('\\', Path.DirectorySeparatorChar));
             Server = new Server(0, Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "items-" + Guid.NewGuid().ToString("N"))).FullName).Start();
@@ -52,36 +45,6 @@ namespace JalriMex.Tests.ItemLabels
 
         public static T Resolve<T>() => AutoFac.Resolve<T>();
 
-        /// <summary>
-        /// While forms run: their awaits come back through this thread's message loop, which Until
-        /// pumps (no blocking on the program's tasks meanwhile). Mono's context posts to one control
-        /// of its own, made on the first thread that used forms (another test's): one made on this
-        /// thread takes its place meanwhile.
-        /// </summary>
-        public static IDisposable Forms()
-        {
-            var context = SynchronizationContext.Current;
-            var target = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            var before = target?.GetValue(null);
-            var control = new Control();
-            control.CreateControl();
-            target?.SetValue(null, control);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            return new Restore(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                target?.SetValue(null, before);
-                control.Dispose();
-            });
-        }
-
-        sealed class Restore : IDisposable
-        {
-            readonly Action action;
-            public Restore(Action action) => this.action = action;
-            public void Dispose() => action();
-        }
-
         /// <summary>The requests the stand-in served to a path while an action ran.</summary>
         public static int Requests(string path, Action action)
         {
@@ -91,28 +54,6 @@ namespace JalriMex.Tests.ItemLabels
             try { action(); }
             finally { Console.SetOut(console); }
             return log.ToString().Split('\n').Count(l => l.TrimEnd().EndsWith(path));
-        }
-
-        public static bool Until(Func<bool> done, int seconds = 30)
-        {
-            for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(200))
-            {
-                Application.DoEvents();
-                if (done()) return true;
-            }
-            return done();
-        }
-
-        /// <summary>Answers every message box the program shows (Messages) with a result.</summary>
-        public static System.Windows.Forms.Timer Answer(DialogResult result)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (o, e) =>
-            {
-                foreach (var m in Application.OpenForms.OfType<System.Windows.Forms.Messages>().ToList()) m.DialogResult = result;
-            };
-            timer.Start();
-            return timer;
         }
 
         /// <summary>Runs a program and gives its output.</summary>
@@ -127,6 +68,7 @@ namespace JalriMex.Tests.ItemLabels
         public void Dispose()
         {
             Server.Stop();
+            Directory.Delete(Server.StateDir, true);
             PUtil.TYPE = edition;
             WebRequest.DefaultWebProxy = proxy;
             Environment.SetEnvironmentVariable("http_proxy", http_proxy);
