@@ -28,7 +28,7 @@ namespace JalriMex.Tests
                 var open = Application.OpenForms.Cast<Form>().ToList();
                 var control = new Control();
                 _ = control.Handle;
-                post.SetValue(null, control);
+                post?.SetValue(null, control);
                 try { work(); }
                 catch (Exception e) { error = e is TargetInvocationException t ? t.InnerException : e; }
                 foreach (var form in Application.OpenForms.Cast<Form>().Except(open).ToList()) form.Dispose();
