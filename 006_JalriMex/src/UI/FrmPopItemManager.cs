@@ -392,6 +392,8 @@ namespace JalriMex.UI
             {
                 if (frm.ShowDialog(ParentForm) == DialogResult.OK)
                 {
+                    // The source was set up again: its file is read whatever its time.
+                    ini.SetValue("Product", "LastWriteTime", string.Empty);
                     var list = await LoadApiData();
                     AddItems(list);
                 }
@@ -417,11 +419,9 @@ namespace JalriMex.UI
             List<Tb_Shopsp_Print> list = new List<Tb_Shopsp_Print>();
             try
             {
-                ini.SetValue("Product", "LastWriteTime", string.Empty);
-
                 string code = ini.GetValue("Product", "code");
                 string dbtype = ini.GetValue("Product", "dbtype");
-                string database = ini.GetValue("Product", "database").ToUpper();
+                string database = ini.GetValue("Product", "database");
 
                 // A code of EMPTY, in any case, or no dbtype means there is no outside source, and
                 // an empty list is returned.

@@ -103,7 +103,9 @@ namespace JalriMex.UI
                     return br;
                 }
                 string fileTemp = DirUtil.CombinedImageTmp;
-                combinedBitmap.Save(fileTemp);
+                // Through a file stream: the cache paths are written with Windows separators,
+                // which .NET maps here and libgdiplus (Bitmap.Save to a name) does not.
+                using (var file = File.Create(fileTemp)) combinedBitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 var length = new System.IO.FileInfo(fileTemp).Length;
                 // The first division is on integers: a 900-byte file gives 0, while a 5,000-byte
                 // file gives 4 / 1024, about 0.004. Files of 1 KB or more are therefore served

@@ -1122,7 +1122,8 @@ namespace JalriMex.UI
                             // with an empty name produce no files.
                             var path = $"{foldPath}\\{label.Name}_{i + 1}.jpg";
                             Bitmap bmp = (Bitmap)img.Clone();
-                            bmp.Save(path, ImageFormat.Jpeg);
+                            // Through a file stream, as the folder path is joined with a Windows separator.
+                            using (var file = System.IO.File.Create(path)) bmp.Save(file, ImageFormat.Jpeg);
                         }  
                     }
                 });

@@ -259,7 +259,8 @@ namespace JalriMex.UI
                 {
                     j++;
                     var fileName = string.Format("{0}{1}.jpg", image, j);
-                    bitmap1.Save(fileName, ImageFormat.Jpeg);
+                    // Through a file stream: TempDir is written with Windows separators.
+                    using (var file = File.Create(fileName)) bitmap1.Save(file, ImageFormat.Jpeg);
                 }
             }
             string audio = "";

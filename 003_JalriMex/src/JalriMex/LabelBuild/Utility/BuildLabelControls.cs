@@ -720,7 +720,9 @@ namespace JalriMex.LabelBuild.Utility
                     g.DrawImage(pbp, 0, 0, label.Width, label.Height);
                 }
                 Build(pricelist, onlydesign, resources, g, 0, 0, canvas, null, true, false, false, coms, showpic, printer);
-                g.Dispose();
+                // Only a Graphics made here is disposed; a printer page's Graphics, which Mono reuses
+                // for the next page, goes back to the caller with its transform reset.
+                if (_canvasbitmap) g.ResetTransform(); else g.Dispose();
                 g = null;
                 if (cut && canvas != null) canvas = CutVideo(canvas, label);
             }
