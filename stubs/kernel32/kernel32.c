@@ -1,66 +1,27 @@
 /* Stand-in for the Windows calls on the program's non-UI path (kernel32, gdi32), mapped by the
  * <dllmap> entries of the program's .config under Mono:
- * GetPrivateProfileString / WritePrivateProfileString read and write ini files, with the file's
- * folders and name, sections and keys matched without regard to case as Windows does;
- * WriteProfileString, AddFontResource and SetLocalTime change nothing here (the machine's clock
- * stays as it is). The program's threads read and write the ini file at the same time (as Windows
- * allows): the calls take one lock, and a write replaces the file whole (a new file renamed over
- * it), so no reader sees it half written. */
+ * GetPrivateProfileString / WritePrivateProfileString read and write ini files, with sections and
+ * keys matched without regard to case as Windows does; WriteProfileString, AddFontResource and
+ * SetLocalTime change nothing here (the machine's clock stays as it is). The program's threads
+ * read and write the ini file at the same time (as Windows allows): the calls take one lock, and
+ * a write replaces the file whole (a new file renamed over it), so no reader sees it half written. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 #include <ctype.h>
 #include <pthread.h>
-#include <dirent.h>
-#include <unistd.h>
 
 static pthread_mutex_t ini_lock = PTHREAD_MUTEX_INITIALIZER;
 
 #define MAXLINES 4096
 #define MAXLINE 4096
 
-/* Finds path[start..] on disk in place, each name as written or, failing that, differing only
- * in case (Windows finds "Cache\\Setting.ini" in a folder named "cache"); 0 when none exists. */
-static int find_nocase(char *path, size_t start)
-{
-    size_t end = start;
-    char keep;
-    int found;
-    DIR *d;
-    struct dirent *e;
-    while (path[end] && path[end] != '/') end++;
-    if (end == start) return path[end] ? find_nocase(path, end + 1) : access(path, F_OK) == 0;
-    keep = path[end];
-    path[end] = 0;
-    found = access(path, F_OK) == 0 && (!keep || (path[end] = keep, find_nocase(path, end + 1)));
-    path[end] = 0;
-    if (!found) {
-        char dir[1024];
-        snprintf(dir, sizeof dir, "%.*s", start ? (int)start : 1, start ? path : ".");
-        d = opendir(dir);
-        while (d && !found && (e = readdir(d)))
-            if (strlen(e->d_name) == end - start && strcasecmp(e->d_name, path + start) == 0 && strcmp(e->d_name, path + start)) {
-                memcpy(path + start, e->d_name, end - start);
-                found = !keep || (path[end] = keep, find_nocase(path, end + 1));
-                path[end] = 0;
-            }
-        if (d) closedir(d);
-    }
-    path[end] = keep;
-    return found;
-}
-
-/* The Windows path with this system's separators, found whatever the case of its names; a path
- * that exists in no case stays as written (a new file). */
 static void unix_path(const char *in, char *out, size_t n)
 {
     size_t i;
-    char found[1024];
     for (i = 0; in[i] && i + 1 < n; i++) out[i] = in[i] == '\\' ? '/' : in[i];
     out[i] = 0;
-    snprintf(found, sizeof found, "%s", out);
-    if (access(out, F_OK) != 0 && find_nocase(found, 0)) snprintf(out, n, "%s", found);
 }
 
 static char *trim(char *s)

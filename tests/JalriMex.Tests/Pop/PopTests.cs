@@ -1,0 +1,379 @@
+using JalriMex.IBLL;
+using JalriMex.LabelBuild;
+using JalriMex.LabelBuild.Model;
+using JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Utility;
+using JalriMex.StubServer;
+using JalriMex.UI;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace JalriMex.Tests.Pop
+{
+    /// <summary>
+    /// The POP editions (issue 9) against the stand-in POP server started here (POPURL = its /pop),
+    /// through the program's classes as AutoFac wires them, signed in as the seeded POP account
+    /// (13800000000) or the platform account (13900000000, accType 99).
+    /// </summary>
+    public class PopTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "jalrimex-pop-" + Guid.NewGuid().ToString("N"));
+        readonly Server server;
+        // The program's folder as its build makes it: DBAPI's "Cache" is a link to the program's
+        // "cache", one folder as on Windows (Mono would put the program's files in any folder whose
+        // name matches in another case). The folder DBAPI's own tests leave there is set aside.
+        static readonly string MainCache = AppDomain.CurrentDomain.BaseDirectory + "cache", DbapiCache = AppDomain.CurrentDomain.BaseDirectory + "Cache";
+        readonly string aside = DbapiCache + ".pop-" + Guid.NewGuid().ToString("N");
+
+        static string Native(string path) => path.Replace('\\', Path.DirectorySeparatorChar);
+
+        static void Run(string program, params string[] args)
+        {
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false });
+            process.WaitForExit();
+        }
+
+        public PopTests()
+        {
+            Directory.CreateDirectory(MainCache);
+            if (Directory.Exists(DbapiCache)) Directory.Move(DbapiCache, aside);
+            Run("ln", "-s", Path.GetFileName(MainCache), DbapiCache);
+            server = new Server(0, dir).Start();
+            foreach (var file in new[] { DirUtil.DataBase, DirUtil.UserData, DirUtil.LabelTemplate, DirUtil.LabelResource, DirUtil.LabelCategory, DirUtil.ComponentData })
+                File.Delete(Native(file));
+            foreach (var (key, value) in new[] { ("URL", server.Url), ("POPURL", server.Url + "/pop"), ("MAC", "02-00-00-00-00-09"), ("IP", "127.0.0.1"), ("Osversion", "Linux"), ("DeviceName", "xvfb") })
+                BaseUtil.ini.SetValue(Global.Remember, key, value);
+            AutoFac.Resolve<ISettingBLL>().SetUrl();
+            AutoFac.Resolve<IDbUpdateBLL>().Update();
+            PUtil.TYPE = PTYPE.POP;
+        }
+
+        public void Dispose()
+        {
+            PUtil.TYPE = PTYPE.NONE;
+            server.Stop();
+            Directory.Delete(dir, true);
+            Run("rm", DbapiCache);
+            if (Directory.Exists(aside)) Directory.Move(aside, DbapiCache);
+        }
+
+        static void Login(string username)
+        {
+            var br = AutoFac.Resolve<IAccountBLL>().Login(new Hashtable { { "username", username }, { "password", "123456" } }).Result;
+            Assert.True(br.Success, br.Message.FirstOrDefault());
+        }
+
+        static T Resolve<T>() => AutoFac.Resolve<T>();
+
+        /// <summary>A picture file of the given colour and size (PNG, or JPEG by its name).</summary>
+        string Picture(string name, Color color, int width = 40, int height = 20)
+        {
+            var file = Path.Combine(dir, name);
+            using (var bitmap = new Bitmap(width, height))
+            {
+                using (var g = Graphics.FromImage(bitmap)) g.Clear(color);
+                bitmap.Save(file, name.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Png);
+            }
+            return file;
+        }
+
+        static Ts_LabelFormat Poster(string id, string name) => new Ts_LabelFormat
+        {
+            ID = id, Name = name, Type = 1, Width = 840, Height = 1188, Size = "A4", AppSize = "A4", Direction = "0", BackColor = Color.White,
+            Id_Usefl_Root = "2306076100000048", Id_Usefl = "",
+            DesignFile = new List<Ts_LabelAttribute>
+            {
+                new Ts_LabelAttribute { LabelType = LTYPE.Text, LabelName = "全场五折", X = 100, Y = 80, Width = 640, Height = 120, FontFamily = "微软雅黑", FontSize = 36, ForeColor = Color.Black, BackColor = Color.White },
+            },
+        };
+
+        /// <summary>
+        /// Runs a form's work on a thread of its own as the program's UI thread: awaits come back to
+        /// it through a queue that only its pump (with the message loop) runs. (Mono's
+        /// WindowsFormsSynchronizationContext sends every UI thread's awaits to the first one, which
+        /// another test may have ended, so the controls are kept from installing it.)
+        /// </summary>
+        sealed class UiThread : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.BlockingCollection<Action> queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => queue.Add(() => d(state));
+
+            public void Pump()
+            {
+                Application.DoEvents();
+                while (queue.TryTake(out var work)) work();
+            }
+
+            public static void Run(Action<UiThread> action)
+            {
+                Exception error = null;
+                var thread = new Thread(() =>
+                {
+                    var ui = new UiThread();
+                    SetSynchronizationContext(ui);
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    try { action(ui); } catch (Exception ex) { error = ex; }
+                    finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                Assert.True(thread.Join(TimeSpan.FromSeconds(90)), "the UI thread never came back");
+                if (error != null) throw new Exception("on the UI thread", error);
+            }
+        }
+
+        [Fact]
+        public void PosterSavedThroughBatchSaveIsListedOpensAgainAndIsDeleted()
+        {
+            Login("13800000000");
+            var templates = Resolve<ITs_LabelFormatBLL>();
+            var id = templates.GetId().Result;
+            var poster = Poster(id, "周末特卖");
+
+            Assert.True(templates.Save(new List<Ts_LabelFormat> { poster }).Result.Success);
+
+            var list = templates.GetList(true);
+            var mine = Assert.Single(list, t => t.ID == id);
+            Assert.Equal("400", mine.IdMasterUser);
+            // The platform's templates are the market beside the account's own.
+            Assert.Contains(list, t => t.IdMasterUser == "0" && t.Name == "中秋节海报");
+            var opened = templates.Get(id).Result;
+            Assert.Equal(("周末特卖", "全场五折", 840), (opened.Name, opened.DesignFile.Single().LabelName, opened.Width));
+
+            Assert.True(templates.Delete(mine).Result.Success);
+            Assert.Equal(1, (int)server.Table("pop_templates").Single(t => (string)t["id"] == id)["flag_delete"]);
+            Assert.DoesNotContain(templates.GetList(true), t => t.ID == id);
+            // A market template is not the account's to delete.
+            Assert.False(templates.Delete(list.First(t => t.IdMasterUser == "0")).Result.Success);
+        }
+
+        [Fact]
+        public void ListingTheTemplatesFromTheUiThreadWithNoCacheDoesNotWaitOnItself()
+        {
+            Login("13800000000");
+            File.Delete(Native(DirUtil.LabelTemplate));
+            List<Ts_LabelFormat> list = null;
+            UiThread.Run(ui => list = Resolve<ITs_LabelFormatBLL>().GetList(false));
+            Assert.Contains(list, t => t.Name == "全场五折促销海报");
+        }
+
+        [Fact]
+        public void ThemesAreAddedUnderTheirParentSortedStoppedAndLeaveTheCategoryTree()
+        {
+            Login("13900000000");
+            var themes = Resolve<ITb_UseflBLL>();
+            Assert.True(themes.Add(new Hashtable { { "model", new Tb_Usefl { mc = "饮品" } } }).Result.Success);
+            var drinks = themes.GetList().Result.Single(t => t.mc == "饮品");
+            Assert.True(themes.Add(new Hashtable { { "model", new Tb_Usefl { mc = "咖啡", id_father = drinks.id } } }).Result.Success);
+
+            var list = themes.GetList().Result;
+            var coffee = list[list.FindIndex(t => t.id == drinks.id) + 1];
+            Assert.Equal(("咖啡", "饮品"), (coffee.mc.Trim(), coffee.pname));
+            Assert.True(list.Single(t => t.id == drinks.id).child);
+
+            Assert.True(themes.Sort(new Hashtable { { "id", drinks.id }, { "type", 1 }, { "list", list } }).Result.Success);
+            Assert.Equal("饮品", themes.GetList().Result.First().mc);
+
+            Assert.True(themes.Stop(new Hashtable { { "id", drinks.id }, { "flag_stop", "true" } }).Result.Success);
+            Assert.All(themes.GetList().Result.Where(t => t.id == drinks.id || t.id_father == drinks.id), t => Assert.Equal("停用", t.mc_stop));
+            File.Delete(Native(DirUtil.LabelCategory));
+            var tree = Resolve<ITs_LabelFormatBLL>().GetCategory().Result;
+            Assert.DoesNotContain(tree, t => t.id == drinks.id);
+            Assert.Equal(new[] { "全部", "春节", "中秋节", "国庆节" }, tree.Single(t => t.id == "2306076100000046").node.Select(t => t.mc));
+        }
+
+        [Fact]
+        public void PlatformAccountGetsThePlatformMenu()
+        {
+            Login("13900000000");
+            List<string> menu = null;
+            UiThread.Run(ui =>
+            {
+                using (var main = Resolve<FrmMain>())
+                    menu = ((Control)typeof(FrmMain).GetField("navMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Controls.Cast<Control>().Select(c => c.Name).ToList();
+            });
+            Assert.Contains(nameof(FrmThemeManager), menu);
+        }
+
+        [Fact]
+        public void ResourceIsUploadedListedEditedImportedAndDeleted()
+        {
+            Login("13800000000");
+            var resources = Resolve<ITb_ResourceBLL>();
+            var sync = Resolve<IDataSyncBLL>();
+            var added = resources.Add(new Hashtable { { "fileName", Picture("red.png", Color.Red) }, { "name", "红色背景" } }).Result;
+            var id = Assert.IsType<Resource>(added.Data).id;
+
+            var listed = Assert.Single(resources.GetList(), r => r.id == id);
+            Assert.Equal(("红色背景", "40*20", "企业资源"), (listed.mc, listed.size_resource, listed.from_resource));
+            Assert.True(File.Exists(Native(DirUtil.ResourceDir + id)));
+
+            Assert.True(resources.Edit(new Hashtable { { "id", id }, { "fileName", Picture("blue.png", Color.Blue, 30, 30) }, { "name", "蓝色背景" } }).Result.Success);
+            sync.Get4(null).Wait();
+            Assert.Equal(("蓝色背景", "30*30"), (resources.GetList().Single(r => r.id == id).mc, resources.GetList().Single(r => r.id == id).size_resource));
+            using (var picture = new Bitmap(Native(DirUtil.ResourceDir + id))) Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(1, 1).ToArgb());
+
+            var zip = Path.Combine(dir, "pictures.zip");
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                archive.CreateEntryFromFile(Picture("green.png", Color.Green), "绿色.png");
+                archive.CreateEntryFromFile(Picture("notes.png", Color.White), "说明.txt");
+            }
+            var imported = resources.BatchAdd(new Hashtable { { "fileName", zip } }).Result;
+            Assert.False(imported.Success);
+            Assert.StartsWith("成功导入1个资源、说明.txt", imported.Message.Single());
+            sync.Get4(null).Wait();
+            Assert.Contains(resources.GetList(), r => r.mc == "绿色");
+
+            Assert.True(resources.Delete(new Hashtable { { "id", id } }).Result.Success);
+            sync.Get4(null).Wait();
+            Assert.DoesNotContain(resources.GetList(), r => r.id == id);
+        }
+
+        [Fact]
+        public void ScanDownloadServesTheCombinedPosterOnPort18086()
+        {
+            Login("13800000000");
+            File.Delete(Native(DirUtil.CombinedImageTmp));
+            var poster = Poster("P1", "扫码海报");
+            var items = Resolve<ITb_ShopspBLL>().GetList(2);
+            byte[] served = null;
+            string last = null;
+            UiThread.Run(ui =>
+            {
+                using (var scan = Resolve<FrmPopLabelScan>())
+                {
+                    scan.label = poster;
+                    scan.labels = new List<Ts_LabelFormat> { poster };
+                    scan.items = items;
+                    scan.Show();
+                    var until = DateTime.Now.AddSeconds(60);
+                    // The QR code shows once the picture is saved and the listener started.
+                    var code = scan.Controls.Find("lblLabel", true).Single();
+                    while (served == null && DateTime.Now < until)
+                    {
+                        ui.Pump();
+                        Thread.Sleep(100);
+                        if (code.BackgroundImage == null) continue;
+                        try { served = new WebClient { Proxy = null }.DownloadData("http://127.0.0.1:18086/?id=X"); }
+                        catch (WebException ex) { last = ex.ToString(); }
+                    }
+                    scan.Close();
+                }
+            });
+            Assert.True(served != null, last);
+            using (var picture = new Bitmap(new MemoryStream(served)))
+                Assert.Equal((840, 1188 * 2), (picture.Width, picture.Height));
+        }
+
+        [Fact]
+        public void PosterPageIsDrawnOnThePrintersGraphicsWhichStaysUsable()
+        {
+            using (var page = new Bitmap(840, 1188))
+            using (var g = Graphics.FromImage(page))
+            {
+                int size = 0, total = 0, count = 0;
+                BuildLabelControls.BuildMaxTemplate(Resolve<ITb_ShopspBLL>().GetList(1), Poster("P2", "打印"), new List<Ts_LabelFormat>(), 0, ref size, ref total, ref count, g);
+                g.FillRectangle(Brushes.Red, 0, 1000, 10, 10);
+                Assert.Equal(Color.Red.ToArgb(), page.GetPixel(5, 1005).ToArgb());
+                Assert.NotEqual(Color.Empty.ToArgb(), page.GetPixel(101, 81).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void VideoIsMadeFromThePostersWithTheFfmpegBesideTheProgram()
+        {
+            // The build puts the stand-in in cache/ffmpeg beside the program; this host's base folder
+            // has no closing separator, so the program's folders here are "Debugcache".
+            var ffmpeg = Native(DirUtil.FFmpegDir + "ffmpeg.exe");
+            if (!File.Exists(ffmpeg)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cache", "ffmpeg", "ffmpeg.exe"), ffmpeg);
+            var images = Directory.CreateDirectory(Path.Combine(dir, "images")).FullName;
+            var videos = Directory.CreateDirectory(Path.Combine(dir, "videos")).FullName + Path.DirectorySeparatorChar;
+            File.Move(Picture("1.jpg", Color.Red, 64, 64), Path.Combine(images, "1.jpg"));
+            File.Move(Picture("2.jpg", Color.Blue, 64, 64), Path.Combine(images, "2.jpg"));
+            var br = Resolve<IMakeVideoBLL>().Build(new Hashtable
+            {
+                { "image", images }, { "video", videos }, { "audio", "" }, { "text", "" }, { "length", "2" }, { "switch_rate", "1" },
+                { "width", 320 }, { "height", 180 }, { "rate", 10 },
+            });
+            Assert.True(br.Success, br.Message.FirstOrDefault());
+            Assert.True(new FileInfo(videos + "pop.mp4").Length > 0);
+            Assert.False(Resolve<IMakeVideoBLL>().Build(new Hashtable
+            {
+                { "image", Path.Combine(dir, "none") }, { "video", videos }, { "audio", "" }, { "text", "" }, { "length", "2" }, { "switch_rate", "1" },
+                { "width", 320 }, { "height", 180 }, { "rate", 10 },
+            }).Success);
+        }
+
+        [Fact]
+        public void ItemsAreTakenFromTheDataSourceAndAFileIsReadAgainOnlyWhenItChanges()
+        {
+            Login("13800000000");
+            var file = Path.Combine(dir, "digi.txt");
+            File.WriteAllText(file, "21001,苹果,12.80,1,0,7\r\n21002,香蕉,6.50,1,0,5\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            // What the data-source dialog saves: one [PRODUCT] section, read by the main program and by DBAPI.
+            var settings = new[] { ("CODE", "TEXT"), ("DBTYPE", "DIGI100110"), ("DATABASE", file), ("LASTWRITETIME", "") };
+            try
+            {
+                foreach (var (key, value) in settings) JalriMex.DBAPI.Utility.IniUtil.SetValue(key, value);
+                List<Tb_Shopsp_Print> first = null, again = null, changed = null;
+                UiThread.Run(ui =>
+                {
+                    using (var items = Resolve<FrmPopItemManager>())
+                    {
+                        var read = typeof(FrmPopItemManager).GetMethod("GetApiList", BindingFlags.NonPublic | BindingFlags.Instance);
+                        first = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
+                        again = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
+                        File.SetLastWriteTime(file, DateTime.Now.AddMinutes(1));
+                        changed = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
+                    }
+                });
+                Assert.Equal(new[] { "苹果", "香蕉" }, first.Select(t => t.mc));
+                Assert.Equal(12.80m, first[0].dj_ls);
+                Assert.Empty(again);
+                Assert.Equal(2, changed.Count);
+            }
+            finally
+            {
+                foreach (var (key, _) in settings) JalriMex.DBAPI.Utility.IniUtil.SetValue(key, "");
+            }
+        }
+
+        [Fact]
+        public void CommonComponentsAreSavedToTheServerAndAComponentInUseIsNotDeleted()
+        {
+            Login("13800000000");
+            var settings = Resolve<ISettingBLL>();
+            var components = settings.GetList();
+            components.Add(new Tb_Component { id = "5", name = "营业时间", content = "8:00-22:00", type = "Text", pic_path = "component04", operate = "删除" });
+
+            Assert.True(settings.Save(new Hashtable { { "list", components } }).Result.Success);
+            Assert.Contains("营业时间", server.Table("pop_components").Single()["data"].ToString());
+            Assert.Equal("8:00-22:00", settings.GetList().Single(c => c.name == "营业时间").content);
+
+            components.Add(new Tb_Component { id = "6", name = "营业时间" });
+            var refused = settings.Save(new Hashtable { { "list", components } }).Result;
+            Assert.Equal((false, "组件名称不允许重复"), (refused.Success, refused.Message.Single()));
+
+            var poster = Poster("P3", "带组件的海报");
+            poster.IdMasterUser = "400";
+            poster.DesignFile.Add(new Ts_LabelAttribute { LabelType = LTYPE.StoreInfo, LabelField = "营业时间", LabelName = "营业时间" });
+            TextUtil.WriteToFile(DirUtil.LabelTemplate, JsonConvert.SerializeObject(new List<Ts_LabelFormat> { poster }));
+            Assert.False(settings.Delete(new Hashtable { { "id", "5" }, { "name", "营业时间" } }).Success);
+            Assert.True(settings.Delete(new Hashtable { { "id", "2" }, { "name", "门店地址" } }).Success);
+        }
+    }
+}
