@@ -100,39 +100,29 @@ namespace JalriMex.Tests.Pop
         };
 
         /// <summary>
-        /// Runs a form's work on a thread of its own as the program's UI thread: awaits come back to
-        /// it through a queue that only its pump (with the message loop) runs. (Mono's
-        /// WindowsFormsSynchronizationContext sends every UI thread's awaits to the first one, which
-        /// another test may have ended, so the controls are kept from installing it.)
+        /// Runs a form's work on a UI thread of its own, its awaits coming back to it as on the
+        /// program's UI thread. (Mono's WinForms context posts every await to one control of the first
+        /// thread that made one, which may have ended: for this run it posts to a control of this thread.)
         /// </summary>
-        sealed class UiThread : SynchronizationContext
+        static void OnUiThread(Action action)
         {
-            readonly System.Collections.Concurrent.BlockingCollection<Action> queue = new System.Collections.Concurrent.BlockingCollection<Action>();
-
-            public override void Post(SendOrPostCallback d, object state) => queue.Add(() => d(state));
-
-            public void Pump()
+            var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            var saved = post.GetValue(null);
+            Exception error = null;
+            var thread = new Thread(() =>
             {
-                Application.DoEvents();
-                while (queue.TryTake(out var work)) work();
-            }
-
-            public static void Run(Action<UiThread> action)
-            {
-                Exception error = null;
-                var thread = new Thread(() =>
-                {
-                    var ui = new UiThread();
-                    SetSynchronizationContext(ui);
-                    WindowsFormsSynchronizationContext.AutoInstall = false;
-                    try { action(ui); } catch (Exception ex) { error = ex; }
-                    finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                Assert.True(thread.Join(TimeSpan.FromSeconds(90)), "the UI thread never came back");
-                if (error != null) throw new Exception("on the UI thread", error);
-            }
+                var control = new Control();
+                control.Handle.ToInt64();
+                post.SetValue(null, control);
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try { action(); } catch (Exception ex) { error = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            var ended = thread.Join(TimeSpan.FromSeconds(90));
+            post.SetValue(null, saved);
+            Assert.True(ended, "the UI thread never came back");
+            if (error != null) throw new Exception("on the UI thread", error);
         }
 
         [Fact]
@@ -166,7 +156,7 @@ namespace JalriMex.Tests.Pop
             Login("13800000000");
             File.Delete(Native(DirUtil.LabelTemplate));
             List<Ts_LabelFormat> list = null;
-            UiThread.Run(ui => list = Resolve<ITs_LabelFormatBLL>().GetList(false));
+            OnUiThread(() => list = Resolve<ITs_LabelFormatBLL>().GetList(false));
             Assert.Contains(list, t => t.Name == "全场五折促销海报");
         }
 
@@ -200,7 +190,7 @@ namespace JalriMex.Tests.Pop
         {
             Login("13900000000");
             List<string> menu = null;
-            UiThread.Run(ui =>
+            OnUiThread(() =>
             {
                 using (var main = Resolve<FrmMain>())
                     menu = ((Control)typeof(FrmMain).GetField("navMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Controls.Cast<Control>().Select(c => c.Name).ToList();
@@ -252,7 +242,7 @@ namespace JalriMex.Tests.Pop
             var items = Resolve<ITb_ShopspBLL>().GetList(2);
             byte[] served = null;
             string last = null;
-            UiThread.Run(ui =>
+            OnUiThread(() =>
             {
                 using (var scan = Resolve<FrmPopLabelScan>())
                 {
@@ -265,7 +255,7 @@ namespace JalriMex.Tests.Pop
                     var code = scan.Controls.Find("lblLabel", true).Single();
                     while (served == null && DateTime.Now < until)
                     {
-                        ui.Pump();
+                        Application.DoEvents();
                         Thread.Sleep(100);
                         if (code.BackgroundImage == null) continue;
                         try { served = new WebClient { Proxy = null }.DownloadData("http://127.0.0.1:18086/?id=X"); }
@@ -330,7 +320,7 @@ namespace JalriMex.Tests.Pop
             {
                 foreach (var (key, value) in settings) JalriMex.DBAPI.Utility.IniUtil.SetValue(key, value);
                 List<Tb_Shopsp_Print> first = null, again = null, changed = null;
-                UiThread.Run(ui =>
+                OnUiThread(() =>
                 {
                     using (var items = Resolve<FrmPopItemManager>())
                     {
