@@ -144,11 +144,13 @@ namespace JalriMex.StubServer
         {
             var a = Table("accounts").FirstOrDefault(t => $"{t["id_user"]}" == r["id_user"]);
             if (a == null) return Reply.Fail("用户不存在");
+            // The shop's common components as SaveModuleComponent kept them (PopService's pop_components).
+            var components = Table("pop_components").FirstOrDefault(c => $"{c["id_masteruser"]}" == Masteruser(a))?["data"] ?? new JArray();
             return Reply.Done(new
             {
                 id_masteruser = a["id_masteruser"], id_user = a["id_user"], id_shop = a["id_shop"], id_mastershop = a["id_shop"],
                 username = a["username"], accType = (int?)a["accType"] ?? 1, mc_shop = a["mc_shop"], accTypeName = "",
-                moduleTemplate = new object[0], moduleValue = new object[0],
+                moduleTemplate = components, moduleValue = components,
             });
         }
 

@@ -353,6 +353,10 @@ namespace JalriMex.Tests.Pop
             Assert.True(settings.Save(new Hashtable { { "list", components } }).Result.Success);
             Assert.Contains("营业时间", server.Table("pop_components").Single()["data"].ToString());
             Assert.Equal("8:00-22:00", settings.GetList().Single(c => c.name == "营业时间").content);
+            // A later sign-in brings them back from the server.
+            File.Delete(DirUtil.ComponentData);
+            Login("13800000000");
+            Assert.Equal("8:00-22:00", settings.GetList().Single(c => c.name == "营业时间").content);
 
             components.Add(new Tb_Component { id = "6", name = "营业时间" });
             var refused = settings.Save(new Hashtable { { "list", components } }).Result;
