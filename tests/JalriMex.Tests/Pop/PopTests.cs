@@ -14,8 +14,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Reflection;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -31,25 +29,11 @@ namespace JalriMex.Tests.Pop
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "jalrimex-pop-" + Guid.NewGuid().ToString("N"));
         readonly Server server;
-        // The program's folder as its build makes it: DBAPI's "Cache" is a link to the program's
-        // "cache", one folder as on Windows (Mono would put the program's files in any folder whose
-        // name matches in another case). The folder DBAPI's own tests leave there is set aside.
-        static readonly string MainCache = AppDomain.CurrentDomain.BaseDirectory + "cache", DbapiCache = AppDomain.CurrentDomain.BaseDirectory + "Cache";
-        readonly string aside = DbapiCache + ".pop-" + Guid.NewGuid().ToString("N");
 
         static string Native(string path) => path.Replace('\\', Path.DirectorySeparatorChar);
 
-        static void Run(string program, params string[] args)
-        {
-            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false });
-            process.WaitForExit();
-        }
-
         public PopTests()
         {
-            Directory.CreateDirectory(MainCache);
-            if (Directory.Exists(DbapiCache)) Directory.Move(DbapiCache, aside);
-            Run("ln", "-s", Path.GetFileName(MainCache), DbapiCache);
             server = new Server(0, dir).Start();
             foreach (var file in new[] { DirUtil.DataBase, DirUtil.UserData, DirUtil.LabelTemplate, DirUtil.LabelResource, DirUtil.LabelCategory, DirUtil.ComponentData })
                 File.Delete(Native(file));
@@ -65,8 +49,6 @@ namespace JalriMex.Tests.Pop
             PUtil.TYPE = PTYPE.NONE;
             server.Stop();
             Directory.Delete(dir, true);
-            Run("rm", DbapiCache);
-            if (Directory.Exists(aside)) Directory.Move(aside, DbapiCache);
         }
 
         static void Login(string username)
@@ -99,32 +81,6 @@ namespace JalriMex.Tests.Pop
             },
         };
 
-        /// <summary>
-        /// Runs a form's work on a UI thread of its own, its awaits coming back to it as on the
-        /// program's UI thread. (Mono's WinForms context posts every await to one control of the first
-        /// thread that made one, which may have ended: for this run it posts to a control of this thread.)
-        /// </summary>
-        static void OnUiThread(Action action)
-        {
-            var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
-            var saved = post.GetValue(null);
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                var control = new Control();
-                control.Handle.ToInt64();
-                post.SetValue(null, control);
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                try { action(); } catch (Exception ex) { error = ex; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            var ended = thread.Join(TimeSpan.FromSeconds(90));
-            post.SetValue(null, saved);
-            Assert.True(ended, "the UI thread never came back");
-            if (error != null) throw new Exception("on the UI thread", error);
-        }
-
         [Fact]
         public void PosterSavedThroughBatchSaveIsListedOpensAgainAndIsDeleted()
         {
@@ -156,7 +112,7 @@ namespace JalriMex.Tests.Pop
             Login("13800000000");
             File.Delete(Native(DirUtil.LabelTemplate));
             List<Ts_LabelFormat> list = null;
-            OnUiThread(() => list = Resolve<ITs_LabelFormatBLL>().GetList(false));
+            Ui.Run(() => list = Resolve<ITs_LabelFormatBLL>().GetList(false));
             Assert.Contains(list, t => t.Name == "全场五折促销海报");
         }
 
@@ -190,10 +146,10 @@ namespace JalriMex.Tests.Pop
         {
             Login("13900000000");
             List<string> menu = null;
-            OnUiThread(() =>
+            Ui.Run(() =>
             {
                 using (var main = Resolve<FrmMain>())
-                    menu = ((Control)typeof(FrmMain).GetField("navMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).Controls.Cast<Control>().Select(c => c.Name).ToList();
+                    menu = Ui.Field<Control>(main, "navMenu").Controls.Cast<Control>().Select(c => c.Name).ToList();
             });
             Assert.Contains(nameof(FrmThemeManager), menu);
         }
@@ -242,7 +198,7 @@ namespace JalriMex.Tests.Pop
             var items = Resolve<ITb_ShopspBLL>().GetList(2);
             byte[] served = null;
             string last = null;
-            OnUiThread(() =>
+            Ui.Run(() =>
             {
                 using (var scan = Resolve<FrmPopLabelScan>())
                 {
@@ -250,17 +206,15 @@ namespace JalriMex.Tests.Pop
                     scan.labels = new List<Ts_LabelFormat> { poster };
                     scan.items = items;
                     scan.Show();
-                    var until = DateTime.Now.AddSeconds(60);
                     // The QR code shows once the picture is saved and the listener started.
                     var code = scan.Controls.Find("lblLabel", true).Single();
-                    while (served == null && DateTime.Now < until)
+                    Ui.Until(() =>
                     {
-                        Application.DoEvents();
-                        Thread.Sleep(100);
-                        if (code.BackgroundImage == null) continue;
+                        if (code.BackgroundImage == null) return false;
                         try { served = new WebClient { Proxy = null }.DownloadData("http://127.0.0.1:18086/?id=X"); }
                         catch (WebException ex) { last = ex.ToString(); }
-                    }
+                        return served != null;
+                    }, 60);
                     scan.Close();
                 }
             });
@@ -320,15 +274,15 @@ namespace JalriMex.Tests.Pop
             {
                 foreach (var (key, value) in settings) JalriMex.DBAPI.Utility.IniUtil.SetValue(key, value);
                 List<Tb_Shopsp_Print> first = null, again = null, changed = null;
-                OnUiThread(() =>
+                Ui.Run(() =>
                 {
                     using (var items = Resolve<FrmPopItemManager>())
                     {
-                        var read = typeof(FrmPopItemManager).GetMethod("GetApiList", BindingFlags.NonPublic | BindingFlags.Instance);
-                        first = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
-                        again = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
+                        List<Tb_Shopsp_Print> Read() => (List<Tb_Shopsp_Print>)Ui.Call(items, "GetApiList");
+                        first = Read();
+                        again = Read();
                         File.SetLastWriteTime(file, DateTime.Now.AddMinutes(1));
-                        changed = (List<Tb_Shopsp_Print>)read.Invoke(items, null);
+                        changed = Read();
                     }
                 });
                 Assert.Equal(new[] { "苹果", "香蕉" }, first.Select(t => t.mc));
