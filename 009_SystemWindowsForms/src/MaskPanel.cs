@@ -41,6 +41,13 @@ namespace System.Windows.Forms
             this.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             this.BringToFront();
+            // Mono's X11 windows have no WS_EX_TRANSPARENT: what lies beneath is drawn by OnPaint,
+            // so a change of a control beneath repaints this one too.
+            if (Mono)
+            {
+                foreach (Control c in parent.Controls) c.Invalidated += Beneath_Invalidated;
+                parent.ControlAdded += (o, e) => e.Control.Invalidated += Beneath_Invalidated;
+            }
             if (image)
             {
                 pnl = new Panel { BackColor = Color.Transparent, BackgroundImage = Properties.Resources.loadSquare, Size = new Size(120, 120) };
@@ -97,8 +104,36 @@ namespace System.Windows.Forms
             var aPen = new Pen(color, 0);
             var aBrush = new SolidBrush(color);
             base.OnPaint(e);
+            if (Mono && Parent != null && Width > 0 && Height > 0)
+            {
+                // The parent and the controls below this one, bottom first, drawn as they are.
+                using (var under = new Bitmap(Parent.ClientSize.Width, Parent.ClientSize.Height))
+                {
+                    Parent.DrawToBitmap(under, Parent.ClientRectangle);
+                    for (int i = Parent.Controls.Count - 1; i > Parent.Controls.GetChildIndex(this); i--)
+                        DrawTo(Parent.Controls[i], under, Parent.Controls[i].Bounds);
+                    e.Graphics.DrawImage(under, -Left, -Top);
+                }
+            }
             e.Graphics.DrawRectangle(aPen, 0, 0, this.Width, this.Height);
             e.Graphics.FillRectangle(aBrush, 0, 0, this.Width, this.Height);
+        }
+
+        private static readonly bool Mono = Type.GetType("Mono.Runtime") != null;
+
+        private void Beneath_Invalidated(object sender, InvalidateEventArgs e)
+        {
+            // Another overlay's repaint is no change beneath (two overlays would repaint each other).
+            if (!IsDisposed && !(sender is MaskPanel)) Invalidate();
+        }
+
+        /// <summary>A visible control and its children drawn into a bitmap at bounds.</summary>
+        private static void DrawTo(Control c, Bitmap bitmap, Rectangle bounds)
+        {
+            if (!c.Visible) return;
+            c.DrawToBitmap(bitmap, bounds);
+            for (int i = c.Controls.Count - 1; i >= 0; i--)
+                DrawTo(c.Controls[i], bitmap, new Rectangle(bounds.Location + (Size)c.Controls[i].Location, c.Controls[i].Size));
         }
 
         protected override void Dispose(bool disposing)

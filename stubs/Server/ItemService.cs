@@ -6,6 +6,7 @@
 //   BTNBQSQD, BTNSPGJ for LBL; I035/I036 for CYVIBEX and SHPOP; 2108 拣货单 and 1014 托盘 for
 //   CHST) with its lines [{id_sp, count}]; a bill without a date is dated the day the stand-in
 //   first serves it; bill_titles.json: the programs offered (type "sp": item imports);
+// - the item queries of CYVIBEX and SHPOP answer the rows of the shop named (id_gsjg), when one is;
 // - label_requests.json: what ShopspService/AddSpbqdy and LabelService/AddLabelSq post;
 // - label_templates.json: templates of CHST (ExternalService/CustomQuery p_s_labeltemplate_query).
 // Print counts posted back (LabelService/AddLabelPrintCount, ShopspService/EditSpbqdy,
@@ -26,7 +27,7 @@ namespace JalriMex.StubServer
             Map("/ExternalService/GetItemData", r =>
             {
                 var q = r["proc_name"] == null ? null : Query1(r["query1"]);
-                var items = ItemRows(r["id_masteruser"]).Where(x => q != null
+                var items = ItemRows(r["id_masteruser"], q?["id_gsjg"] ?? r["id_gsjg"]).Where(x => q != null
                     ? InRange($"{x["rq_create"]}", q["rq_b_create"], q["rq_e_create"])
                     : (string.IsNullOrEmpty(r["ids"]) || r["ids"].Split(',').Contains($"{x["id"]}"))
                       && (string.IsNullOrEmpty(r["id_spfl"]) || r["id_spfl"] == "-1" || $"{x["id_spfl"]}" == r["id_spfl"])
@@ -43,7 +44,7 @@ namespace JalriMex.StubServer
             Map("/ExternalService/GeneralWebProcQuery", r =>
             {
                 var q = Query1(r["query1"]);
-                return RList(ItemRows(r["id_masteruser"]).Where(x => InRange($"{x["rq_create"]}", q["rq_b"], q["rq_e"]) && Matches(x, q["sp_info"]))
+                return RList(ItemRows(r["id_masteruser"], q["id_gsjg"]).Where(x => InRange($"{x["rq_create"]}", q["rq_b"], q["rq_e"]) && Matches(x, q["sp_info"]))
                     .Select(x => PrintRow(x)), q["page"], q["pageSize"]);
             });
             Map("/ExternalService/CustomQuery", CustomQuery);
@@ -156,7 +157,7 @@ namespace JalriMex.StubServer
         }
 
         #region rows
-        IEnumerable<JObject> ItemRows(string m) => Rows("tb_shopsp", m).Where(x => (int?)x["flag_delete"] != 1);
+        IEnumerable<JObject> ItemRows(string m, string shop = null) => Rows("tb_shopsp", m).Where(x => (int?)x["flag_delete"] != 1 && (string.IsNullOrEmpty(shop) || $"{x["id_shop"]}" == shop));
 
         JObject Item(string m, string id_sp) => Rows("tb_shopsp", m).FirstOrDefault(x => $"{x["id_sp"]}" == id_sp || $"{x["id"]}" == id_sp);
 

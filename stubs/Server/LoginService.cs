@@ -7,7 +7,8 @@
 // and password reset (/AccountService/Register, /AccountService/Reset) with the captcha picture
 // (/UtilityService/CaptchaCode) and the SMS code (/UtilityService/SendSms: no message is sent; the
 // code is kept in sms.json and written to the console). Addresses in the replies point back at
-// this server as the program reached it.
+// this server as the program reached it. GetUserInfo lists the merchant's stores (tb_shop) for
+// CYVIBEX and SHPOP.
 using Newtonsoft.Json.Linq;
 using System;
 using System.Drawing;
@@ -125,7 +126,7 @@ namespace JalriMex.StubServer
                 id_masteruser = a["id_masteruser"],
                 id_user = a["id_user"],
                 mc_user = a["mc_user"],
-                shopList = new[] { new { id = a["id_shop"], bm = a["bm_shop"], mc = a["mc_shop"] } },
+                shopList = Rows("tb_shop", $"{a["id_masteruser"]}").Select(s => new { id = s["id"], bm = s["bm"], mc = s["mc"] }),
             });
         }
 

@@ -110,21 +110,25 @@ namespace JalriMex.Tests.ItemLabels
             using (new Shop(PTYPE.CYVIBEX, "m1:vibex"))
             {
                 var shops = Shop.Resolve<ITb_ShopBLL>();
-                Assert.Equal("5001", shops.GetList()["五号店"]);
-                shops.SetShopId("").Wait();
-
-                using (Shop.Forms())
-                using (var form = Shop.Resolve<FrmStores>())
+                var items = Shop.Resolve<ITb_ShopspBLL>();
+                // The merchant's two stores; the branch prices the apple its own way.
+                foreach (var (store, id, price) in new[] { ("五号店分店", "50011", 13.8m), ("五号店", "5001", 12.8m) })
                 {
-                    form.Show();
-                    var panel = (FlowLayoutPanel)typeof(FrmStores).GetField("flp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    Assert.True(Shop.Until(() => panel.Controls.Count == 1));
-                    ((RadioBoxEx)panel.Controls[0]).Checked = true;
-                    typeof(FrmStores).GetMethod("BtnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    using (Shop.Forms())
+                    using (var form = Shop.Resolve<FrmStores>())
+                    {
+                        form.Show();
+                        var panel = (FlowLayoutPanel)typeof(FrmStores).GetField("flp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                        Assert.True(Shop.Until(() => panel.Controls.Count == 2));
+                        // A click on the store, as the user picks it.
+                        typeof(RadioBoxEx).GetMethod("Check_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel.Controls.Cast<RadioBoxEx>().Single(r => r.Value == store), new object[] { null, EventArgs.Empty });
+                        typeof(FrmStores).GetMethod("BtnConfirm_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    }
 
-                    Assert.Equal("5001", shops.GetShopId());
-                    Assert.Equal("5001", BaseUtil.ini.GetValue(Global.Remember, "STORES"));
-                    Assert.Equal("五号店", LoginInfo.mc_shop);
+                    Assert.Equal(id, shops.GetShopId());
+                    Assert.Equal(id, BaseUtil.ini.GetValue(Global.Remember, "STORES"));
+                    Assert.Equal(store, LoginInfo.mc_shop);
+                    Assert.Equal(price, Assert.Single(Items(items.GetItemData(Query(("ids", "sp1"))).Result)).dj_ls);
                 }
             }
         }

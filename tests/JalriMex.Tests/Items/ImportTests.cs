@@ -1,0 +1,101 @@
+using JalriMex.LabelBuild.Model;
+using JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Utility;
+using JalriMex.UI;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace JalriMex.Tests.ItemLabels
+{
+    /// <summary>The tabs of FrmItemImport that bring items in from outside the shop's list.</summary>
+    public class ImportTests
+    {
+        const BindingFlags Member = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>
+        /// Opens FrmItemImport on a tab as FrmItemManager does, lets act work on the page the tab
+        /// shows, and gives the items that the window hands on.
+        /// </summary>
+        static List<Tb_Shopsp_Print> Import<T>(string tab, Action<T> act) where T : Control
+        {
+            BaseUtil.ini.SetValue(Global.Remember, "ITEMIMPORTTAB", tab);
+            List<Tb_Shopsp_Print> items = null;
+            using (Shop.Forms())
+            using (Shop.Answer(DialogResult.OK))
+            using (var form = Shop.Resolve<FrmItemImport>())
+            {
+                form.header.Visible = false;
+                // The item page has shown its list, whose columns read the price permissions
+                // (kept for every window) before 导入 opens this one.
+                typeof(FrmBase).GetProperty("HideColumns", Member).GetValue(form);
+                form.ValueChanged += (o, e) => items = o as List<Tb_Shopsp_Print>;
+                form.Show();
+                var container = (Panel)typeof(FrmItemImport).GetField("container", Member).GetValue(form);
+                Assert.True(Shop.Until(() => container.Controls.OfType<T>().Any()));
+                act(container.Controls.OfType<T>().Single());
+                Assert.True(Shop.Until(() => items != null));
+            }
+            return items;
+        }
+
+        [Fact]
+        public void AWorkbookFilledInFromTheExportedListIsImported()
+        {
+            using (new Shop(PTYPE.LBL, "lbl"))
+            {
+                // The list as 导出(E) writes it, then filled in by the user: a price changed, an item added.
+                var rows = ReflectUtil.GetData(new List<Tb_Shopsp_Print> { new Tb_Shopsp_Print { barcode = "2000002000013", mc = "香蕉", dj_ls = 6.60m, dw = "kg", mc_czfs = "称重" } });
+                rows[0]["零售价"] = 7.20m;
+                var added = rows[0].ToDictionary(c => c.Key, c => (object)null);
+                added["商品条码"] = "6909876543210";
+                added["商品名称"] = "苏打饼干";
+                added["零售价"] = 5.80m;
+                added["单位"] = "袋";
+                rows.Add(added);
+                var file = Path.Combine(Path.GetTempPath(), "items-" + Guid.NewGuid().ToString("N") + ".xlsx");
+                MiniExcelLibs.MiniExcel.SaveAs(file, rows);
+                // Reopened as the last chosen file, its columns paired by name (no pairing saved).
+                BaseUtil.ini.SetValue(Global.Remember, "EXCEL", file);
+                File.Delete(DirUtil.ItemConfig.Replace('\\', Path.DirectorySeparatorChar));
+
+                var items = Import<FrmItemExcel<Tb_Shopsp_Print>>("4", page =>
+                {
+                    var grid = (DataGridViewEx)page.GetType().GetField("dgv2", Member).GetValue(page);
+                    Assert.True(Shop.Until(() => grid.dgv.RowCount == 2));
+                    page.GetType().GetMethod("Import_Click", Member).Invoke(page, new object[] { null, EventArgs.Empty });
+                });
+                BaseUtil.ini.SetValue(Global.Remember, "EXCEL", null);
+
+                Assert.Equal(new[] { "香蕉 7.20", "苏打饼干 5.80" }, items.Select(i => $"{i.mc} {i.dj_ls:0.00}"));
+                Assert.Equal("6909876543210", items[1].barcode);
+                // A weighed item in a weight unit is printed as weighed.
+                Assert.Equal(new[] { 1, 0 }, items.Select(i => i.flag_czfs ?? 0));
+            }
+        }
+
+        [Fact]
+        public void AnItemNewInTheBackOfficeTodayIsBroughtIn()
+        {
+            using (var shop = new Shop(PTYPE.LBL, "lbl"))
+            {
+                var item = (JObject)shop.Server.Table("tb_shopsp").First(x => $"{x["id_masteruser"]}" == "200").DeepClone();
+                item["id"] = item["id_sp"] = item["id_kcsp"] = "sp6";
+                item["mc"] = "气泡水";
+                item["rq_create"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                item["nlast"] = 100;
+                shop.Server.Table("tb_shopsp").Add(item);
+
+                // 引入新品: the sync brings the item into the shop's database, the new items of today are taken from it.
+                var items = Import<FrmItemNew>("3", page => page.GetType().GetMethod("BtnOK1_Click", Member).Invoke(page, new object[] { null, EventArgs.Empty }));
+
+                Assert.Equal("气泡水", Assert.Single(items).mc);
+            }
+        }
+    }
+}
