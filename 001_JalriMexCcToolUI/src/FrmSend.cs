@@ -69,6 +69,8 @@ namespace JalriMex.CcTool.UI
             {
                 this.dgv1.dgv.Rows[e.RowIndex].Cells["mc_dzc"].Value = this.dgv1.dgv.Rows[e.RowIndex].Cells["mc_dzc1"].FormattedValue;
                 var bm_dzc = this.dgv1.dgv.Rows[e.RowIndex].Cells["bm_dzc"].Value?.ToString() ?? "";
+                // Mono's combo cell keeps the text it shows (大华) where Windows keeps its value (DH): the port goes by the value.
+                if (ReflectUtil.GetEnumDescription<ScaleModel>().TryGetValue(bm_dzc, out var name)) bm_dzc = name.ToString();
                 var port = this.dgv1.dgv.Rows[e.RowIndex].Cells["port"];
 
                 var mc_type = this.dgv1.dgv.Rows[e.RowIndex].Cells["mc_type1"];

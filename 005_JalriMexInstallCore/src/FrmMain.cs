@@ -541,7 +541,8 @@ namespace JalriMex.Install.Core
                 // actively removes any existing Run entry.
                 this.Close();
                 SelfRunning(btnAutoRun.Checked, exeName, fileFullName);
-                Process.Start(fileFullName);
+                // Under Mono the runtime takes the program's folder from this path, so it gets this system's separators.
+                Process.Start(fileFullName.Replace('\\', Path.DirectorySeparatorChar));
                 
             }), new Action<ProgressChangedEventArgs>(c =>
             {
