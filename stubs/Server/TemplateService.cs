@@ -6,7 +6,8 @@
 //   company's own and the market's, owned by "0"), GetCompleteData, Save, Delete, GetDefault/SetDefault
 //   (one default template per company, screen size and colour), the scene tree GetTemplateUseFLTree
 //   (template_categories.json), the screen sizes and colours (lcd_sizes.json, epd_sizes.json,
-//   epd_colors.json), the pictures (ResourceService/GetPageList, resources.json) and the ids
+//   epd_colors.json), the pictures (ResourceService/GetPageList, resources.json, each with a drawn
+//   picture) and the ids
 //   (Home/GetUniqueID).
 // - Label templates of the LBL edition: /LabelService/List, Add, Delete (label_templates.json, one
 //   row a template); the shared library is asked at the price-tag server's address
@@ -46,7 +47,14 @@ namespace JalriMex.StubServer
             foreach (var service in new[] { "ResourceService", "EpdResourceService" })
                 Map($"/{service}/GetPageList", r => Reply.Done(Gzip(JsonConvert.SerializeObject(new
                 {
-                    Data = Table("resources").Where(t => Nlast(t) > Nlast(r["nlast"])),
+                    Data = Table("resources").Where(t => Nlast(t["nlast"]) > Nlast(r["nlast"])).Select(t =>
+                    {
+                        var resource = (JObject)t.DeepClone();
+                        resource["resource_path"] = $"{Self(r)}/{ResourcePicture(t)}";
+                        // the server's row version: 8 bytes, high byte first, in base64
+                        resource["nlast"] = Convert.ToBase64String(BitConverter.GetBytes(Nlast(t["nlast"])).Reverse().ToArray());
+                        return resource;
+                    }),
                     TotalCount = Table("resources").Count,
                 }))));
             Map("/SystemService/GetShopParam", r => Reply.Done(Table("shop_params").FirstOrDefault(p => $"{p["parmcode"]}" == r["parmcode"])));
@@ -109,6 +117,7 @@ namespace JalriMex.StubServer
                 var old = Table(table).FirstOrDefault(x => $"{x["id"]}" == $"{t["id"]}");
                 t["esl_color"] = int.TryParse($"{t["esl_color"]}", out var color) ? (JToken)color : null;
                 t["je_buy"] = old?["je_buy"] ?? 0;
+                t["flag_default"] = (int?)old?["flag_default"] ?? 0; // the default is SetDefault's
                 t["video_type"] = (int?)old?["video_type"] ?? 0;
                 t["rq_create"] = old?["rq_create"] ?? DateTime.Now;
                 t["rq_edit"] = DateTime.Now;
@@ -161,6 +170,23 @@ namespace JalriMex.StubServer
                 }
             Save(table);
             return Reply.Done(null, set ? "设置成功" : "已取消默认");
+        }
+
+        /// <summary>The picture of a resource (a coloured square with its name), drawn once into the files.</summary>
+        string ResourcePicture(JObject resource)
+        {
+            var name = $"res_{resource["id"]}.png";
+            var file = FilePath(name);
+            if (File.Exists(file)) return name;
+            using (var bitmap = new Bitmap(200, 200))
+            using (var g = Graphics.FromImage(bitmap))
+            using (var font = new Font(FontFamily.GenericSansSerif, 24))
+            {
+                g.Clear(Color.Orange);
+                g.DrawString($"{resource["mc"]}", font, Brushes.White, 10, 80);
+                bitmap.Save(file, ImageFormat.Png);
+            }
+            return name;
         }
 
         /// <summary>The picture of a label paper (its outline at 4 pixels a millimetre), drawn once into the files.</summary>

@@ -371,6 +371,7 @@ namespace JalriMex.UI
                 Font = font,
                 Text = "请选择资源".ToLang(),
                 LabelType = LTYPE.Image,
+                SelectLabel = Global.SelectBackColor,
                 BackgroundImageLayout = ImageLayout.Stretch,
                 Padding = new Padding(1),
                 BackColor = Color.White,

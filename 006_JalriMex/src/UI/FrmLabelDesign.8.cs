@@ -32,9 +32,9 @@ namespace JalriMex.UI
                 return result;
             }
 
-            // Replaces any cached template of the same mode; Remove with null does nothing when
-            // none exists, so a new mode is simply added.
-            _labelList.Remove(_labelList.FirstOrDefault(t => t.Mode == labelModel.Mode));
+            // Replaces every cached template of the same mode (a copy's list holds its source
+            // too); a new mode is simply added.
+            _labelList.RemoveAll(t => t.Mode == labelModel.Mode);
             _labelList.Add(labelModel);
 
             // 模板是否正常

@@ -354,11 +354,13 @@ namespace JalriMex.UI
                 bool needSave = false;
                 Ts_LabelFormat labelModel = await GetLabel();
                 // Comparing against the stored copy decides which prompt is shown. The stored
-                // IdMasterUser is copied in first so ownership alone never counts as a change.
+                // IdMasterUser and the default mark (set by the manager) are copied in first so
+                // ownership or being the default alone never counts as a change.
                 Ts_LabelFormat dbLabelModel = await Ts_LabelFormatBLL.Get($"{labelModel.ID}", false);
                 if (dbLabelModel != null)
                 {
                     labelModel.IdMasterUser = dbLabelModel.IdMasterUser;
+                    labelModel.FlagDefault = dbLabelModel.FlagDefault;
                 }
                 // A new template is offered for saving only when it has at least one element. An
                 // empty new template exits without a prompt.

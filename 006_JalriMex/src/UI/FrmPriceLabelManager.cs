@@ -165,8 +165,8 @@ namespace JalriMex.UI
             btnSelect.ForeColor = UIConfig.GetColor.BtnFontColor;
 
 
-            // The raw Tag is stored here. LoadData normalises numeric sizes before comparing.
-            _EslSize = btnSelect.Tag.ToString();
+            // The raw Tag is stored here (全部 has none). LoadData normalises numeric sizes before comparing.
+            _EslSize = btnSelect.Tag?.ToString() ?? "";
             Paginator._pageindex = 0;
             LoadData(false, _GUID);
         }

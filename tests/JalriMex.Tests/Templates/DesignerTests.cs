@@ -63,6 +63,70 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void CopiedLabelTemplateIsSavedOnce()
+        {
+            using (var session = new Session(PTYPE.LBL, "lbl"))
+            {
+                var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                var id = bll.GetId().Result;
+                // a normal template links to itself, as the designer saves it
+                var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Field, LabelField = "mc", X = 0, Y = 0, Width = 80, Height = 20, FontFamily = "Arial", FontSize = 14, Dock = DockStyle.None } };
+                bll.Save(new List<Ts_LabelFormat> { new Ts_LabelFormat { ID = id, XtId = id, Name = "货架标签", Width = 160, Height = 160, BackColor = Color.White, DesignFile = design } }).Wait();
+
+                Ui.Run(() =>
+                {
+                    Task<bool> saved = null;
+                    Ui.Confirm(form =>
+                    {
+                        // 复制模板(C) opens the copy in the designer: saved, then closed
+                        if (!(form is FrmLabelDesign design) || !form.Visible) return;
+                        if (saved == null) saved = (Task<bool>)Ui.Call(form, "SaveLabel");
+                        else if (saved.IsCompleted) form.Close();
+                    });
+                    using (var frm = Session.Resolve<FrmLabelManager>())
+                    {
+                        frm.Show();
+                        Assert.True(Ui.Until(() => Ui.Field<List<Ts_LabelFormat>>(frm, "_labels").Any(t => t.ID == id)));
+                        frm._label = Ui.Field<List<Ts_LabelFormat>>(frm, "_labels").Single(t => t.ID == id);
+                        Ui.Call(frm, "UI0207_Click", null, EventArgs.Empty);
+                        Assert.True(Ui.Until(() => saved != null && saved.IsCompleted && !Application.OpenForms.OfType<FrmLabelDesign>().Any(f => f.Visible)));
+                        Assert.True(saved.Result);
+                    }
+                });
+
+                Assert.Equal(new[] { "货架标签", "货架标签-1" }, bll.GetList(true).Where(t => t.IdMasterUser == "200").Select(t => t.Name).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void NewPictureOfALabelIsTheOneSelected()
+        {
+            using (new Session(PTYPE.LBL, "lbl"))
+            {
+                Designer(() =>
+                {
+                    using (var frm = Session.Resolve<FrmLabelDesign>())
+                    {
+                        frm.Show();
+                        frm._LabelModel = null;
+                        var fields = Ui.Field<FlowLayoutPanel>(frm, "UI02");
+                        Assert.True(Ui.Until(() => fields.Controls.Count > 0));
+                        var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == "mc");
+                        box.Checked = true;
+                        Ui.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
+                        var canvas = Ui.Field<LabelControl>(frm, "_Canvas");
+                        // the user clicks the name field, then 添加图片: 选择图片 then fills the picture
+                        Ui.Call(canvas.Controls.OfType<LabelControl>().Single(), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                        Ui.Call(frm, "UI020102_Click", null, EventArgs.Empty);
+
+                        var selected = Assert.Single(canvas.Controls.OfType<LabelControl>(), c => c.SelectLabel == JalriMex.LabelBuild.Utility.Global.SelectBackColor);
+                        Assert.Equal(LTYPE.Image, selected.LabelType);
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void PriceTagDesignerSavesWhatWasEdited()
         {
             using (new Session(PTYPE.ESL, "esl"))

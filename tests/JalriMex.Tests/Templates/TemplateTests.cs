@@ -86,8 +86,10 @@ namespace JalriMex.Tests.Templates
                 Assert.True(bll.SetDefault(b).Result.Success);
                 var list = bll.GetList();
                 Assert.Equal(new[] { 0, 1, 0 }, new[] { a, b, other }.Select(id => list.Single(t => t.ID == id).Flag_Default));
-                // the default template is listed first
+                // the default template is listed first, and stays the default when saved again
                 Assert.Equal(b, list.First().ID);
+                bll.Save(new List<Ts_LabelFormat> { PriceTag(b, "B") }).Wait();
+                Assert.Equal(1, bll.GetList(true).Single(t => t.ID == b).Flag_Default);
 
                 Assert.True(bll.SetDefault(b).Result.Success);
                 Assert.Equal(0, bll.GetList().Single(t => t.ID == b).Flag_Default);
@@ -107,6 +109,21 @@ namespace JalriMex.Tests.Templates
                 Assert.False(set.Success);
                 Assert.Equal("设置失败", set.Message.Single());
                 Assert.Equal(0, (int)session.Server.Table("lcd_templates").Single()["flag_default"]);
+            }
+        }
+
+        [Fact]
+        public void PicturesOfTheAccountAreSyncedWithTheirFiles()
+        {
+            using (new Session(PTYPE.ESL, "esl"))
+            {
+                // the pictures a price tag's picture element picks from (FrmResources)
+                if (FileUtil.GetFile("res1") != "") System.IO.File.Delete(FileUtil.GetFile("res1"));
+                Assert.True(Session.Resolve<IDataSyncBLL>().Get4(null).Result.Success);
+
+                var picture = Assert.Single(Session.Resolve<ITb_ResourceBLL>().GetList(), r => r.id != "");
+                Assert.Equal("新鲜水果", picture.mc);
+                Assert.NotNull(ConvertUtil.FileToBitmap(FileUtil.GetFile(picture.id)));
             }
         }
 

@@ -55,6 +55,8 @@ namespace System.Windows.Forms
             if (isMoveAble)
                 foreach (var child in control.Controls.OfType<LabelControl>())
                     WireControl(child, cancelBubbling);
+            // a new element that comes marked as selected becomes the selection
+            if (control.SelectLabel == Global.SelectBackColor && control.Parent != null) Select(control);
         }
 
         /// <summary>
@@ -116,6 +118,12 @@ namespace System.Windows.Forms
                 label.Refresh();
                 return;
             }
+            Select(label);
+            start = e.Location;
+        }
+
+        private void Select(LabelControl label)
+        {
             if (label != current)
             {
                 NotSelect();
@@ -125,7 +133,6 @@ namespace System.Windows.Forms
                 current = label;
                 label.SelectLabel = Global.SelectBackColor;
             }
-            start = e.Location;
             PlaceGrip();
         }
 
