@@ -127,6 +127,44 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void PriceTagManagerFiltersBySizeAndShowsAllAgain()
+        {
+            using (new Session(PTYPE.ESL, "esl"))
+            {
+                var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                var tags = new[] { ("10.1", "小屏价签"), ("15.6", "大屏价签") }.Select(t => new Ts_LabelFormat
+                {
+                    ID = bll.GetId().Result, Name = t.Item2, Type = 1, Width = 1280, Height = 800, EslSize = t.Item1, BackColor = Color.White, Id_Usefl_Root = "2306076100000047",
+                    DesignFile = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Label, ItemLabelId = "item-1", Width = 1280, Height = 800 } },
+                }).ToList();
+                bll.Save(tags).Wait();
+                bll.GetList(true);
+
+                Ui.Run(() =>
+                {
+                    using (var host = new Form { Size = new Size(1400, 800) })
+                    using (var frm = Session.Resolve<FrmPriceLabelManager>())
+                    {
+                        frm.TopLevel = false;
+                        host.Controls.Add(frm);
+                        host.Show();
+                        frm.Show();
+                        var sizes = Ui.Field<FlowLayoutPanel>(frm, "UI0224");
+                        var tiles = Ui.Field<FlowLayoutPanel>(frm, "UI0301");
+                        string[] shown() => tiles.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Controls.Find("labelName", true).First().Text).OrderBy(n => n).ToArray();
+                        Assert.True(Ui.Until(() => shown().Length == 2));
+
+                        // 模板尺寸: 10.1, then 全部 (the first button, which has no size)
+                        Ui.Call(frm, "UI0224_Click", sizes.Controls.Cast<Control>().First(c => "10.1".Equals(c.Tag)), EventArgs.Empty);
+                        Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { "小屏价签" })));
+                        Ui.Call(frm, "UI0224_Click", sizes.Controls[0], EventArgs.Empty);
+                        Assert.True(Ui.Until(() => shown().Length == 2));
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void PriceTagDesignerSavesWhatWasEdited()
         {
             using (new Session(PTYPE.ESL, "esl"))
