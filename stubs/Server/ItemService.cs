@@ -30,7 +30,7 @@ namespace JalriMex.StubServer
                 var items = ItemRows(r["id_masteruser"], q?["id_gsjg"] ?? r["id_gsjg"]).Where(x => q != null
                     ? InRange($"{x["rq_create"]}", q["rq_b_create"], q["rq_e_create"])
                     : (string.IsNullOrEmpty(r["ids"]) || r["ids"].Split(',').Contains($"{x["id"]}"))
-                      && (string.IsNullOrEmpty(r["id_spfl"]) || r["id_spfl"] == "-1" || $"{x["id_spfl"]}" == r["id_spfl"])
+                      && (string.IsNullOrEmpty(r["id_spfl"]) || r["id_spfl"] == "-1" || InCategory(x, r["id_spfl"]))
                       && Matches(x, r["compoundquery"]));
                 return RList(items.Select(x => PrintRow(x)), q?["page"] ?? r["page"], q?["pageSize"] ?? r["pageSize"]);
             });
@@ -247,6 +247,10 @@ namespace JalriMex.StubServer
             public Query(Dictionary<string, string> values) => this.values = values;
             public string this[string key] => values.TryGetValue(key, out var v) ? v : null;
         }
+
+        /// <summary>True when the item's category lies under the one asked for (its path, from the root "0", names it).</summary>
+        bool InCategory(JObject x, string id_spfl) => Rows("tb_spfl", $"{x["id_masteruser"]}")
+            .Any(f => $"{f["id"]}" == $"{x["id_spfl"]}" && $"{f["path"]}".Split(',').Contains(id_spfl));
 
         static bool Matches(JObject x, string text) => string.IsNullOrEmpty(text)
             || new[] { "mc", "barcode", "bm", "zjm" }.Any(f => $"{x[f]}".IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0);

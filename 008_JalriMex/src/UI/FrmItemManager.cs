@@ -221,8 +221,8 @@ namespace JalriMex.UI
 
                 using (FrmStores m = AutoFac.Resolve<FrmStores>())
                 {
-                    // The dialog receives its owner through Tag as well as through ShowDialog.
-                    m.Tag = _ParentForm;
+                    // Tag is the main window, whose title FrmStores refreshes when the store changes.
+                    m.Tag = ParentForm;
                     m.ShowDialog(_ParentForm);
                 }
             }

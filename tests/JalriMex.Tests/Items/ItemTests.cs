@@ -38,6 +38,8 @@ namespace JalriMex.Tests.ItemLabels
                 Assert.Equal("sp1", Assert.Single(Items(items.GetItemData(Query(("compoundquery", "苹果"))).Result)).id);
                 Assert.Equal(new[] { "水果", "饮料" }, ((IEnumerable<Tb_Spfl>)items.GetCategoryData(null).Result.Data).OrderBy(f => f.id).Select(f => f.mc));
                 Assert.Equal(new[] { "sp3", "sp4", "sp5" }, Items(items.GetItemData(Query(("id_spfl", "f2"))).Result).Select(i => i.id).OrderBy(i => i));
+                // The tree's root 全部 (id "0") holds every category.
+                Assert.Equal(5, Items(items.GetItemData(Query(("id_spfl", "0"))).Result).Count);
                 // The synced promotion prices the orange juice.
                 Assert.Equal(8.8m, Items(items.GetItemData(Query(("compoundquery", "橙汁"))).Result).Single().dj_cx);
 
