@@ -512,6 +512,7 @@ namespace JalriMex.UI
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             ClientSize = new System.Drawing.Size(1240, 700);
+            ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
             Controls.Add(UI03);
             Controls.Add(UI04);
             Controls.Add(UI01);

@@ -301,6 +301,7 @@ namespace JalriMex.UI
                 form.model = null;
                 form.ShowDialog(this);
             }
+            BindData(true);
         }
 
         private void BtnAdd2_Click(object sender, EventArgs e)
