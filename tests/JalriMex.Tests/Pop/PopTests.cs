@@ -155,6 +155,45 @@ namespace JalriMex.Tests.Pop
         }
 
         [Fact]
+        public void MarketPostersAreTakenByReferenceEditAPaidOneOnlyThroughItsOrder()
+        {
+            Login("13800000000");
+            var market = Resolve<ITs_LabelFormatBLL>().GetList(true).Where(t => t.IdMasterUser == "0").ToList();
+            Ts_LabelFormat afterPay = null, copy = null;
+            Ui.Run(() =>
+            {
+                NavbarController._FrmPopLabelDesign = null;
+                using (var main = Resolve<FrmMain>())
+                using (var manager = Resolve<FrmPopLabelManager>())
+                {
+                    main.ShowForm(main.container, manager);
+                    // The order stays unpaid while FrmPay polls it; then the user closes FrmPay.
+                    DateTime? ordered = null;
+                    Ui.Confirm(form =>
+                    {
+                        if (!(form is FrmPay pay) || !server.Table("pay_orders").Any()) return;
+                        ordered = ordered ?? DateTime.Now;
+                        if (DateTime.Now - ordered > TimeSpan.FromSeconds(4)) pay.Close();
+                    });
+                    manager._label = market.Single(t => t.Je_Buy > 0);
+                    Ui.Call(manager, "UI0409_Click", null, EventArgs.Empty);
+                    afterPay = NavbarController._FrmPopLabelDesign?._LabelModel;
+
+                    manager._label = market.Single(t => t.Name == "中秋节海报");
+                    Ui.Call(manager, "UI0409_Click", null, EventArgs.Empty);
+                    Ui.Until(() => NavbarController._FrmPopLabelDesign?._LabelModel != null);
+                    copy = NavbarController._FrmPopLabelDesign._LabelModel;
+                    NavbarController._FrmPopLabelDesign.Dispose();
+                }
+                NavbarController._FrmPopLabelDesign = null;
+            });
+            Assert.Null(afterPay);
+            Assert.Equal("NOTPAY", (string)server.Table("pay_orders").Single()["trade_state"]);
+            Assert.Equal(("中秋节海报-1", "400"), (copy.Name, copy.IdMasterUser));
+            Assert.NotEqual("2306076100000502", copy.ID);
+        }
+
+        [Fact]
         public void ResourceIsUploadedListedEditedImportedAndDeleted()
         {
             Login("13800000000");
