@@ -42,10 +42,11 @@ namespace JalriMex.UI
                     var xml = TextUtil.ReadToFile(fileName);
                     XmlDocument doc = new XmlDocument();
                     // The json namespace and the json:Array attribute make Newtonsoft's
-                    // XML-to-JSON conversion turn DesignFile into an array even when the template
-                    // holds only one element, so it always deserializes into a list.
+                    // XML-to-JSON conversion turn DesignFile and list into arrays even when the
+                    // template holds only one element (a poster with no item label is one list).
                     xml = xml.Replace("<PriceLabelTemplate>", "<PriceLabelTemplate xmlns:json='http://james.newtonking.com/projects/json'>");
                     xml = xml.Replace("<DesignFile>", "<DesignFile json:Array='true' >");
+                    xml = xml.Replace("<list>", "<list json:Array='true' >");
                     doc.LoadXml(xml);
                     var json = JalriMex.LabelBuild.Utility.JsonConvert.SerializeXmlNode(doc, Newtonsoft.Json.Formatting.Indented, true);
                     if (xml.StartsWith("<PriceLabelTemplate"))

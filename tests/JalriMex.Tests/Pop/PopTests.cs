@@ -107,6 +107,24 @@ namespace JalriMex.Tests.Pop
         }
 
         [Fact]
+        public void APosterExportedFromTheDesignerIsImportedAgain()
+        {
+            Login("13800000000");
+            var file = Path.Combine(dir, "poster.xml");
+            Ts_LabelFormat imported = null;
+            Ui.Run(() =>
+            {
+                using (var design = Resolve<FrmPopLabelDesign>())
+                {
+                    Assert.True(design.SetLabelToXml(file, Poster("77", "周末特卖")));
+                    imported = Ui.Wait((Task<Ts_LabelFormat>)Ui.Call(design, "GetLabelForXml", file));
+                }
+            });
+            Assert.Equal(("周末特卖", "全场五折"), (imported.Name, imported.DesignFile.Single().LabelName));
+            Assert.NotEqual("77", imported.ID);
+        }
+
+        [Fact]
         public void ListingTheTemplatesFromTheUiThreadWithNoCacheDoesNotWaitOnItself()
         {
             Login("13800000000");
