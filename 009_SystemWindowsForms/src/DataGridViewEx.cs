@@ -93,7 +93,7 @@ namespace System.Windows.Forms
                 {
                     column.HeaderText = attribute.Name;
                     if (attribute.Width > 0)
-                        column.Width = attribute.Width;
+                        column.Width = column.MinimumWidth = attribute.Width;
                     column.DefaultCellStyle.Alignment = attribute.Alignment;
                     column.ReadOnly = attribute.ReadOnly;
                     column.Visible = attribute.Visible;
