@@ -69,8 +69,26 @@ namespace JalriMex.UI
             UI010303.Visible = false;
         }
 
+        /// <summary>
+        /// Mono repaints a control whose Enabled changes through Refresh (Windows invalidates it),
+        /// as when a dialog disables this form and gives it back: that repaint reloads nothing, or
+        /// the "请选择商品数据" dialog of an empty list would open itself again without end.
+        /// </summary>
+        private bool _enabledChanging;
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            _enabledChanging = true;
+            try { base.OnEnabledChanged(e); }
+            finally { _enabledChanging = false; }
+        }
+
         public override async void Refresh()
         {
+            if (_enabledChanging)
+            {
+                base.Refresh();
+                return;
+            }
             try
             {
                 // Display text maps to a layout value. A value containing "." is a scale factor;
