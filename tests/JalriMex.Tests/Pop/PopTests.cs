@@ -281,6 +281,38 @@ namespace JalriMex.Tests.Pop
         }
 
         [Fact]
+        public void PosterOutputWithNoItemsSaysSoWithoutReopeningWhenItsDialogDisablesThePage()
+        {
+            Login("13800000000");
+            var templates = Resolve<ITs_LabelFormatBLL>();
+            Assert.True(templates.Save(new List<Ts_LabelFormat> { Poster(templates.GetId().Result, "周末特卖") }).Result.Success);
+            templates.GetList(true);
+            File.Delete(Native(DirUtil.ItemData));
+            var shown = new HashSet<Form>();
+            var settled = false;
+            Ui.Run(() =>
+            {
+                using (var output = Resolve<FrmPopManager>())
+                {
+                    var quiet = DateTime.Now;
+                    var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (o, e) =>
+                    {
+                        foreach (var m in Application.OpenForms.OfType<System.Windows.Forms.Messages>()) { shown.Add(m); quiet = DateTime.Now; }
+                    };
+                    timer.Start();
+                    output.Show();
+                    // As the menu opens it: the page loads and shows the first poster.
+                    output.Refresh();
+                    // "请选择商品数据" closes itself after a second; then the page stays quiet.
+                    settled = Ui.Until(() => shown.Any() && DateTime.Now - quiet > TimeSpan.FromSeconds(3), 20);
+                    timer.Stop();
+                }
+            });
+            Assert.True(settled, $"{shown.Count} messages and still coming");
+        }
+
+        [Fact]
         public void PosterPageIsDrawnOnThePrintersGraphicsWhichStaysUsable()
         {
             using (var page = new Bitmap(840, 1188))
