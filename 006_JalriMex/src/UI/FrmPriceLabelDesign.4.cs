@@ -363,13 +363,15 @@ namespace JalriMex.UI
                     var doc = new XmlDocument { XmlResolver = null };
 
                     // Newtonsoft's XML-to-JSON conversion turns an element that appears once into
-                    // a single object, not an array. Tagging each DesignFile with
-                    // json:Array='true' keeps DesignFile an array even when a file holds one
-                    // design entry. The namespace is declared on the root so that the attribute
-                    // prefix resolves. Both replacements only match the exact tags that
-                    // SetLabelToXml writes, with no attributes or whitespace.
+                    // a single object, not an array. Tagging each DesignFile and list with
+                    // json:Array='true' keeps them arrays even when a file holds one design entry
+                    // or one template (a price tag with no item template). The namespace is
+                    // declared on the root so that the attribute prefix resolves. The
+                    // replacements only match the exact tags that SetLabelToXml writes, with no
+                    // attributes or whitespace.
                     xml = xml.Replace("<PriceLabelTemplate>", "<PriceLabelTemplate xmlns:json='http://james.newtonking.com/projects/json'>");
                     xml = xml.Replace("<DesignFile>", "<DesignFile json:Array='true' >");
+                    xml = xml.Replace("<list>", "<list json:Array='true' >");
 
                     doc.LoadXml(xml);
                     // omitRootObject is true, so the JSON starts at the children of

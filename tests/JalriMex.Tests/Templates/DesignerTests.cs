@@ -200,6 +200,32 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void APriceTagExportedIsImportedAgain()
+        {
+            using (new Session(PTYPE.ESL, "esl"))
+            {
+                // a price tag with no item template is one <list> in the file
+                var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Text, LabelName = "今日特价", X = 10, Y = 8, Width = 200, Height = 30, FontFamily = "Arial", FontSize = 20, Dock = DockStyle.None } };
+                var template = new Ts_LabelFormat { ID = "t1", Name = "早餐价签", Type = 1, Width = 296, Height = 128, EslSize = "10.1", BackColor = Color.White, DesignFile = design };
+                var file = System.IO.Path.GetTempFileName();
+                Ts_LabelFormat imported = null;
+                Designer(() =>
+                {
+                    using (var frm = Session.Resolve<FrmPriceLabelDesign>())
+                    {
+                        Assert.True(frm.SetLabelToXml(file, template));
+                        imported = Ui.Wait((Task<Ts_LabelFormat>)Ui.Call(frm, "GetLabelForXml", file));
+                    }
+                });
+                System.IO.File.Delete(file);
+
+                Assert.Equal("早餐价签", imported.Name);
+                Assert.Equal("今日特价", imported.DesignFile.Single().LabelName);
+                Assert.NotEqual("t1", imported.ID);
+            }
+        }
+
+        [Fact]
         public void NewPriceTagGetsAnIdOfTheServer()
         {
             using (var session = new Session(PTYPE.ESL, "esl"))
