@@ -28,6 +28,23 @@ namespace JalriMex.Tests.Templates
             work();
         });
 
+        /// <summary>A new label in the designer, with the item fields ticked as a user ticks them.</summary>
+        static FrmLabelDesign NewLabel(params string[] codes)
+        {
+            var frm = Session.Resolve<FrmLabelDesign>();
+            frm.Show();
+            frm._LabelModel = null;
+            var fields = Ui.Field<FlowLayoutPanel>(frm, "UI02");
+            Assert.True(Ui.Until(() => fields.Controls.Count > 0));
+            foreach (var code in codes)
+            {
+                var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == code);
+                box.Checked = true;
+                Ui.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
+            }
+            return frm;
+        }
+
         [Fact]
         public void LabelDesignerSavesThePlacedFields()
         {
@@ -35,18 +52,8 @@ namespace JalriMex.Tests.Templates
             {
                 Designer(() =>
                 {
-                    using (var frm = Session.Resolve<FrmLabelDesign>())
+                    using (var frm = NewLabel("mc", "barcode"))
                     {
-                        frm.Show();
-                        frm._LabelModel = null;
-                        var fields = Ui.Field<FlowLayoutPanel>(frm, "UI02");
-                        Assert.True(Ui.Until(() => fields.Controls.Count > 0));
-                        foreach (var code in new[] { "mc", "barcode" })
-                        {
-                            var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == code);
-                            box.Checked = true;
-                            Ui.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
-                        }
                         Ui.Field<TextBoxEx>(frm, "UI050302").Value = "货架标签";
 
                         Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "SaveLabel")));
@@ -105,15 +112,8 @@ namespace JalriMex.Tests.Templates
             {
                 Designer(() =>
                 {
-                    using (var frm = Session.Resolve<FrmLabelDesign>())
+                    using (var frm = NewLabel("mc"))
                     {
-                        frm.Show();
-                        frm._LabelModel = null;
-                        var fields = Ui.Field<FlowLayoutPanel>(frm, "UI02");
-                        Assert.True(Ui.Until(() => fields.Controls.Count > 0));
-                        var box = fields.Controls.OfType<RadioBoxEx>().First(c => c.Code == "mc");
-                        box.Checked = true;
-                        Ui.Call(frm, "Checkbox_CheckedChanged", box, EventArgs.Empty);
                         var canvas = Ui.Field<LabelControl>(frm, "_Canvas");
                         // the user clicks the name field, then 添加图片: 选择图片 then fills the picture
                         Ui.Call(canvas.Controls.OfType<LabelControl>().Single(), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
