@@ -78,10 +78,12 @@ namespace System.Windows.Forms
         {
             e.Graphics.FillRoundRectangle(this.ClientRectangle, _back, _borderColor, _border, _radius);
             // Mono draws no text line taller than the padded area, where Windows draws it: such a text is drawn over the whole label.
-            if (ClientSize.Height - Padding.Vertical < Font.Height && Type.GetType("Mono.Runtime") != null)
+            if (Mono && ClientSize.Height - Padding.Vertical < Font.Height)
                 TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
                     | ((TextAlign & (ContentAlignment.TopLeft | ContentAlignment.MiddleLeft | ContentAlignment.BottomLeft)) != 0 ? TextFormatFlags.Left : (TextAlign & (ContentAlignment.TopRight | ContentAlignment.MiddleRight | ContentAlignment.BottomRight)) != 0 ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter));
             base.OnPaint(e);
         }
+
+        private static readonly bool Mono = Type.GetType("Mono.Runtime") != null;
     }
 }
