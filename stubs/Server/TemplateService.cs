@@ -172,36 +172,34 @@ namespace JalriMex.StubServer
             return Reply.Done(null, set ? "设置成功" : "已取消默认");
         }
 
-        /// <summary>The picture of a resource (a coloured square with its name), drawn once into the files.</summary>
-        string ResourcePicture(JObject resource)
+        /// <summary>The picture of a resource (a coloured square with its name).</summary>
+        string ResourcePicture(JObject resource) => Picture($"res_{resource["id"]}.png", 200, 200, g =>
         {
-            var name = $"res_{resource["id"]}.png";
-            var file = FilePath(name);
-            if (File.Exists(file)) return name;
-            using (var bitmap = new Bitmap(200, 200))
-            using (var g = Graphics.FromImage(bitmap))
+            g.Clear(Color.Orange);
             using (var font = new Font(FontFamily.GenericSansSerif, 24))
-            {
-                g.Clear(Color.Orange);
                 g.DrawString($"{resource["mc"]}", font, Brushes.White, 10, 80);
-                bitmap.Save(file, ImageFormat.Png);
-            }
-            return name;
-        }
+        });
 
-        /// <summary>The picture of a label paper (its outline at 4 pixels a millimetre), drawn once into the files.</summary>
+        /// <summary>The picture of a label paper (its outline at 4 pixels a millimetre).</summary>
         string PaperPicture(JObject paper)
         {
-            var name = $"paper_{paper["Id"]}.png";
-            var file = FilePath(name);
-            if (File.Exists(file)) return name;
             int w = (int)((decimal)paper["Width"] * 4), h = (int)((decimal)paper["Height"] * 4);
-            using (var bitmap = new Bitmap(w, h))
-            using (var g = Graphics.FromImage(bitmap))
-            using (var pen = new Pen(Color.Gray, 2))
+            return Picture($"paper_{paper["Id"]}.png", w, h, g =>
             {
                 g.Clear(Color.White);
-                g.DrawRectangle(pen, 1, 1, w - 3, h - 3);
+                using (var pen = new Pen(Color.Gray, 2))
+                    g.DrawRectangle(pen, 1, 1, w - 3, h - 3);
+            });
+        }
+
+        /// <summary>A picture of the files, drawn once.</summary>
+        string Picture(string name, int width, int height, Action<Graphics> draw)
+        {
+            var file = FilePath(name);
+            if (File.Exists(file)) return name;
+            using (var bitmap = new Bitmap(width, height))
+            {
+                using (var g = Graphics.FromImage(bitmap)) draw(g);
                 bitmap.Save(file, ImageFormat.Png);
             }
             return name;
