@@ -68,7 +68,7 @@ namespace JalriMex.DBAPI.BLL
                         rt.Message.Add("接口文件不存在");
                         return rt;
                     }
-                    ODBCDAL.ExecuteNonQuery("drop view v_ai_receive_goods");
+                    try { ODBCDAL.ExecuteNonQuery("drop view v_ai_receive_goods"); } catch (Exception ex) { Log.Info(ex); } // a new database has no view yet
                     var ansiSql = TextUtil.ReadToFile(path);
                     var deCodeSql = EncryptUtil.MD5Decrypt(ansiSql);
                     ODBCDAL.ExecuteNonQuery(deCodeSql);

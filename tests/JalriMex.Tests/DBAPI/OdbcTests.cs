@@ -14,8 +14,8 @@ namespace JalriMex.Tests.DBAPI
     /// <summary>
     /// A PostgreSQL server of this machine (Debian's postgresql), reached through unixODBC and the
     /// psqlODBC driver under two DSNs of its own odbc.ini (ODBCINI): "shop" for an ODBC product and
-    /// "yunpos", the DSN that DSNBLL names for YUNPOS. It holds the POS's goods, tb_shopsp, the view
-    /// v_ai_receive_goods and sysobjects, the names the readers select from.
+    /// "yunpos", the DSN that DSNBLL names for YUNPOS. It holds the POS's goods, tb_shopsp and
+    /// sysobjects, the names the readers select from; no v_ai_receive_goods, which the ODBC reader creates.
     /// </summary>
     public sealed class PostgresFixture : IDisposable
     {
@@ -44,7 +44,6 @@ create table goods(code varchar(20), barcode varchar(20), name varchar(50), py v
 insert into goods values ('A1','6901','苹果','PG','水果',12.80,11.50,'kg',1,7,'散装','山东','2024-03-01 10:00:00',0),
   ('A2','6902','可乐','KL','饮料',3.00,2.80,'瓶',2,365,'500ml','','2024-03-02 11:00:00',0), ('A3','6903','旧货','JH','',1,1,'个',2,0,'','','2024-01-01',1);
 create view sysobjects as select viewname::varchar as name from pg_views where schemaname='public' union all select tablename from pg_tables where schemaname='public';
-create view v_ai_receive_goods as select code as bm from goods;
 create table tb_shopsp(id varchar(40), mc varchar(50), barcode varchar(20), dj_ls numeric(10,2), flag_czfs int, yxq int, zjm varchar(20), bm varchar(20), nlast bigint,
   id_spfl varchar(20), id_kcsp varchar(20), id_shop varchar(20), id_sp varchar(20), gg varchar(20), dw varchar(10), cd varchar(20), zhl numeric(10,2), flag_state int, flag_delete int);
 insert into tb_shopsp values ('1','五花肉','21001',28.80,1,3,'WHR','21001',0,'','','','sp1','','kg','',1,1,0), ('2','矿泉水','6911',2,0,365,'KQS','6911',5,'','','','sp2','','瓶','',1,1,0),
