@@ -309,7 +309,7 @@ namespace JalriMex.BLL
                 {
                     var id = model.ID;
                     var delList = new List<Ts_LabelFormat> { model };
-                    var delXtList = list.Where(t => t != null && t.XtId == id).ToList();
+                    var delXtList = list.Where(t => t != null && t.XtId == id && t.ID != id).ToList();
                     if (model.Mode == 0 && delXtList != null && delXtList.Any())
                     {
                         delList.AddRange(delXtList);

@@ -106,6 +106,35 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void DeletedLabelTemplateGoesWithItsVariantEachOnce()
+        {
+            using (var session = new Session(PTYPE.LBL, "lbl"))
+            {
+                var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                var (id, promotion) = (bll.GetId().Result, bll.GetId().Result);
+                // the normal template links to itself, its promotion variant (listed first) to it, as the designer saves them
+                var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Field, LabelField = "mc", X = 0, Y = 0, Width = 80, Height = 20, FontFamily = "Arial", FontSize = 14, Dock = DockStyle.None } };
+                bll.Save(new[] { (promotion, 1), (id, 0) }.Select(t => new Ts_LabelFormat { ID = t.Item1, XtId = id, Mode = t.Item2, Name = "货架标签", Width = 160, Height = 160, BackColor = Color.White, DesignFile = design }).ToList()).Wait();
+
+                Ui.Run(() =>
+                {
+                    Ui.Confirm();
+                    using (var frm = Session.Resolve<FrmLabelManager>())
+                    {
+                        frm.Show();
+                        List<Ts_LabelFormat> labels() => Ui.Field<List<Ts_LabelFormat>>(frm, "_labels");
+                        Assert.True(Ui.Until(() => labels().Any(t => t.ID == id)));
+                        frm._label = labels().Single(t => t.ID == id);
+                        Ui.Call(frm, "UI0202_Click", null, EventArgs.Empty);
+                        // 删除: confirmed, then the list reloads without the template and its variant
+                        Assert.True(Ui.Until(() => !labels().Any(t => t.ID == id || t.ID == promotion)));
+                    }
+                });
+                Assert.DoesNotContain(session.Server.Table("label_templates"), t => $"{t["id_masteruser"]}" == "200");
+            }
+        }
+
+        [Fact]
         public void NewPictureOfALabelIsTheOneSelected()
         {
             using (new Session(PTYPE.LBL, "lbl"))
