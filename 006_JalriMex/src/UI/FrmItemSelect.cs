@@ -27,6 +27,8 @@ namespace JalriMex.UI
             InitializeComponent();
 
             UI0301.dgv.CellClick += DataGridView_CellClick;
+            // The header's tick-all comes in ColumnHeaderMouseClick, after the grid's own (Mono raises no CellClick for a header).
+            UI0301.dgv.ColumnHeaderMouseClick += (_o, _e) => DataGridView_CellClick(_o, null);
             UI0301.dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
             txtKeyword.Keyboard = true;

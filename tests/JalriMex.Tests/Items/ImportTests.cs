@@ -1,3 +1,4 @@
+using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
@@ -5,6 +6,7 @@ using JalriMex.UI;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -44,6 +46,30 @@ namespace JalriMex.Tests.ItemLabels
                 }
             });
             return items;
+        }
+
+        [Fact]
+        public void SelectAllOnTheTickHeaderTakesEveryItemShown()
+        {
+            using (new Shop(PTYPE.LBL, "lbl"))
+            {
+                Shop.Resolve<IDataSyncBLL>().Get(new BackgroundWorker { WorkerReportsProgress = true }).Wait();
+                var shown = 0;
+                var items = Import<FrmItemSelect>("1", page =>
+                {
+                    var grid = Ui.Field<DataGridViewEx>(page, "UI0301").dgv;
+                    Assert.True(Ui.Until(() => Ui.Field<TreeView>(page, "treeView1").Nodes.Count > 0));
+                    Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.Until(() => (shown = grid.RowCount) > 1));
+                    // the user clicks the tick column's header, then 确定
+                    var header = grid.GetCellDisplayRectangle(grid.Columns["check"].Index, -1, false);
+                    foreach (var mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        Ui.Call(grid, mouse, new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0));
+                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Equal(shown, items.Count);
+            }
         }
 
         [Fact]
