@@ -12,8 +12,9 @@ namespace System.Windows.Utility
         /// <summary>
         /// The translation of value, or value itself when the dictionary has none or when lang (the
         /// target language code) is empty. A text not yet in the dictionary is added with an empty
-        /// translation. english asks for English; the dictionary holds the language in use, so it
-        /// takes the same lookup.
+        /// translation, unless it is a translation already (a text set translated before its window
+        /// is translated, a title that follows its window's caption). english asks for English; the
+        /// dictionary holds the language in use, so it takes the same lookup.
         /// </summary>
         public static string Translator(string value, bool english, string lang)
         {
@@ -22,6 +23,8 @@ namespace System.Windows.Utility
             var langs = ConcurrentUtil.LangsExist;
             if (langs.TryGetValue(value, out var text))
                 return string.IsNullOrEmpty(text) ? value : text;
+            if (langs.Values.Contains(value))
+                return value;
             if (langs.TryAdd(value, ""))
                 ConcurrentUtil.LangsChanged = true;
             return value;

@@ -149,7 +149,7 @@ namespace JalriMex.Tests.Start
                 // As a start in English with no sheet yet: the program writes out its own and reads it.
                 DirUtil.LangExcel = null;
                 UI.LangUtil.langs = null;
-                File.Delete((DirUtil.CacheDir + @"files\language.xlsx").Replace('\\', Path.DirectorySeparatorChar));
+                File.Delete((DirUtil.CacheDir + @"files\language_en_us.xlsx").Replace('\\', Path.DirectorySeparatorChar));
                 global::JalriMex.LabelBuild.Utility.LangUtil.Lang = MultiLang.en_us;
                 Assert.Equal(MultiLang.en_us, UI.LangUtil.Lang);
                 Assert.Equal("Log in", UI.StringExtension.ToLang("登录"));
@@ -157,6 +157,47 @@ namespace JalriMex.Tests.Start
             finally
             {
                 (UI.LangUtil.Lang, DirUtil.LangExcel, UI.LangUtil.langs) = (saved, sheet, langs);
+            }
+        }
+
+        [Fact]
+        public void ASwitchOfLanguageShowsTheNewOneAtItsFirstStartAndKeepsTheChineseSourceTexts()
+        {
+            var (saved, sheet, langs, exist) = (UI.LangUtil.Lang, DirUtil._LangExcel, UI.LangUtil.langs, ConcurrentUtil.LangsExist.ToArray());
+            var loaded = typeof(FrmLogin).Assembly.GetType("JalriMex.UI.LangController").GetField("_init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            bool Kept(string key)
+            {
+                try { return MiniExcelLibs.MiniExcel.Query(DirUtil.LangExcel.Replace('\\', Path.DirectorySeparatorChar)).Any(r => r.A == key); }
+                catch (IOException) { return false; }
+            }
+            try
+            {
+                foreach (var file in Directory.GetFiles((DirUtil.CacheDir + "files").Replace('\\', Path.DirectorySeparatorChar), "language*.xlsx"))
+                    File.Delete(file);
+                // a start in Spanish, then one in English: the login window, its new texts (注册) kept on the sheet once shown
+                foreach (var (lang, text) in new[] { (MultiLang.es_es, "Iniciar sesión"), (MultiLang.en_us, "Log in") })
+                {
+                    (global::JalriMex.LabelBuild.Utility.LangUtil.Lang, DirUtil.LangExcel, UI.LangUtil.langs) = (lang, null, null);
+                    ConcurrentUtil.LangsExist.Clear();
+                    loaded.SetValue(null, false);
+                    Ui.Run(() =>
+                    {
+                        using (var login = AutoFac.Resolve<FrmLogin>())
+                        {
+                            login.Show();
+                            Assert.Equal(text, Ui.Field<Control>(login, "UI0106").Text);
+                            Assert.True(Ui.Until(() => Kept("注册")));
+                        }
+                    });
+                }
+                Assert.False(Kept("Log in") || Kept("Iniciar sesión"));
+            }
+            finally
+            {
+                (UI.LangUtil.Lang, DirUtil.LangExcel, UI.LangUtil.langs) = (saved, sheet, langs);
+                ConcurrentUtil.LangsExist.Clear();
+                foreach (var kv in exist) ConcurrentUtil.LangsExist[kv.Key] = kv.Value;
+                loaded.SetValue(null, false);
             }
         }
 

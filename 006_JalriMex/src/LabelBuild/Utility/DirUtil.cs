@@ -262,7 +262,8 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     //初始化文件
                     var tmpApi = CacheDir + @"files\";
-                    var fileName = tmpApi + @"language.xlsx";
+                    // One sheet a language, so the sheet of the language used before is not read as this one's.
+                    var fileName = tmpApi + $"language_{LangUtil.Lang}.xlsx";
                     if (!System.IO.Directory.Exists(tmpApi))
                     {
                         System.IO.Directory.CreateDirectory(tmpApi);
