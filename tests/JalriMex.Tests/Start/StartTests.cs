@@ -164,17 +164,18 @@ namespace JalriMex.Tests.Start
         public void ASwitchOfLanguageShowsTheNewOneAtItsFirstStartAndKeepsTheChineseSourceTexts()
         {
             var (saved, sheet, langs, exist) = (UI.LangUtil.Lang, DirUtil._LangExcel, UI.LangUtil.langs, ConcurrentUtil.LangsExist.ToArray());
-            var loaded = typeof(FrmLogin).Assembly.GetType("JalriMex.UI.LangController").GetField("_init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            bool Kept(string key)
-            {
-                try { return MiniExcelLibs.MiniExcel.Query(DirUtil.LangExcel.Replace('\\', Path.DirectorySeparatorChar)).Any(r => r.A == key); }
-                catch (IOException) { return false; }
-            }
+            var controller = typeof(FrmLogin).Assembly.GetType("JalriMex.UI.LangController");
+            var loaded = controller.GetField("_init", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var saving = (SemaphoreSlim)controller.GetField("_fileLock", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            // read once the window's save is done: Mono empties a file that is opened for writing while it is read
+            var changed = typeof(ConcurrentUtil).GetField("LangsChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            bool Kept(string key) => Ui.Until(() => !(bool)changed.GetValue(null) && saving.CurrentCount == 1)
+                && MiniExcelLibs.MiniExcel.Query(DirUtil.LangExcel.Replace('\\', Path.DirectorySeparatorChar)).Any(r => r.A == key);
             try
             {
                 foreach (var file in Directory.GetFiles((DirUtil.CacheDir + "files").Replace('\\', Path.DirectorySeparatorChar), "language*.xlsx"))
                     File.Delete(file);
-                // a start in Spanish, then one in English: the login window, its new texts (注册) kept on the sheet once shown
+                // a start in Spanish, then one in English: the login window, its new texts (注册) kept on the sheet once shown, not its translated ones
                 foreach (var (lang, text) in new[] { (MultiLang.es_es, "Iniciar sesión"), (MultiLang.en_us, "Log in") })
                 {
                     (global::JalriMex.LabelBuild.Utility.LangUtil.Lang, DirUtil.LangExcel, UI.LangUtil.langs) = (lang, null, null);
@@ -186,11 +187,11 @@ namespace JalriMex.Tests.Start
                         {
                             login.Show();
                             Assert.Equal(text, Ui.Field<Control>(login, "UI0106").Text);
-                            Assert.True(Ui.Until(() => Kept("注册")));
+                            Assert.True(Kept("注册"));
+                            Assert.False(Kept(text));
                         }
                     });
                 }
-                Assert.False(Kept("Log in") || Kept("Iniciar sesión"));
             }
             finally
             {
