@@ -160,10 +160,12 @@ namespace JalriMex.Tests.Templates
         {
             using (new Session(PTYPE.ESL, "esl"))
             {
+                // one template of each size of the program's size list (the two orientations of 15.6 among them), as the new-template dialog takes its size
                 var bll = Session.Resolve<ITs_LabelFormatBLL>();
-                var tags = new[] { ("10.1", "小屏价签"), ("15.6", "大屏价签") }.Select(t => new Ts_LabelFormat
+                var screens = bll.GetEslSize().Result;
+                var tags = new[] { ("10.1", "小屏价签"), ("15.6 竖屏", "竖屏价签"), ("15.6 横屏", "横屏价签") }.Select(t => new Ts_LabelFormat
                 {
-                    ID = bll.GetId().Result, Name = t.Item2, Type = 1, Width = 1280, Height = 800, EslSize = t.Item1, BackColor = Color.White, Id_Usefl_Root = "2306076100000047",
+                    ID = bll.GetId().Result, Name = t.Item2, Type = 1, Width = 1280, Height = 800, EslSize = screens.Single(s => s.mc == t.Item1).size, BackColor = Color.White, Id_Usefl_Root = "2306076100000047",
                     DesignFile = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Label, ItemLabelId = "item-1", Width = 1280, Height = 800 } },
                 }).ToList();
                 bll.Save(tags).Wait();
@@ -180,50 +182,16 @@ namespace JalriMex.Tests.Templates
                         frm.Show();
                         var sizes = Ui.Field<FlowLayoutPanel>(frm, "UI0224");
                         var tiles = Ui.Field<FlowLayoutPanel>(frm, "UI0301");
-                        string[] shown() => tiles.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Controls.Find("labelName", true).First().Text).OrderBy(n => n).ToArray();
-                        Assert.True(Ui.Until(() => shown().Length == 2));
+                        string[] shown() => tiles.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Controls.Find("labelName", true).First().Text + " " + c.Controls.Find("labelSize", true).First().Text).OrderBy(n => n).ToArray();
+                        Assert.True(Ui.Until(() => shown().Length == 3));
 
-                        // 模板尺寸: 10.1, then 全部 (the first button, which has no size)
-                        Ui.Call(frm, "UI0224_Click", sizes.Controls.Cast<Control>().First(c => "10.1".Equals(c.Tag)), EventArgs.Empty);
-                        Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { "小屏价签" })));
+                        // 模板尺寸: 10.1, 15.6 横屏 (its own templates, with its own caption), then 全部 (the first button, which has no size)
+                        Ui.Call(frm, "UI0224_Click", sizes.Controls.Cast<Control>().First(c => c.Text == "10.1"), EventArgs.Empty);
+                        Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { "小屏价签 10.1(1280*800)" })), string.Join(", ", shown()));
+                        Ui.Call(frm, "UI0224_Click", sizes.Controls.Cast<Control>().First(c => c.Text == "15.6 横屏"), EventArgs.Empty);
+                        Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { "横屏价签 15.6 横屏(1280*800)" })), string.Join(", ", shown()));
                         Ui.Call(frm, "UI0224_Click", sizes.Controls[0], EventArgs.Empty);
-                        Assert.True(Ui.Until(() => shown().Length == 2));
-                    }
-                });
-            }
-        }
-
-        [Fact]
-        public void PriceTagManagerTellsTheTwoOrientationsOfOneScreenApart()
-        {
-            using (new Session(PTYPE.ESL, "esl"))
-            {
-                // one template of each 15.6 size of the program's size list, as the new-template dialog takes its size
-                var bll = Session.Resolve<ITs_LabelFormatBLL>();
-                var sizes = bll.GetEslSize().Result;
-                bll.Save(new[] { ("15.6 竖屏", "竖屏价签"), ("15.6 横屏", "横屏价签") }.Select(t => new Ts_LabelFormat
-                {
-                    ID = bll.GetId().Result, Name = t.Item2, Type = 1, Width = 1080, Height = 1920, EslSize = sizes.Single(s => s.mc == t.Item1).size, BackColor = Color.White, Id_Usefl_Root = "2306076100000047",
-                    DesignFile = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Label, ItemLabelId = "item-1", Width = 1080, Height = 1920 } },
-                }).ToList()).Wait();
-                bll.GetList(true);
-
-                Ui.Run(() =>
-                {
-                    using (var host = new Form { Size = new Size(1400, 800) })
-                    using (var frm = Session.Resolve<FrmPriceLabelManager>())
-                    {
-                        frm.TopLevel = false;
-                        host.Controls.Add(frm);
-                        host.Show();
-                        frm.Show();
-                        var tiles = Ui.Field<FlowLayoutPanel>(frm, "UI0301");
-                        string[] shown() => tiles.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Controls.Find("labelName", true).First().Text + " " + c.Controls.Find("labelSize", true).First().Text).ToArray();
-                        Assert.True(Ui.Until(() => shown().Length == 2));
-
-                        // 模板尺寸: 15.6 横屏
-                        Ui.Call(frm, "UI0224_Click", Ui.Field<FlowLayoutPanel>(frm, "UI0224").Controls.Cast<Control>().First(c => c.Text == "15.6 横屏"), EventArgs.Empty);
-                        Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { "横屏价签 15.6 横屏(1080*1920)" })), string.Join(", ", shown()));
+                        Assert.True(Ui.Until(() => shown().Length == 3));
                     }
                 });
             }
