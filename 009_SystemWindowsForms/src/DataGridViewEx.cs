@@ -95,7 +95,9 @@ namespace System.Windows.Forms
                     if (attribute.Width > 0)
                         column.Width = column.MinimumWidth = attribute.Width;
                     column.DefaultCellStyle.Alignment = attribute.Alignment;
-                    column.ReadOnly = attribute.ReadOnly;
+                    // The tick is turned over by this grid's CellClick alone: an editable check-box
+                    // cell would turn it over a second time.
+                    column.ReadOnly = attribute.ReadOnly || column.Name == "check";
                     column.Visible = attribute.Visible;
                 }
             }

@@ -37,9 +37,11 @@ namespace JalriMex.UI
         {
             InitializeComponent();
             UI02.Visible = false;
-            // CellClick is the only place that syncs _selectList with the check column, apart from
-            // the single-row auto-tick in BindFill.
+            // CellClick and a header click are the only places that sync _selectList with the check
+            // column, apart from the single-row auto-tick in BindFill.
             UI03.dgv.CellClick += DataGridView_CellClick;
+            // The header's tick-all comes in ColumnHeaderMouseClick, after the grid's own (Mono raises no CellClick for a header).
+            UI03.dgv.ColumnHeaderMouseClick += (_o, _e) => DataGridView_CellClick(_o, new DataGridViewCellEventArgs(_e.ColumnIndex, -1));
             UI03.dgv.ScrollBars = ScrollBars.Vertical;
             UI03.dgv.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             UI03.dgv.SelectionMode = DataGridViewSelectionMode.CellSelect;

@@ -36,6 +36,8 @@ namespace JalriMex.UI
 
 			this.UI02.Visible = false;
 			this.UI03.dgv.CellClick += new DataGridViewCellEventHandler(this.DataGridView_CellClick);
+			// The header's tick-all comes in ColumnHeaderMouseClick, after the grid's own (Mono raises no CellClick for a header).
+			this.UI03.dgv.ColumnHeaderMouseClick += (_o, _e) => this.DataGridView_CellClick(_o, null);
 			this.UI03.dgv.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;//设置剪贴板的复制模式
 			this.UI03.dgv.SelectionMode = DataGridViewSelectionMode.CellSelect;//设置单元格选择模式
 			this.UI0201.Value = DateTime.Now;

@@ -48,6 +48,87 @@ namespace JalriMex.Tests.ItemLabels
             return items;
         }
 
+        /// <summary>A click in the middle of a row's tick cell, where its box is (row -1: the header), as the user's.</summary>
+        static void ClickTick(DataGridView grid, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(grid.Columns["check"].Index, row, false);
+            foreach (var mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Ui.Call(grid, mouse, new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+        }
+
+        /// <summary>The shop's 调价单 TJ0001 (红富士苹果, 矿泉水) and a second one, TJ0002 (香蕉), on the 引用单据 tab.</summary>
+        static List<Tb_Shopsp_Print> Bills(Shop shop, Action<FrmItemBill, DataGridView> act)
+        {
+            var bill = (JObject)shop.Server.Table("bills").First(x => $"{x["id"]}" == "tj1" && $"{x["id_masteruser"]}" == "200").DeepClone();
+            bill["id"] = "tj2";
+            bill["dh"] = "TJ0002";
+            bill["lines"] = new JArray(new JObject { ["id_sp"] = "sp2", ["count"] = 1 });
+            shop.Server.Table("bills").Add(bill);
+            Shop.Resolve<IDataSyncBLL>().Get(new BackgroundWorker { WorkerReportsProgress = true }).Wait();
+            // The header box starts clear, as at the program's start (FrmItemBill leaves it as another grid's tick-all set it).
+            CheckBoxState.check = false;
+            return Import<FrmItemBill>("2", page =>
+            {
+                var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
+                Assert.True(Ui.Until(() => grid.RowCount == 2));
+                act(page, grid);
+            });
+        }
+
+        [Fact]
+        public void SelectAllOnTheBillsTickHeaderImportsEveryBill()
+        {
+            using (var shop = new Shop(PTYPE.LBL, "lbl"))
+            {
+                var items = Bills(shop, (page, grid) =>
+                {
+                    ClickTick(grid, -1);
+                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Equal(new[] { "矿泉水", "红富士苹果", "香蕉" }, items.Select(i => i.mc).OrderBy(m => m));
+            }
+        }
+
+        [Fact]
+        public void OneClickOnABillsBoxTicksItOnceOnScreenAndInTheSelection()
+        {
+            using (var shop = new Shop(PTYPE.LBL, "lbl"))
+            {
+                var items = Bills(shop, (page, grid) =>
+                {
+                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => $"{r.Cells["dh"].Value}" == "TJ0002").Index;
+                    ClickTick(grid, row);
+                    Assert.Equal(true, grid.Rows[row].Cells["check"].EditedFormattedValue);
+                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Equal("香蕉", Assert.Single(items).mc);
+            }
+        }
+
+        [Fact]
+        public void SelectAllOnTheNewItemsTickHeaderTakesEveryItemInTheRange()
+        {
+            using (new Shop(PTYPE.CYVIBEX, "m1:vibex"))
+            {
+                var shown = 0;
+                var items = Import<FrmItemData>("3", page =>
+                {
+                    var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
+                    // the stand-in's items were made on 2024-05-01
+                    Ui.Field<DateTimeEx>(page, "UI0201").Value = new DateTime(2024, 5, 1);
+                    Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.Until(() => (shown = grid.RowCount) > 1));
+                    ClickTick(grid, -1);
+                    Assert.Equal($"已选 {shown}", Ui.Field<Label>(page, "lblSelect").Text);
+                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Equal(shown, items.Count);
+            }
+        }
+
         [Fact]
         public void SelectAllOnTheTickHeaderTakesEveryItemShown()
         {
@@ -62,9 +143,7 @@ namespace JalriMex.Tests.ItemLabels
                     Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
                     Assert.True(Ui.Until(() => (shown = grid.RowCount) > 1));
                     // the user clicks the tick column's header, then 确定
-                    var header = grid.GetCellDisplayRectangle(grid.Columns["check"].Index, -1, false);
-                    foreach (var mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                        Ui.Call(grid, mouse, new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0));
+                    ClickTick(grid, -1);
                     Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
                 });
 
