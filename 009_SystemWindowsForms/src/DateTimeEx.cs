@@ -61,14 +61,10 @@ namespace System.Windows.Forms
         }
 
         /// <summary>
-        /// 只读
+        /// 只读: set by the date filters' designers; the picker stays enabled, so its calendar still sets the date
         /// </summary>
         [Browsable(true)]
-        public bool ReadOnly
-        {
-            set { this.txtValue.Enabled = !value; }
-            get { return !this.txtValue.Enabled; }
-        }
+        public bool ReadOnly { set; get; }
 
         /// <summary>
         /// 是否必填

@@ -39,7 +39,8 @@ namespace JalriMex.StubServer
             Map("/ExternalService/GetImportQuery", r => RList(Bills(r["id_masteruser"], r["bm_prog"])
                 .Where(b => InRange($"{b["rq"]}", r["rq_b"], r["rq_e"]) && (string.IsNullOrEmpty(r["dh"]) || $"{b["dh"]}" == r["dh"]))
                 .Select(b => Head(b)), r["page"], r["pageSize"]));
-            Map("/ExternalService/GetImportBill", r => RList(Lines(Bills(r["id_masteruser"], r["bm_prog"]).FirstOrDefault(b => $"{b["dh"]}" == r["dh"])), null, null));
+            // A bill's lines; outstr is a warning to show, none here.
+            Map("/ExternalService/GetImportBill", r => Reply.Done(new { rList = Lines(Bills(r["id_masteruser"], r["bm_prog"]).FirstOrDefault(b => $"{b["dh"]}" == r["dh"])), outstr = "" }));
             // New items of a date range (p_web_sp_label_import_fromsp).
             Map("/ExternalService/GeneralWebProcQuery", r =>
             {
