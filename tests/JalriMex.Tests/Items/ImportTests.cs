@@ -108,7 +108,7 @@ namespace JalriMex.Tests.ItemLabels
         }
 
         [Fact]
-        public void SelectAllOnTheNewItemsTickHeaderTakesEveryItemInTheRange()
+        public void SelectAllOnTheNewItemsTickHeaderTakesEveryItemInTheRangePickedOnTheCalendar()
         {
             using (new Shop(PTYPE.CYVIBEX, "m1:vibex"))
             {
@@ -116,8 +116,12 @@ namespace JalriMex.Tests.ItemLabels
                 var items = Import<FrmItemData>("3", page =>
                 {
                     var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
-                    // the stand-in's items were made on 2024-05-01
-                    Ui.Field<DateTimeEx>(page, "UI0201").Value = new DateTime(2024, 5, 1);
+                    var picker = Ui.Field<DateTimePicker>(Ui.Field<DateTimeEx>(page, "UI0201"), "txtValue");
+                    // X hands a click to a box that can take the focus (none to a disabled one); on its arrow it opens the calendar
+                    Assert.True(picker.Focus());
+                    Ui.Call(picker, "WndProc", Message.Create(picker.Handle, 0x201, (IntPtr)1, (IntPtr)((picker.Height / 2 << 16) | (picker.Width - 8))));
+                    // where a day is picked: the stand-in's items were made on 2024-05-01
+                    Ui.Field<MonthCalendar>(picker, "month_calendar").SetDate(new DateTime(2024, 5, 1));
                     Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
                     Assert.True(Ui.Until(() => (shown = grid.RowCount) > 1));
                     ClickTick(grid, -1);
@@ -126,30 +130,6 @@ namespace JalriMex.Tests.ItemLabels
                 });
 
                 Assert.Equal(shown, items.Count);
-            }
-        }
-
-        [Fact]
-        public void ADayPickedOnTheDateBoxsCalendarSetsTheRangeOfNewItems()
-        {
-            using (new Shop(PTYPE.CYVIBEX, "m1:vibex"))
-            {
-                var items = Import<FrmItemData>("3", page =>
-                {
-                    var picker = Ui.Field<DateTimePicker>(Ui.Field<DateTimeEx>(page, "UI0201"), "txtValue");
-                    // X hands a click to a box that can take the focus (none to a disabled one); on its arrow it opens the calendar
-                    Assert.True(picker.Focus());
-                    Ui.Call(picker, "WndProc", Message.Create(picker.Handle, 0x201, (IntPtr)1, (IntPtr)((picker.Height / 2 << 16) | (picker.Width - 8))));
-                    // where a day is picked: the stand-in's items were made on 2024-05-01
-                    Ui.Field<MonthCalendar>(picker, "month_calendar").SetDate(new DateTime(2024, 5, 1));
-                    Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
-                    var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
-                    Assert.True(Ui.Until(() => grid.RowCount > 1));
-                    ClickTick(grid, 0);
-                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
-                });
-
-                Assert.Single(items);
             }
         }
 
