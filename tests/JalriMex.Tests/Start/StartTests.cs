@@ -173,8 +173,9 @@ namespace JalriMex.Tests.Start
                 && MiniExcelLibs.MiniExcel.Query(DirUtil.LangExcel.Replace('\\', Path.DirectorySeparatorChar)).Any(r => r.A == key);
             try
             {
-                foreach (var file in Directory.GetFiles((DirUtil.CacheDir + "files").Replace('\\', Path.DirectorySeparatorChar), "language*.xlsx"))
-                    File.Delete(file);
+                // the cache's folder of files, which nothing may have made yet under the test host
+                foreach (var file in Directory.CreateDirectory((DirUtil.CacheDir + "files").Replace('\\', Path.DirectorySeparatorChar)).GetFiles("language*.xlsx"))
+                    file.Delete();
                 // a start in Spanish, then one in English: the login window, its new texts (注册) kept on the sheet once shown, not its translated ones
                 foreach (var (lang, text) in new[] { (MultiLang.es_es, "Iniciar sesión"), (MultiLang.en_us, "Log in") })
                 {
