@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -57,17 +58,25 @@ namespace JalriMex.Tests
             return task.Result;
         }
 
+        /// <summary>The texts of the message boxes that the last Confirm of this thread confirmed.</summary>
+        [ThreadStatic] public static List<string> Said;
+
         /// <summary>
         /// From now on this thread's timer (it runs inside modal dialogs too) confirms each message
         /// box as the user's Enter would, and hands every other window to answer.
         /// </summary>
         public static void Confirm(Action<Form> answer = null)
         {
+            var said = Said = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (o, e) =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form is System.Windows.Forms.Messages) form.DialogResult = DialogResult.OK;
+                    if (form is System.Windows.Forms.Messages)
+                    {
+                        if (form.DialogResult == DialogResult.None) said.Add(form.Controls.Find("lblMessage", true)[0].Text);
+                        form.DialogResult = DialogResult.OK;
+                    }
                     else answer?.Invoke(form);
             };
             timer.Start();

@@ -1698,6 +1698,7 @@ namespace JalriMex.BLL
                 if (!(list.Count > 0))
                 {
                     br.Success = false;
+                    br.Message.Clear();
                 }
             }
 

@@ -208,5 +208,27 @@ namespace JalriMex.Tests.ItemLabels
                 Assert.Equal("气泡水", Assert.Single(items).mc);
             }
         }
+
+        [Fact]
+        public void APriceChangeBillOfTheRangeIsBroughtInAndARangeWithoutOneSaysNoData()
+        {
+            using (new Shop(PTYPE.LBL, "lbl"))
+            {
+                Shop.Resolve<IDataSyncBLL>().Get(new BackgroundWorker { WorkerReportsProgress = true }).Wait();
+                // 引入改价商品: first a range before the stand-in's 改价单 GJ0001 (dated today), then one that holds it.
+                var items = Import<FrmItemNew>("3", page =>
+                {
+                    var (from, to) = (Ui.Field<DateTimeEx>(page, "dateTimeEx3"), Ui.Field<DateTimeEx>(page, "dateTimeEx4"));
+                    from.Value = to.Value = new DateTime(2024, 5, 1);
+                    Ui.Call(page, "BtnOK2_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.Until(() => Ui.Said.Any()));
+                    Assert.Equal("未查询到数据", Ui.Said.Single());
+                    to.Value = DateTime.Today;
+                    Ui.Call(page, "BtnOK2_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Equal("香蕉", Assert.Single(items).mc);
+            }
+        }
     }
 }
