@@ -224,6 +224,7 @@ namespace JalriMex.CcTool.UI
             else
             {
                 ini.SetValue("ESLSETTING", "MQTT", "0");
+                txtMQTT.Checked = false;
             }
 
             if (txtAutoSendLabel.Checked && txtMQTT.Checked)
