@@ -9,7 +9,7 @@ using System.Text;
 namespace JalriMex.DBAPI.BLL
 {
     /// <summary>
-    /// Reads a fixed-width GB2312 file where each line of more than 10 characters becomes one item
+    /// Reads a fixed-width GB2312 file where each line of at least 30 characters becomes one item
     /// and shorter lines are skipped.
     /// </summary>
     public class DHBLL : BaseBLL, IDBAPIBLL
@@ -32,7 +32,7 @@ namespace JalriMex.DBAPI.BLL
                     string strLine = reader.ReadLine();
 
                     model.id = Guid.NewGuid().ToString();
-                    if (strLine.Length > 10)
+                    if (strLine.Length >= 30)
                     {
                         // The name is everything after the first "##", with any "####" removed. If
                         // no "##" exists, IndexOf gives -1 and the name starts at character 1.
