@@ -59,7 +59,7 @@ namespace JalriMex.DBAPI.BLL
             else
             {
                 string CODE = IniUtil.GetValue("CODE");
-                if (!CODE.ToUpper().Equals("YUNPOS"))
+                if (!string.IsNullOrEmpty(CODE) && !CODE.ToUpper().Equals("YUNPOS"))
                 {
                     string path = DirUtil.RtsDir + IniUtil.GetValue("Path").Replace(".sql", ".rts");
                     if (!File.Exists(path))
@@ -103,7 +103,7 @@ namespace JalriMex.DBAPI.BLL
             List<Model.Items> items = new List<Model.Items>();
             DataTable dt = null;
             long nlast = 0;
-            if (!code.ToUpper().Equals("YUNPOS"))
+            if (!string.IsNullOrEmpty(code) && !code.ToUpper().Equals("YUNPOS"))
             {
                 try
                 {
