@@ -136,7 +136,7 @@ namespace JalriMex.DBAPI.BLL
                 {
                     if (string.IsNullOrEmpty(item.mc))
                     {
-                        break;
+                        continue;
                     }
                     index++;
                     item.id = Guid.NewGuid().ToString();
@@ -180,6 +180,7 @@ namespace JalriMex.DBAPI.BLL
                 rt.Success = false;
                 rt.Message.Clear();
                 rt.Message.Add(ex.Message);
+                return rt;
             }
             rt.Message.Clear();
             rt.Message.Add(string.Format("读取成功{0}条", items.Count));
