@@ -53,6 +53,7 @@ namespace JalriMex.DBAPI.BLL
                         else
                         {
                             model.dw = "个";
+                            model.flag_czfs = 2;
                         }
                     }
                     // Columns 7 and 8 are skipped. Shelf life comes from column 9.
@@ -63,8 +64,7 @@ namespace JalriMex.DBAPI.BLL
                         model.yxq = yxq;
                     }
 
-                    // flag_czfs is never assigned in this reader, so the label depends only on the
-                    // model's default value, whatever the unit is.
+                    // flag_czfs is set to 2 for counted items, so the label follows the unit.
                     model.mc_czfs = model.flag_czfs == 2 ? "计件" : "称重";
                     
                     ssList.Add(model);
