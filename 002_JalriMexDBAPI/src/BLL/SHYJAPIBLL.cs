@@ -148,10 +148,13 @@ namespace JalriMex.DBAPI.BLL
             catch (Exception ex)
             {
                 Log.Info($"{"Exception"}=>{ex.Message}");
+                result.Success = false;
+                result.Data = null;
+                result.Message.Clear();
+                result.Message.Add(ex.Message);
             }
 
-            // On an exception the last result is returned as it stood, which may still report
-            // Success from an earlier step.
+            // On an exception the result is marked as failed with the exception message.
             return result;
         }
 
