@@ -12,11 +12,9 @@ namespace JalriMex.DBAPI.DAL
     public class ODBCDAL
     {
         /// <summary>
-        /// Static and shared by all instances: the last constructor call decides which database
-        /// every instance uses, and calls made at the same time on different threads share one
-        /// connection.
+        /// Owned by this instance and built from the connection string given to the constructor.
         /// </summary>
-        private static OdbcConnection connection;
+        private OdbcConnection connection;
 
         public ODBCDAL(string conn)
         {
@@ -118,9 +116,13 @@ namespace JalriMex.DBAPI.DAL
         {
             try
             {
-                // Open on a connection that is already open throws, so a second check returns
-                // false even though the link works.
-                connection.Open();
+                // Open only when needed; an already open connection is reused.
+                if (connection.State == ConnectionState.Closed) connection.Open();
+                else if (connection.State == ConnectionState.Broken)
+                {
+                    connection.Close();
+                    connection.Open();
+                }
             }
             catch
             {
