@@ -34,7 +34,7 @@ namespace JalriMex.DBAPI.DAL
                     {
                     connection.Open();
                         command.CommandText = sql;
-                        command.Parameters.AddRange(parameters);
+                        AddParameters(command.Parameters, parameters);
 
                     return command.ExecuteNonQuery();
 
@@ -64,7 +64,7 @@ namespace JalriMex.DBAPI.DAL
                     {
                     connection.Open();
                     command.CommandText = sql;
-                    command.Parameters.AddRange(parameters);
+                    AddParameters(command.Parameters, parameters);
                     return command.ExecuteScalar();
                 }
                 }
@@ -89,7 +89,7 @@ namespace JalriMex.DBAPI.DAL
                 using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, _conn))
                 {
                     DataTable table = new DataTable();
-                    dap.SelectCommand.Parameters.AddRange(parameters);
+                    AddParameters(dap.SelectCommand.Parameters, parameters);
                     dap.Fill(table);
                     return table;
                 }
@@ -97,6 +97,14 @@ namespace JalriMex.DBAPI.DAL
             catch (Exception ex)
             {
                 throw ex;
+            }
+        }
+
+        private static void AddParameters(SQLiteParameterCollection target, SqlParameter[] parameters)
+        {
+            foreach (SqlParameter p in parameters)
+            {
+                target.AddWithValue(p.ParameterName, p.Value);
             }
         }
     }
