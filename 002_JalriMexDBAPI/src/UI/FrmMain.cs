@@ -937,7 +937,11 @@ namespace JalriMex.DBAPI.UI
             var DBTYPE = _model?.DBTYPE.Trim().ToUpper() ?? string.Empty;
             if (!string.IsNullOrEmpty(DBTYPE))
             {
-                var dbtype = (Model.Enums.DBTYPE)Enum.Parse(typeof(Model.Enums.DBTYPE), DBTYPE);
+                Model.Enums.DBTYPE dbtype;
+                if (!Enum.TryParse(DBTYPE, out dbtype))
+                {
+                    dbtype = Model.Enums.DBTYPE.EMPTY;
+                }
                 switch (dbtype)
                 {
                     case Model.Enums.DBTYPE.SQLITE:
@@ -1075,7 +1079,7 @@ namespace JalriMex.DBAPI.UI
                     var dbapiBll = ReflectUtil.Create<IBLL.IDBAPIBLL>(DBTYPE);
                     if (dbapiBll == null)
                     {
-                        baseResult.Success = true;
+                        baseResult.Success = false;
                         baseResult.Message.Clear();
                         baseResult.Message.Add("连接失败");
                         return baseResult;
