@@ -114,12 +114,12 @@ namespace JalriMex.DBAPI.UI
         }
         private void Confirm_Click(object sender, EventArgs e)
         {
-            // Only the rows on the current page are passed back. The dialog stays open unless the
+            // All loaded rows are passed back, not only the current page. The dialog stays open unless the
             // grid holds a BindingList<Items>.
             var list = dgv1.dgv.DataSource as BindingList<Items>;
             if (list != null)
             {
-                TransfEvent?.Invoke(list.ToList());
+                TransfEvent?.Invoke(_list.ToList());
                 Close();
             }
         }
