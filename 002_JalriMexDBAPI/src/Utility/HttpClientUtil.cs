@@ -168,20 +168,22 @@ namespace JalriMex.DBAPI.Utility
 
                 // 此处必须指定 HttpCompletionOption.ResponseHeadersRead
                 var response = client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead).Result;
+                response.EnsureSuccessStatusCode();
+                var resumed = response.StatusCode == HttpStatusCode.PartialContent;
 
                 // Reading only the headers lets the body stream to disk instead of being buffered
                 // whole. When the server sends no length, this is null and no progress is
                 // reported.
                 var contentLength = response.Content.Headers.ContentLength;
                 // Append creates the file if it is missing and always writes after the existing
-                // bytes.
-                using (var dataStream = new FileStream(fileName, FileMode.Append, FileAccess.Write))
+                // bytes; a full body that ignores the range replaces the file instead.
+                using (var dataStream = new FileStream(fileName, resumed ? FileMode.Append : FileMode.Create, FileAccess.Write))
                 {
                     using (var stream = response.Content.ReadAsStreamAsync().Result)
                     {
                         var buffer = new byte[8192];
                         int readLength;
-                        var tempFileSize = localFileSize;
+                        var tempFileSize = resumed ? localFileSize : 0L;
                         while ((readLength = stream.ReadAsync(buffer, 0, buffer.Length).Result) > 0)
                         {
                             dataStream.WriteAsync(buffer, 0, readLength).Wait();
@@ -197,10 +199,11 @@ namespace JalriMex.DBAPI.Utility
                         }
                     }
                 }
+                return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // ignored
+                Info(ex.Message);
             }
 
             return false;
