@@ -258,6 +258,12 @@ namespace JalriMex.DBAPI.Utility
 
 				var stream = request.GetResponse().GetResponseStream();
 				var response = (HttpWebResponse)request.GetResponse();
+				if (beginPoint > 0 && response.StatusCode != HttpStatusCode.PartialContent)
+				{
+					fs.SetLength(0);
+					fs.Seek(0, SeekOrigin.Begin);
+					beginPoint = 0L;
+				}
 				var buffer = new byte[512];
 				var byteSize = 0;
 				byteSize = stream.Read(buffer, 0, 512);
