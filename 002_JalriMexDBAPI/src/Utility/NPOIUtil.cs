@@ -47,6 +47,10 @@ namespace JalriMex.DBAPI.Utility
                 ISheet sheet = wk.GetSheetAt(0);
                 //获得表头行对象
                 IRow headerRow = sheet.GetRow(sheet.FirstRowNum);
+                if (headerRow == null)
+                {
+                    return dt;
+                }
 
                 // 最后一列的标号  
                 int headerLastCell = headerRow.LastCellNum;
