@@ -77,9 +77,9 @@ namespace JalriMex.DBAPI.Utility
 			FileStream fs = null;
 			try
 			{
-				// OpenOrCreate does not truncate. Shorter data written over a longer file leaves
-				// the old tail in place.
-				fs = new FileStream(fileName, FileMode.OpenOrCreate);
+				// Create truncates an existing file, so shorter data written over a longer file
+				// leaves no old tail.
+				fs = new FileStream(fileName, FileMode.Create);
 				fs.Write(pReadByte, 0, pReadByte.Length);
 			}
 			catch
