@@ -84,9 +84,9 @@ namespace JalriMex.LabelBuild
                             //按斤售卖
                             string target = ",千克,kg,公斤,ｋｇ,";
                             // The item unit is upper-cased and trimmed before it is searched for
-                            // in the list, so values such as "KG " still match. The check is a
-                            // substring search against the comma-joined list.
-                            if (!string.IsNullOrEmpty(item.dw) && target.ToUpper().Contains(item.dw.ToUpper().Trim()))
+                            // in the list, so values such as "KG " still match. The check looks
+                            // for the whole unit as one entry of the comma-joined list.
+                            if (!string.IsNullOrEmpty(item.dw) && target.ToUpper().Contains("," + item.dw.ToUpper().Trim() + ","))
                             {
                                 item.dj_cx = (item.dj_cx / digit).Digit(2);
                                 item.dj_ls = (item.dj_ls / digit).Digit(2);
@@ -110,7 +110,7 @@ namespace JalriMex.LabelBuild
                             string target = ",斤,500g,５００ｇ,";
                             // This is the reverse direction. Half-kilo prices are doubled back to
                             // per-kilogram prices when the display unit is 1 or 2.
-                            if (!string.IsNullOrEmpty(item.dw) && target.ToUpper().Contains(item.dw.ToUpper().Trim()))
+                            if (!string.IsNullOrEmpty(item.dw) && target.ToUpper().Contains("," + item.dw.ToUpper().Trim() + ","))
                             {
                                 item.dj_cx = (item.dj_cx * digit).Digit(2);
                                 item.dj_ls = (item.dj_ls * digit).Digit(2);
@@ -304,7 +304,7 @@ namespace JalriMex.LabelBuild
                                 // still renders a barcode.
                                 value = "134567890123";
                             }
-                            htPrint.Add(key, value);
+                            htPrint[key] = value;
                         }
                     }
                     if (htPrint != null && cmd.autoFixJeOrSl)
