@@ -61,7 +61,7 @@ namespace JalriMex.LabelBuild.Utility
             {
                 return Digit(value, lenght);
             }
-            string pattern = string.Empty;
+            string pattern = "1";
             if (lenght > 0)
             {
                 pattern = "1" + "0".PadRight(lenght, '0');
