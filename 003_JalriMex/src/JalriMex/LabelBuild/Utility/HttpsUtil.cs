@@ -20,7 +20,7 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         public HttpsUtil()
         {
-            client = new HttpClient
+            client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip })
             {
                 Timeout = new TimeSpan(0, 3, 0) // 设置超时时间为 3 分钟
             };
