@@ -144,10 +144,10 @@ namespace JalriMex.LabelBuild.Utility
             var properties = typeof(T).GetProperties();
             foreach (var pr in properties)
             {
-                var customAttributes = pr.GetCustomAttributes(false);
+                var customAttributes = pr.GetCustomAttributes(typeof(Model.PropertyAttribute), false);
                 if (customAttributes == null || customAttributes.Length == 0) continue;
-                // Casting every custom attribute to PropertyAttribute throws if the property
-                // carries any other attribute type.
+                // Only PropertyAttribute instances are fetched, so the cast below holds even if
+                // the property carries other attribute types.
                 foreach (Model.PropertyAttribute ca in customAttributes)
                 {
                     if (string.IsNullOrEmpty(ca.Name) || !ca.Print) continue;
