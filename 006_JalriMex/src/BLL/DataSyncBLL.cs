@@ -87,7 +87,13 @@ namespace JalriMex.BLL
                         // Namespace carries the display name that AddRange shows in its progress
                         // messages.
                         dt.Namespace = current?.table_mc;
-                        AddRange(dt, true, bw);
+                        if (AddRange(dt, true, bw) < 0)
+                        {
+                            br.Success = false;
+                            br.Message.Clear();
+                            br.Message.Add("导入临时表失败[" + dt.TableName + "]");
+                            return br;
+                        }
                         Add(dt.TableName, current.im_from, current.im_filter, current.table_mc, bw);
                     }
                 }
@@ -112,10 +118,9 @@ namespace JalriMex.BLL
                 List<Ts_LabelFormat> list = new List<Ts_LabelFormat>();
                 if (Product.Type == PCLASS.ESL)
                 {
-                    // Convert.ToInt32 only handles the null case here. If nlast_long grows beyond
-                    // Int32.MaxValue, the conversion throws, and the catch at the bottom of the
-                    // method turns that into a failed result.
-                    int nlast = Convert.ToInt32(this.DAL.Get(@"select nlast_long from tb_esl_template order by nlast_long desc limit 1;") ?? "0");
+                    // Convert.ToInt64 handles the null case here and keeps the full nlast_long
+                    // range.
+                    long nlast = Convert.ToInt64(this.DAL.Get(@"select nlast_long from tb_esl_template order by nlast_long desc limit 1;") ?? "0");
                     // An empty table, or one whose largest nlast_long is 0, is treated as a first
                     // sync. The table is cleared and the request starts from nlast 1.
                     if (nlast == 0)
@@ -212,6 +217,7 @@ namespace JalriMex.BLL
                         // host are stamped with IdMasterUser "0" below, and those from the main
                         // host with the merchant id.
                         list_url.Add(domain_esl + url);
+                        bool anyHostOk = false;
                         foreach (var item_url in list_url)
                         {
                             var dic = new Dictionary<string, string>
@@ -234,6 +240,7 @@ namespace JalriMex.BLL
                             {
                                 List<Ts_LabelFormat> labelFormats = new List<Ts_LabelFormat>();
                                 List<Ts_LabelTemplate> labelTemplates = JsonConvert.DeserializeObject<List<Ts_LabelTemplate>>(br.Data.ToString());
+                                anyHostOk = true;
                                 string temp_queryselfshop =
                                     BaseUtil.ini.GetValue(Global.Remember, "queryselfshop");
                                 // When the queryselfshop setting is "1", only templates belonging
@@ -256,12 +263,10 @@ namespace JalriMex.BLL
                                 list.AddRange(res);
                             }
                         }
-                        // If every host fails, list is empty and serialises to "[]". Unless the
-                        // file already holds exactly that, it is overwritten with an empty
-                        // template list.
+                        // If every host fails, the file is left as it was.
                         string json = JsonConvert.SerializeObject(list, "", false, false);
                         string str = TextUtil.ReadToFile(DirUtil.LabelTemplate);
-                        if (json != str)
+                        if (anyHostOk && json != str)
                         {
                             TextUtil.WriteToFile(DirUtil.LabelTemplate, json);
                         }
@@ -630,6 +635,9 @@ namespace JalriMex.BLL
                     parameter.Add("pageSize", "10000");
                     parameter.Add("nlast", nlast + "");
                     br = await DoPost(ApiUrl.ResourceService_GetPageList, parameter, usegzip: true);
+                    // db_list is read before the merge, so the md5 comparison below compares the
+                    // old rows with the merged ones.
+                    var db_list = this.DAL.QueryList<Tb_Resource>();
                     if (br.Success)
                     {
                         PageData pd = JsonConvert.DeserializeObject<PageData>(br.Data?.ToString() ?? "");
@@ -646,11 +654,8 @@ namespace JalriMex.BLL
                         AddRange(dt, true, null);
                         Add(table_name, table_name_tmp, table_name + ".id=" + table_name_tmp + ".id", table_name, null);
                     }
-                    // db_list is read after the merge, so it already contains the new rows. The
-                    // md5 comparison below compares each row with itself and never finds a
-                    // difference in this branch.
-                    var db_list = this.DAL.QueryList<Tb_Resource>();
-                    list = db_list.OrderByDescending(t => t.rq_edit).Where(t => t.resource_type == "image").ToList();
+                    // list is read after the merge, so it contains the new rows.
+                    list = this.DAL.QueryList<Tb_Resource>().OrderByDescending(t => t.rq_edit).Where(t => t.resource_type == "image").ToList();
                     // An empty entry at index 0 acts as a "no image" choice. It has no id or path,
                     // so it is never queued or downloaded.
                     list.Insert(0, new Tb_Resource
@@ -1094,8 +1099,8 @@ namespace JalriMex.BLL
         {
             // Writes the rows of dt into <table> (or <table>_tmp when tmp is true) with one
             // parameterised insert per row, inside one transaction. It returns the number of rows
-            // attempted. On any error, everything is rolled back and only the error is logged, so
-            // the caller still sees a count.
+            // attempted. On any error, everything is rolled back, the error is logged and -1 is
+            // returned.
             string table_name = dt.TableName.ToLower();
             string table_mc = dt.Namespace;
             if (tmp)
@@ -1182,6 +1187,7 @@ namespace JalriMex.BLL
             {
                 tran.Rollback();
                 Log.Error(ex.Message ?? "");
+                res = -1;
             }
             return res;
         }
@@ -1368,6 +1374,7 @@ namespace JalriMex.BLL
                 }
                 foreach (var item in receives)
                 {
+                    bool first = true;
                     DirectoryInfo folder = new DirectoryInfo(initdir);
                     // Every extracted file is opened as a SQLite database for each configured
                     // table. Files that lack the table fail the select and are skipped.
@@ -1382,12 +1389,12 @@ namespace JalriMex.BLL
                         }
                         catch (Exception) { }
                         if (dt == null || dt.Rows.Count == 0) continue;
-                        dt.TableName = item.table_name;
+                        dt.TableName = first ? item.table_name : item.table_name + "_tmp";
                         dt.Namespace = item.table_mc;
-                        // Each file adds its rows to <table>_tmp, but AddRange clears the tmp
-                        // table first. When several files hold the same table, only the last one
-                        // survives into the merge.
-                        AddRange(dt, true, bw);
+                        // The first file holding the table creates and clears <table>_tmp; later
+                        // files append their rows to it, so all of them reach the merge.
+                        AddRange(dt, first, bw);
+                        first = false;
                         dt = null;
                     }
                 }
