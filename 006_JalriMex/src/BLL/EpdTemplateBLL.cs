@@ -150,8 +150,8 @@ namespace JalriMex.BLL
                                     name = "条形码",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc
                                     {
@@ -182,8 +182,8 @@ namespace JalriMex.BLL
                                     name = lbl.LabelName ?? "",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc
                                     {
@@ -213,8 +213,8 @@ namespace JalriMex.BLL
                                     name = "商品图片",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc { src = lblResource },
                                     extension = new Extension
@@ -234,8 +234,8 @@ namespace JalriMex.BLL
                                     name = "自定义图片",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc { src = lblResource },
                                     extension = new Extension
@@ -254,8 +254,8 @@ namespace JalriMex.BLL
                                     name = "文本",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc
                                     {
@@ -276,7 +276,7 @@ namespace JalriMex.BLL
                                 };
                                 childList.Add(txtItem);
                             }
-                            else if (lbl.FontSize != lbl.DecimalSize && lbl.LabelType == LTYPE.Decimal)//--- 小数价格
+                            else if (lbl.LabelType == LTYPE.Decimal)//--- 小数价格
                             {
                                 var field = ConvertField(lbl.LabelField);
                                 if (string.IsNullOrEmpty(field))
@@ -290,8 +290,8 @@ namespace JalriMex.BLL
                                     name = lbl.LabelName ?? "",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc { html = "" },
                                     extension = new Extension
@@ -332,8 +332,8 @@ namespace JalriMex.BLL
                                     name = lbl.LabelName ?? "",
                                     x = lbl.X + maxlbl.X,
                                     y = lbl.Y + maxlbl.Y,
-                                    w = lbl.Width + maxlbl.Width,
-                                    h = lbl.Height + maxlbl.Height,
+                                    w = lbl.Width,
+                                    h = lbl.Height,
                                     angle = 0,
                                     desc = new Desc
                                     {
