@@ -51,8 +51,16 @@ namespace JalriMex.BLL
 
             byte[] b = Get();
 
-            response.OutputStream.Write(b, 0, b.Length);
-            response.OutputStream.Close();
+            try
+            {
+                response.OutputStream.Write(b, 0, b.Length);
+                response.OutputStream.Close();
+            }
+            catch (Exception e)
+            {
+                Log.Error(e.Message ?? "");
+                response.Abort();
+            }
         }
 
         public void Stop()
