@@ -101,6 +101,7 @@ namespace JalriMex.BLL
                 return msg;
             }
 
+            msg.Success = true;
             return msg;
         }
 
