@@ -51,6 +51,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                result.Success = false;
+                result.Message.Add(msg);
             }
             return result;
         }
@@ -132,6 +134,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                result.Success = false;
+                result.Message.Add(msg);
             }
             return result;
         }
@@ -173,6 +177,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                result.Success = false;
+                result.Message.Add(msg);
             }
             return result;
         }
