@@ -147,7 +147,10 @@ namespace JalriMex.BLL
                                  time = JsonConvert.DeserializeAnonymousType(br.Data.ToString(), time);
 
 
-                                 DateTime.TryParse(time.Time, out DateTime webapiTime);
+                                 if (!DateTime.TryParse(time.Time, out DateTime webapiTime))
+                                 {
+                                     return;
+                                 }
 
                                  //--开始--2024-07-02 7093
                                  TimeSpan rtt = localTime - startTime;
