@@ -225,11 +225,11 @@ namespace JalriMex.BLL
                             }
                             else if (type == "4")
                             {
-                                // Moving to bottom takes count - 1, and the previous last item
-                                // steps down to count - 2; items between keep their values, so
-                                // ties can occur when the target was not next to last.
+                                // Moving to bottom takes count - 1, and every item after the
+                                // target steps up by one so all values stay distinct.
+                                for (int z = i + 1; z < count; z++)
+                                    res[z].sort_id = z - 1;
                                 ctl.sort_id = count - 1;
-                                res[count - 1].sort_id--;
                             }
                         }
                     }
