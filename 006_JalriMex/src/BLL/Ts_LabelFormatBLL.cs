@@ -375,6 +375,7 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 Log.Error(ex.Message ?? "");
+                br.Success = false;
             }
             // A failure with no message from the server gets a generic "删除失败" so callers always
             // have text to show.
@@ -598,6 +599,7 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 Log.Error(ex.Message ?? "");
+                br.Success = false;
             }
             return br;
         }
@@ -836,9 +838,12 @@ namespace JalriMex.BLL
                         {
                             model.ID = "15ACA2A4-AB23-4903-913F-31FE98E81C92";
                         }
-                        // The row is marked as moved even when Save reports failure, because the
-                        // result is not checked.
-                        await Save(new List<Ts_LabelFormat> { model });
+                        // The row is marked as moved only when Save reports success.
+                        var saveBr = await Save(new List<Ts_LabelFormat> { model });
+                        if (!saveBr.Success)
+                        {
+                            continue;
+                        }
                         ro.Flag_default = "2";
                         DAL.Update(ro);
                     }
