@@ -18,6 +18,7 @@ namespace JalriMex.LabelBuild.Utility
     public class SystemUtil
     {
         private static readonly PrivateFontCollection _pfc = new PrivateFontCollection();
+        private static readonly PrivateFontCollection _pfc2 = new PrivateFontCollection();
 
         /// <summary>
         /// 向 Win.ini 文件中指定的节名称写入所指定的字符串。
@@ -182,8 +183,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <returns></returns>
         public static Font GetPrivateFont(int fontSize)
         {
-            // Both font getters share one collection, so whichever getter runs first decides the
-            // family that both return.
+            // Each font getter keeps its own collection, so each returns the family it loaded.
             if (_pfc.Families.Length == 0)
             {
                 var filePath = DirUtil.DllDir + @"优设标题黑.ttf";
@@ -219,7 +219,7 @@ namespace JalriMex.LabelBuild.Utility
         /// <returns></returns>
         public static Font GetPrivateFont2(int fontSize)
         {
-            if (_pfc.Families.Length == 0)
+            if (_pfc2.Families.Length == 0)
             {
                 var filePath = DirUtil.DllDir + @"庞门正道标题体.ttf";
                 if (!File.Exists(filePath))
@@ -233,12 +233,12 @@ namespace JalriMex.LabelBuild.Utility
                     }
                 }
 
-                _pfc.AddFontFile(filePath);
+                _pfc2.AddFontFile(filePath);
             }
 
-            if (_pfc.Families.Length != 0)
+            if (_pfc2.Families.Length != 0)
             {
-                return new Font(_pfc.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
+                return new Font(_pfc2.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
             }
             return new Font("微软雅黑", 16, FontStyle.Regular, GraphicsUnit.Pixel);
         }
@@ -396,8 +396,8 @@ namespace JalriMex.LabelBuild.Utility
                     CreateNoWindow = true,
                     RedirectStandardOutput = getOutput,
                     RedirectStandardError = getOutput,
-                    StandardOutputEncoding = Encoding.UTF8,
-                    StandardErrorEncoding = Encoding.UTF8
+                    StandardOutputEncoding = getOutput ? Encoding.UTF8 : null,
+                    StandardErrorEncoding = getOutput ? Encoding.UTF8 : null
                 };
 
                 process.StartInfo = startInfo;
