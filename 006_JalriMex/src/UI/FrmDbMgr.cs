@@ -63,9 +63,9 @@ namespace JalriMex.UI
                             return;
                         }
                     }
-                    // The prefix checks are case-sensitive. Text matching none of them is not
-                    // executed.
-                    if (sql.StartsWith("select"))
+                    // The prefix checks ignore case. Text matching none of them is not
+                    // executed and the user is told so.
+                    if (sql.StartsWith("select", StringComparison.OrdinalIgnoreCase))
                     {
                         br = await Task.Run(() =>
                         {
@@ -85,7 +85,7 @@ namespace JalriMex.UI
                             UI03.dgv.DataSource = null;
                         }
                     }
-                    else if (sql.StartsWith("insert") || sql.StartsWith("update") || sql.StartsWith("delete"))
+                    else if (sql.StartsWith("insert", StringComparison.OrdinalIgnoreCase) || sql.StartsWith("update", StringComparison.OrdinalIgnoreCase) || sql.StartsWith("delete", StringComparison.OrdinalIgnoreCase))
                     {
                         using (Messages m = new Messages("执行此操作前注意数据备份，是否继续操作？".ToLang(), false, false, "执行", "取消"))
                         {
@@ -101,6 +101,14 @@ namespace JalriMex.UI
                         {
                             return DbMgrBLL.Execute(sql);
                         });
+                    }
+                    else
+                    {
+                        using (Messages m = new Messages("不支持的SQL语句".ToLang(), true, true))
+                        {
+                            m.ShowDialog(this);
+                            return;
+                        }
                     }
                     // A message box appears only when the result carries a non-empty first
                     // message.
