@@ -337,6 +337,7 @@ namespace JalriMex.UI
                 // Switching type drops ticks from the previous type and clears the bill number
                 // filter before querying.
                 _selectList.Clear();
+                _pageindex = page = 0;
                 UI02.Visible = true;
                 UI0208.Value = string.Empty;
                 BindData();
@@ -683,6 +684,7 @@ namespace JalriMex.UI
                 using (Messages frm = new Messages("开单日期不合法".ToLang())) frm.ShowDialog(this);
                 return;
             }
+            _pageindex = page = 0;
             BindData();
         }
 
