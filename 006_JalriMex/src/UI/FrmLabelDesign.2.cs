@@ -59,7 +59,7 @@ namespace JalriMex.UI
                 if (list != null && list.Count > 0)
                 {
                     UI02.Controls.Clear();
-                    UI04.Controls.Clear();
+                    if (!reset) UI04.Controls.Clear();
                     foreach (Ts_LabelTypeColumn item in list)
                     {
                         RadioBoxEx checkbox = new RadioBoxEx
