@@ -375,7 +375,7 @@ namespace JalriMex.UI
                     current.Angle = singleValue;
                     current.Width = width;
                     current.Height = height;
-                    if (current.LabelType == LTYPE.Barcode)
+                    if (current.LabelType == LTYPE.Barcode && current.Format != 1)
                     {
                         // The barcode is rebuilt for the swapped size and the new angle.
                         current.Image = Builder(current.BackColor, current.ForeColor, (BTYPE)current.BarcodeFormat, _BarcodeText, width, height, singleValue, (int)UI04._multiple, current.Format == 2 ? 0 : 3);
