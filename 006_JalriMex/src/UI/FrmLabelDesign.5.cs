@@ -39,6 +39,7 @@ namespace JalriMex.UI
             // shown.
             if (e is MouseEventArgs)
             {
+                _Canvas.Focus();
                 UI0504.Visible = false;
                 UI0503.Visible = false;
                 UI0502.Visible = true;

@@ -219,11 +219,13 @@ namespace JalriMex.UI
                     }
                     else if (type == 4)
                     {
-                        // To send c to the end it takes length-1 and the control that held that
-                        // number drops by one. When c is already last, this second step lowers c
-                        // itself to length-2.
+                        // To send c to the end every control after it drops by one and c takes
+                        // length-1.
+                        for (var j = index + 1; j < length; j++)
+                        {
+                            cs[j].TabIndex--;
+                        }
                         control.TabIndex = length - 1;
-                        cs[length - 1].TabIndex--;
                     }
                 }
             }
@@ -475,6 +477,10 @@ namespace JalriMex.UI
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if ((keyData == Keys.Delete || keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right) && Control.FromHandle(msg.HWnd) is TextBoxBase)
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             if (keyData == Keys.Escape)
             {
                 Close();
