@@ -689,11 +689,17 @@ namespace JalriMex.UI
                 UI0303.BringToFront();
                 // The whole form is masked only while the list is fetched on a worker thread.
                 var mask = new MaskPanel(this);
-                if (reload)
+                try
                 {
-                    _labels = await Task.Run(() => Ts_LabelFormatBLL.GetList().ToList());
+                    if (reload)
+                    {
+                        _labels = await Task.Run(() => Ts_LabelFormatBLL.GetList().ToList());
+                    }
                 }
-                mask.Dispose();
+                finally
+                {
+                    mask.Dispose();
+                }
                 var keyword = UI0204.Value.Trim();
                 // Restore-type templates are always hidden. Promotion and VIP templates are hidden
                 // unless ALLTEMPLATE is "1"; that setting replaces the whole base filter.
@@ -729,17 +735,17 @@ namespace JalriMex.UI
                         _listWhere = _listWhere.Where(t => !string.IsNullOrEmpty(t.IdMasterUser) && t.IdMasterUser == "0");
                     }
                 }
-                if (!string.IsNullOrEmpty(keyword))
-                {
-                    // The name match is case-sensitive. An empty or blank keyword applies no name
-                    // filter.
-                    _listWhere = _listWhere.Where(t => t.Name.Contains(keyword) || t.Width.Equals(keyword) || t.Height.Equals(keyword));
-                }
                 // The factor is the reverse of the one in Create. Non-ESL templates store widths
                 // in quarter millimetres, so the 30 mm button (TabIndex 30) matches a stored width
                 // of 120. ESL buttons already carry pixels (30*4 = 120), so they are compared as
                 // they are.
                 var dd = Product.Type == PCLASS.ESL ? 1 : 4;
+                if (!string.IsNullOrEmpty(keyword))
+                {
+                    // The name match is case-sensitive. An empty or blank keyword applies no name
+                    // filter. A width or height matches as the tile shows it (mm, or px for ESL).
+                    _listWhere = _listWhere.Where(t => t.Name.Contains(keyword) || (t.Width / dd).ToString() == keyword || (t.Height / dd).ToString() == keyword);
+                }
                 if (_size == 999999)
                 {
                     // The "other" bucket keeps templates whose width matches no entry in dics,
@@ -1026,7 +1032,7 @@ namespace JalriMex.UI
                     copyModel.Name = copyModel.Name + "-" + 1.ToString();
                 }
                 //复制联动促销和会员
-                var xtModelList = _labels.Where(t => t != null && t.XtId == copyModel.ID).ToList();
+                var xtModelList = _labels.Where(t => t != null && t.XtId == copyModel.ID).Select(t => t.CloneModel<Ts_LabelFormat>()).ToList();
                 if (xtModelList != null && xtModelList.Any())
                 {
                     copyModel.ID = await GetNewId();
