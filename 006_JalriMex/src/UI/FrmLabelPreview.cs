@@ -170,6 +170,11 @@ namespace JalriMex.UI
                 // The width follows the bitmap's aspect ratio at the available height. For
                 // example, an 800×400 bitmap at height 589 gives a width of 1178.
                 decimal w = bmp.Width * ((decimal)UI0101.Height / (decimal)bmp.Height);
+                if (w > width)
+                {
+                    UI0101.Height = (int)(bmp.Height * ((decimal)width / (decimal)bmp.Width));
+                    w = width;
+                }
                 UI0101.Width = (int)w;
                 UI0101.BackgroundImage = bmp;
                 UI0101.BackgroundImageLayout = ImageLayout.Zoom;
@@ -191,7 +196,14 @@ namespace JalriMex.UI
             UI0304.Text = $"{"总数".ToLang()}：{_pagetotal}   {_pageindex + 1}/{_pagecount}";
             // Removes the previous page's label. Once UI02 has a child, later layout changes are
             // saved.
+            var oldControls = UI02.Controls.Cast<Control>().ToList();
             UI02.Controls.Clear();
+            foreach (var old in oldControls)
+            {
+                if (old.BackgroundImage != null && old.BackgroundImage != bmp)
+                    old.BackgroundImage.Dispose();
+                old.Dispose();
+            }
             UI02.Controls.Add(UI0101);
         }
 
