@@ -226,12 +226,21 @@ namespace JalriMex.UI
 
             var bitmap = await Task.Run(() =>
             {
-                //构建标签
-                return BuildLabelControls.BuildTemplate(ref _pageindex, ref _pagesize, ref _pagetotal, ref _pagecount, null, false, _list, _label, _labels, _PaperRotate, false, true);
+                try
+                {
+                    //构建标签
+                    return BuildLabelControls.BuildTemplate(ref _pageindex, ref _pagesize, ref _pagetotal, ref _pagecount, null, false, _list, _label, _labels, _PaperRotate, false, true);
+                }
+                catch (Exception ex)
+                {
+                    Log.Error(ex.Message ?? "", "LoadData");
+                    return null;
+                }
             });
 
             //销毁遮盖层
             mask.Dispose();
+            if (bitmap == null) return;
 
             //构建分页信息
             UI0304.Text = $"{"总数".ToLang()}：{_pagetotal}   {_pageindex + 1}/{_pagecount}";
@@ -477,6 +486,7 @@ namespace JalriMex.UI
 
         private async void PrintLabel(object sender, EventArgs e)
         {
+            MaskPanel mask = null;
             try
             {
                 if (_label == null)
@@ -489,7 +499,7 @@ namespace JalriMex.UI
                 }
 
                 //遮盖层
-                MaskPanel mask = new MaskPanel(this, 30, true, "正在打印".ToLang());
+                mask = new MaskPanel(this, 30, true, "正在打印".ToLang());
 
                 // A printer selected in the combo overrides the resolved printer. An empty
                 // selection keeps the earlier choice.
@@ -625,6 +635,14 @@ namespace JalriMex.UI
             catch (Exception ex)
             {
                 Log.Error(ex.Message ?? "", "PrintLabel");
+                mask?.Dispose();
+                if (!IsDisposed)
+                {
+                    using (Messages msg = new Messages("打印失败".ToLang(), true, true))
+                    {
+                        msg.ShowDialog(this);
+                    }
+                }
             }
         }
 
