@@ -25,6 +25,7 @@ namespace JalriMex.UI
         /// </summary>
         FindTextUtil findText = new FindTextUtil();
         FrmFindText frm = null;
+        int occurrence = 0;
         /// <summary>
         /// Designer variable.
         /// </summary>
@@ -136,7 +137,8 @@ namespace JalriMex.UI
             else if (keyData == (Keys.F | Keys.Control))//Ctrl+F
             {
                 // The search window is reused until it has been closed and disposed.
-                if (frm == null || frm.IsDisposed)
+                bool isNew = frm == null || frm.IsDisposed;
+                if (isNew)
                 {
                     frm = AutoFac.Resolve<FrmFindText>();
                 }
@@ -150,18 +152,21 @@ namespace JalriMex.UI
                 string S = richTextBox1.SelectedText;
                 frm.TextSearch = S;
                 findText.richTextBox = richTextBox1;
-                int occurrence = 0;
-                // Each search request jumps to the next match; the counter lives in this handler
+                occurrence = 0;
+                // Each search request jumps to the next match; the counter lives in this form
                 // and restarts at zero only on a new Ctrl+F.
-                frm.EventHandler += (_o, _e) =>
+                if (isNew)
                 {
-                    findText.HighlightAndGoto(_o.ToString(), occurrence);
-                    occurrence += 1;
-                };
-                frm.FormClosed += (_o, _e) =>
-                {
-                    mouse_event(2, 0, 0, 0, 0); //模拟鼠标左键按下
-                };
+                    frm.EventHandler += (_o, _e) =>
+                    {
+                        findText.HighlightAndGoto(_o.ToString(), occurrence);
+                        occurrence += 1;
+                    };
+                    frm.FormClosed += (_o, _e) =>
+                    {
+                        mouse_event(2, 0, 0, 0, 0); //模拟鼠标左键按下
+                    };
+                }
                 frm.Show();
             }
             // Ctrl+F does not return true, so the key also reaches the base handling.
