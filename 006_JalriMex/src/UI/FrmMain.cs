@@ -42,6 +42,7 @@ namespace JalriMex.UI
         public ITb_ShopBLL Tb_ShopBLL { get; set; }
         public IMQTTBLL MQTTBLL { get; set; }
         private FrmUserInfo frm = null;
+        private int syncRunning = 0;
         private System.ComponentModel.IContainer components = null;
 
         public FrmMain()
@@ -98,7 +99,8 @@ namespace JalriMex.UI
                 {
                     // Clicks on the controls that open the scan popup or the menus are excluded;
                     // otherwise the click that opens them would close them again.
-                    if (!(new String[] { "btnMenu", "btnIcon", "FrmPopLabelScan" }).Contains(control.Name))
+                    if (!(new String[] { "btnMenu", "btnIcon", "FrmPopLabelScan" }).Contains(control.Name)
+                        && !container.Controls.Find("FrmPopLabelScan", true).Any(p => p.Contains(control)))
                     {
                         Control popLable = container.Controls.Find("FrmPopLabelScan", true).FirstOrDefault();
                         if (popLable != null)
@@ -423,6 +425,7 @@ namespace JalriMex.UI
             // and starts nothing.
             if (UI06.Enabled == false) return;
             UI06.Enabled = false;
+            syncRunning++;
             //开启线程
             BackgroundWorker bw = new BackgroundWorker()
             {
@@ -458,7 +461,7 @@ namespace JalriMex.UI
             bw.RunWorkerCompleted += (_o, _e) =>
             {
                 UI04.Visible = false;
-                UI06.Enabled = true;
+                if (--syncRunning <= 0) UI06.Enabled = true;
             };
             if (!bw.IsBusy)
             {
@@ -471,6 +474,7 @@ namespace JalriMex.UI
         public void Async2()
         {
             UI06.Enabled = false;
+            syncRunning++;
             //开启线程
             BackgroundWorker bw = new BackgroundWorker()
             {
@@ -506,7 +510,7 @@ namespace JalriMex.UI
             bw.RunWorkerCompleted += (_o, _e) =>
             {
                 UI04.Visible = false;
-                UI06.Enabled = true;
+                if (--syncRunning <= 0) UI06.Enabled = true;
             };
             if (!bw.IsBusy)
             {
