@@ -755,8 +755,9 @@ namespace JalriMex.UI
                     ht.Add("pageSize", "9999999");
                     var br = await Tb_ShopspBLL.GetItemData(ht);
 
-                    if (!(br.Data is List<Tb_Shopsp_Print> data))
+                    if (!(br.Data is List<Tb_Shopsp_Print> data) || data.Count == 0)
                     {
+                        newlist.AddRange(extlist);
                         return;
                     }
                     data.AddRange(extlist);
