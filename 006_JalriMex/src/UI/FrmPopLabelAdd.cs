@@ -120,6 +120,7 @@ namespace JalriMex.UI
                 case "A7":
                     labelWidth.Value = 74; labelHeight.Value = 105; break;
             }
+            LabelDirection_TextValueChanged(null, null);
             // Height is written before width, so A4 portrait gives "A4纸(297mm×210mm)海报模板",
             // matching the designer default. This also runs for "Custum", overwriting any typed
             // name while keeping the current dimensions.
