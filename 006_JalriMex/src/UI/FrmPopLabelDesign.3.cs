@@ -200,8 +200,13 @@ namespace JalriMex.UI
                         return;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                using (var m = new Messages(ex.Message, true, false))
+                {
+                    m.ShowDialog(this);
+                }
+                return;
             }
 
             Exit();
@@ -364,7 +369,9 @@ namespace JalriMex.UI
                     // Linked templates are found through XtId. Mode 0 entries are kept as they
                     // are. Mode 1 gets the "_促销" suffix and mode 2 gets "_会员", and each gets a new
                     // ID.
-                    var xtModelList = _all_label.Where(t => t != null && t.XtId == copyModel.ID).ToList();
+                    // The copy receives its own ID before the linked templates take its XtId.
+                    copyModel.ID = await GetNewId();
+                    var xtModelList = _all_label.Where(t => t != null && t.XtId == model.ID).ToList();
                     if (xtModelList != null && xtModelList.Any())
                     {
                         foreach (var item in xtModelList)
@@ -380,9 +387,6 @@ namespace JalriMex.UI
                         }
                         frm._labelList = xtModelList;
                     }
-                    // The copy receives its own ID only after the linked templates have taken its
-                    // XtId.
-                    copyModel.ID = await GetNewId();
                     frm._PriceLabel = this._LabelModel;
                     frm._LabelModel = copyModel;
                     frm.ShowDialog(frmMain);
