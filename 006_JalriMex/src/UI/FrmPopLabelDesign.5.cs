@@ -448,11 +448,14 @@ namespace JalriMex.UI
                     }
                     else if (type == 4)//置底
                     {
-                        // Bottom gives this item count-1 and moves the last item down one. For
+                        // Bottom gives this item count-1 and moves every item after it up one. For
                         // example, with four items, moving the item at index 1 gives it 3 and
-                        // gives the old last item 2. Items in between keep their numbers.
+                        // gives the items at indexes 2 and 3 the numbers 1 and 2.
+                        for (int j = i + 1; j < count; j++)
+                        {
+                            controlArr[j].TabIndex--;
+                        }
                         item.TabIndex = count - 1;
-                        controlArr[count - 1].TabIndex--;
                     }
                 }
             }
