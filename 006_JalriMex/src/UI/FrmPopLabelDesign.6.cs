@@ -62,7 +62,7 @@ namespace JalriMex.UI {
                 case "A2":
                     return "A2(420*594mm)".Contains(val);
                 case "A3":
-                    return "A3(297*402mm)".Contains(val);
+                    return "A3(297*420mm)".Contains(val);
                 case "A4":
                     return "A4(210*297mm)".Contains(val);
                 case "A5":
