@@ -450,12 +450,12 @@ namespace JalriMex.UI
                 // language are kept.
                 var all_label = this._all_label;
                 all_label = _all_label.Where(t => t.Language == LangUtil.Lang.ToWebLang()).ToList();
-                UI03.Controls.Clear();
-                foreach (var control in UI03.Controls)
+                foreach (var control in UI03.Controls.Cast<Control>().ToList())
                 {
                     (control as Control).BackgroundImage = null;
                     (control as Control).Dispose();
                 }
+                UI03.Controls.Clear();
 
                 // Shared templates (no owner) and the logged-in owner's own templates are listed.
                 var labelListLimit = all_label.Where(t => string.IsNullOrEmpty(t.IdMasterUser) || t.IdMasterUser == LoginInfo_POP.id_masteruser).ToList();
@@ -526,10 +526,10 @@ namespace JalriMex.UI
 
                     labelBack.Controls.Add(labelName);
                     #endregion
-                    // This returns from the whole method. Later templates and the pager visibility
-                    // update below are not reached for this call.
+                    // A template without a design file keeps its tile but gets no preview. Later
+                    // templates and the pager visibility update below still run.
                     if (labelList == null)
-                        return;
+                        continue;
 
                     // The preview renders the template together with every template its design
                     // refers to through ItemLabelId, but only those inside the listed set.
