@@ -595,6 +595,7 @@ namespace JalriMex.UI
             if (node != null)
             {
                 _search3 = node.id;
+                _GUID = Guid.NewGuid().ToString().ToUpper();
                 int nodeCount = node.node?.Count ?? 0;
                 // Themes with child nodes open the version picker. If no version is chosen yet,
                 // the list first reloads with the theme filter alone.
@@ -602,6 +603,7 @@ namespace JalriMex.UI
                 {
                     if (string.IsNullOrEmpty(_search5))
                     {
+                        _pageindex = 0;
                         LoadData(false, _GUID);
                     }
                     ShowHolidays();
@@ -749,12 +751,18 @@ namespace JalriMex.UI
                 // The mask is shown only on the first load; later filter and page changes reload
                 // without it.
                 if (init) mask = new MaskPanel(this, 30, true, StringExtensions.ToLang("正在加载"));
-                _labels = await Task.Run(() =>
+                try
                 {
-                    coms = SettingBLL.GetList();
-                    return Ts_LabelFormatBLL.GetList(init);
-                });
-                mask?.Dispose();
+                    _labels = await Task.Run(() =>
+                    {
+                        coms = SettingBLL.GetList();
+                        return Ts_LabelFormatBLL.GetList(init);
+                    });
+                }
+                finally
+                {
+                    mask?.Dispose();
+                }
 
                 var keyword = UI0406.Value.Trim();
                 var _listWhere = _labels.Where(t => t.Type == 1);
@@ -774,13 +782,13 @@ namespace JalriMex.UI
                     if (itemCount > 5)
                     {
                         _listWhere = _listWhere
-                            .Where(t => t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) >= itemCount
+                            .Where(t => t.DesignFile == null || t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) >= itemCount
                                || t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == 0);
                     }
                     else
                     {
                         _listWhere = _listWhere
-                             .Where(t => t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == itemCount);
+                             .Where(t => t.DesignFile != null && t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == itemCount);
                     }
                 }
                 //尺寸搜索
@@ -881,6 +889,8 @@ namespace JalriMex.UI
 
                     if (item.DesignFile == null)
                     {
+                        labelPanel.BackgroundImage = null;
+                        ctl.Visible = true;
                         continue;
                     }
 
@@ -1075,12 +1085,17 @@ namespace JalriMex.UI
                     frmPay._label = _label;
                     // The handler swaps _label for the template whose ID FrmPay reports and
                     // reloads the list, so the designer is meant to open that copy.
-                    frmPay.ValueChanged += async (id_template_new, _e) =>
+                    Task pending = null;
+                    frmPay.ValueChanged += (id_template_new, _e) =>
                     {
-                        _label = await Ts_LabelFormatBLL.Get(id_template_new.ToString(), true);
-                        _labels = Ts_LabelFormatBLL.GetList(false);
+                        pending = ((Func<Task>)(async () =>
+                        {
+                            _label = await Ts_LabelFormatBLL.Get(id_template_new.ToString(), true);
+                            _labels = Ts_LabelFormatBLL.GetList(false);
+                        }))();
                     };
                     if (frmPay.ShowDialog(this) != DialogResult.Yes) return;
+                    if (pending != null) await pending;
 
                     frm._LabelModel = _label;
                     form.ShowForm(form.container, frm, null, false);
@@ -1132,6 +1147,7 @@ namespace JalriMex.UI
                     if (!string.IsNullOrEmpty(item.ItemLabelId))
                     {
                         var r = _labels.FirstOrDefault(t => t.ID == item.ItemLabelId);
+                        if (r == null) continue;
                         var nr = ConvertUtil.CloneModel<Ts_LabelFormat>(r);
                         nr.IdMasterUser = LoginInfo_POP.id_masteruser;
                         list2.Add(nr);
