@@ -271,7 +271,7 @@ namespace JalriMex.UI
         /// <summary>
         /// Numbers come from "A4"-style names, so a smaller number means larger paper. Sizes are
         /// always scaled from _label, so repeated changes don't compound. From an A4 template: A3
-        /// gives 1.414, A2 gives 2.828, A5 gives 0.707, A6 gives 0.5 and A7 gives 0.333.
+        /// gives 1.414, A2 gives 2.0, A5 gives 0.707, A6 gives 0.5 and A7 gives 0.333.
         /// </summary>
         private void UI0308_CheckedChanged(object sender, EventArgs e)
         {
@@ -285,7 +285,7 @@ namespace JalriMex.UI
             int.TryParse(_printSize.Replace("A", ""), out int print_size_int);
             if (print_size_int < temp_size_int)
             {
-                _pref = 1.414f * (temp_size_int - print_size_int);
+                _pref = (float)Math.Pow(1.414, temp_size_int - print_size_int);
                 label.Width = (int)(_label.Width * _pref);
                 label.Height = (int)(_label.Height * _pref);
             }
