@@ -267,6 +267,7 @@ namespace JalriMex.UI
             // A new token makes any list load still running from an earlier keystroke stop at its
             // next check.
             _GUID = Guid.NewGuid().ToString().ToUpper();
+            _pageindex = 0;
             LoadTemplate(false, _GUID);
         }
         #endregion
@@ -1116,15 +1117,15 @@ namespace JalriMex.UI
             MaskPanel mask = new MaskPanel(UI05, 30, true, "正在导出".ToLang());
             try
             {
+                Ts_LabelFormat label = null; 
+                List<Ts_LabelFormat> labels = null;
+                List<Tb_Shopsp> items = null;
+                if (!ProcessTemplateData(ref label, ref labels, ref items))
+                {
+                    return;
+                }
                 await Task.Run(() =>
                 {
-                    Ts_LabelFormat label = null; 
-                    List<Ts_LabelFormat> labels = null;
-                    List<Tb_Shopsp> items = null;
-                    if (!ProcessTemplateData(ref label, ref labels, ref items))
-                    {
-                        return;
-                    }
                     // pagecount starts at 1 so the first build runs. That build sets the real
                     // poster count through ref, and the loop then covers every poster.
                     int pagesize = 1;
