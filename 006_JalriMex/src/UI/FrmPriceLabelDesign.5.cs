@@ -178,7 +178,7 @@ namespace JalriMex.UI
 			lblForeColor.Back = lc.ForeColor;
 			lblBackColor.Back = lc.BackColor;
 			lblVideoType.Checked = lc.VideoType;
-			if (!string.IsNullOrEmpty(lc.ResourceId)) lblResource.Value = lc.ResourceId;
+			lblResource.Value = lc.ResourceId ?? "";
 			if (lc.LabelType == LTYPE.Video) lblVideoType.Visible = true;
 			else
 			{
