@@ -139,6 +139,7 @@ namespace JalriMex.UI
 			UI0501.Height = 305;
 			if (e is MouseEventArgs)
 			{
+				_Canvas.Focus();
 				UI0503.Visible = false;
 				UI0501.Visible = UI0502.Visible = UI0504.Visible = true;
 				foreach (Control ctl in UI0502.Controls)

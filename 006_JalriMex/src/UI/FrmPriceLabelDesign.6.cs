@@ -140,8 +140,11 @@ namespace JalriMex.UI
                     }
                     else if (type == 4)
                     {
+                        for (int n = i + 1; n < total; n++)
+                        {
+                            lcs[n].TabIndex = n - 1;
+                        }
                         c1.TabIndex = total - 1;
-                        lcs[total - 1].TabIndex--;
                     }
                 }
             }
@@ -212,6 +215,10 @@ namespace JalriMex.UI
                 _lc = null;
                 return true;
             }
+            if ((keyData == Keys.Delete || keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right) && IsEditingText())
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             // Returning true marks the key as handled, so the focused control never receives it.
             switch (keyData)
             {
@@ -253,6 +260,16 @@ namespace JalriMex.UI
 
 
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private bool IsEditingText()
+        {
+            Control c = ActiveControl;
+            while (c is ContainerControl cc && cc.ActiveControl != null)
+            {
+                c = cc.ActiveControl;
+            }
+            return c is TextBoxBase;
         }
 
         private Bitmap Builder(BTYPE type, string barcode, int width, int height, int rotate = 0, int narrow = 1, int readable = 3)
