@@ -77,7 +77,7 @@ namespace JalriMex.UI
                             {
                                 // A Mode 1 template is swapped for the Mode 0 design with the same
                                 // XtId before its variant is looked up.
-                                item3 = format2?.FirstOrDefault(t => t != null && t.XtId == item3.XtId && t.Mode == 0);
+                                item3 = format2?.FirstOrDefault(t => t != null && t.XtId == item3.XtId && t.Mode == 0) ?? item3;
                             }
                             // A variant is a format whose XtId equals the base template's ID and
                             // whose Mode equals the selected print mode.
@@ -105,7 +105,7 @@ namespace JalriMex.UI
                                 {
                                     // Each copy gets the next sample goods row, in the order Find
                                     // returned the controls.
-                                    item.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { labelList[ix] }, new List<Ts_LabelFormat>() { labelmodel2 }, null, null, 0, 0, null);
+                                    item.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { labelList[ix % labelList.Count] }, new List<Ts_LabelFormat>() { labelmodel2 }, null, null, 0, 0, null);
                                     item.BackgroundImageLayout = ImageLayout.Stretch;
                                     ix++;
                                 }
