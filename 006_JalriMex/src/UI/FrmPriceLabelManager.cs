@@ -366,6 +366,12 @@ namespace JalriMex.UI
 
             // The child names set below are what LoadData and LabelPanel_Click search for.
             // Renaming any of them breaks both.
+            foreach (Control old in UI0301.Controls.Cast<Control>().ToList())
+            {
+                var fonts = new[] { "labelName", "labelSize" }.SelectMany(n => old.Controls.Find(n, true)).Select(c => c.Font).ToList();
+                old.Dispose();
+                fonts.ForEach(f => f.Dispose());
+            }
             UI0301.Controls.Clear();
             for (int i = 1; i <= Paginator._pagesize; i++)
             {
@@ -798,6 +804,8 @@ namespace JalriMex.UI
             if (_btnSelect.Tag is Ts_LabelCategory categorys)
             {
                 _id_usefl_root = categorys.id;
+                // Fill passes no event: its load keeps the GUID of the first load, which syncs.
+                if (e != null) _GUID = Guid.NewGuid().ToString().ToUpper();
                 var childCount = categorys.node?.Count ?? 0;
                 if (childCount > 0)
                 {
@@ -836,6 +844,7 @@ namespace JalriMex.UI
             frm.ReutrnModel += categorys =>
             {
                 _id_usefl = categorys.id;
+                _GUID = Guid.NewGuid().ToString().ToUpper();
                 Paginator._pageindex = 0;
                 LoadData(false, _GUID);
             };
@@ -1699,7 +1708,7 @@ namespace JalriMex.UI
         /// </summary>
         private async Task CloneTemplate(string lang)
         {
-            if (string.IsNullOrEmpty(lang)) return;
+            if (string.IsNullOrEmpty(lang) || _label == null) return;
             var frm = nav.FrmPriceLabelDesign;
 
             var model = _label.CloneModel();
@@ -1922,6 +1931,7 @@ namespace JalriMex.UI
                     // long industry names fit.
                     UI0232.Width = size.Width > 63 ? ((int)size.Width) + 10 : 63;
                 }
+                _GUID = Guid.NewGuid().ToString().ToUpper();
                 Paginator._pageindex = 0;
                 LoadData(false, _GUID);
             };
