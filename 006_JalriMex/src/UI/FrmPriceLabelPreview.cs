@@ -58,6 +58,7 @@ namespace JalriMex.UI
             //应该使用鼠标进入范围是否包括控件来判断，而不是以鼠标移开来判断
             T.Tick += (_o, _e) => { if (this.Bounds.Contains(Control.MousePosition) == false && Control.MouseButtons == MouseButtons.Left) { T.Dispose(); this.Close(); } };
             T.Enabled = true;
+            this.FormClosed += (_o, _e) => T.Dispose();
 
             // M1~M4为模板预览模块；
             if (Product.Type == PCLASS.POP)
@@ -124,7 +125,8 @@ namespace JalriMex.UI
 
         private async void FrmPriceLabelPreview_Load(object sender, EventArgs e)
         {
-            await LoadData();
+            _GUID = Guid.NewGuid().ToString().ToUpper();
+            await LoadData(true, _GUID);
         }
 
         /// <summary>
@@ -173,8 +175,8 @@ namespace JalriMex.UI
             List<Tb_Component> coms = SettingBLL.GetList();
             foreach (var item in listLimit)
             {
-                // Stop once a newer load has started. The first load passes an empty guid, so it
-                // is never stopped this way.
+                // Stop once a newer load has started. The first load passes its own guid too, so
+                // a wheel step stops it as well.
                 if ((!String.IsNullOrEmpty(guid)) && guid != _GUID) break;
 
                 i++;
@@ -213,6 +215,8 @@ namespace JalriMex.UI
 
                     return BuildLabelControls.Build(ls, labels, null, null, 0, 0, null, null, false, true, false, coms);
                 });
+
+                if ((!String.IsNullOrEmpty(guid)) && guid != _GUID) break;
 
                 if (i == 1)
                 {
