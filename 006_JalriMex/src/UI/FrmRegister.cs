@@ -289,6 +289,15 @@ namespace JalriMex.UI
             bw.RunWorkerCompleted += ((_o, _e) =>
             {
                 Tuple<bool, string, int> result;
+                if (_e.Error != null)
+                {
+                    bar = null;
+                    using (Messages m = new Messages("注册失败".ToLang(), true, false))
+                    {
+                        m.ShowDialog(this);
+                    }
+                    return;
+                }
                 if ((result = _e.Result as Tuple<bool, string, int>) != null)
                 {
                     if (result.Item1)
