@@ -35,6 +35,8 @@ namespace JalriMex.UI
         #region 初始化
         private int _tab = 1;
         FrmIcons frm = null;
+        FrmIcons _iconsHooked = null;
+        DataGridViewCell _iconCell = null;
         public FrmSettingExtension()
         {
             InitializeComponent();
@@ -240,22 +242,27 @@ namespace JalriMex.UI
                     int x = dgv.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false).Left - 0;
                     int y = dgv.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false).Top;
                     //返回
-                    frm.ReturnValue += (_o, _e) =>
+                    _iconCell = cell;
+                    if (_iconsHooked != frm)
                     {
-                        // A null result means nothing was chosen. If the bitmap fails to load, the
-                        // exception is swallowed and the row keeps its old icon and pic_path.
-                        if (_o != null)
+                        _iconsHooked = frm;
+                        frm.ReturnValue += (_o, _e) =>
                         {
-                            try
+                            // A null result means nothing was chosen. If the bitmap fails to load, the
+                            // exception is swallowed and the row keeps its old icon and pic_path.
+                            if (_o != null && _iconCell != null)
                             {
-                                var path = _o.ToString();
-                                var bm = path.GetComponentFile().FileToBitmap();
-                                dgv.Rows[cell.RowIndex].Cells["icon"].Value = bm;
-                                dgv.Rows[cell.RowIndex].Cells["pic_path"].Value = path;
+                                try
+                                {
+                                    var path = _o.ToString();
+                                    var bm = path.GetComponentFile().FileToBitmap();
+                                    dgv.Rows[_iconCell.RowIndex].Cells["icon"].Value = bm;
+                                    dgv.Rows[_iconCell.RowIndex].Cells["pic_path"].Value = path;
+                                }
+                                catch (Exception) { }
                             }
-                            catch (Exception) { }
-                        }
-                    };
+                        };
+                    }
                     frm.CtlWidth = dgv.Columns["icon"].Width;
                     //设置坐标
                     frm.Left = x + 10;
@@ -378,13 +385,19 @@ namespace JalriMex.UI
                 }
                 //提示保存中
                 var mask = new MaskPanel(UI05);
-                var dataTask = await Task.Run(async () =>
+                try
                 {
-                    ht.Add("list", list);
-                    br = await SettingBLL.Save(ht);
-                    return br;
-                });
-                mask.Dispose();
+                    var dataTask = await Task.Run(async () =>
+                    {
+                        ht.Add("list", list);
+                        br = await SettingBLL.Save(ht);
+                        return br;
+                    });
+                }
+                finally
+                {
+                    mask.Dispose();
+                }
                 if (!br.Success)
                 {
                     using (Messages message = new Messages(br.Message.FirstOrDefault().ToLang(), true, true))
@@ -426,8 +439,13 @@ namespace JalriMex.UI
             catch (Exception ex)
             {
                 Log.Error(ex.Message ?? "");
+                using (Messages message = new Messages(ex.Message ?? "", true, true))
+                {
+                    message.ShowDialog(this);
+                    return;
+                }
             }
-            // Reached after a normal save or a caught exception, but not after the early returns,
+            // Reached after a normal save, but not after the early returns or a caught exception,
             // which leave the window open.
             if (this.UI0301.Visible)
             {
