@@ -87,6 +87,7 @@ namespace JalriMex.UI
 
         void BtnExit_Click(object sender, EventArgs e)
         {
+            LangController.WaitSaves();
             Process.GetCurrentProcess().Kill();
         }
 

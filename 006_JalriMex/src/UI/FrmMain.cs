@@ -165,6 +165,7 @@ namespace JalriMex.UI
                     return;
                 }
             }
+            LangController.WaitSaves();
             // Kill ends the process at once, which also stops the endless clock loop started in
             // FrmMain_Shown; no later closing handlers run.
             Process.GetCurrentProcess().Kill();

@@ -21,6 +21,7 @@ namespace JalriMex.UI
         private static bool _init = false;
         // ReSharper restore InconsistentNaming
         private static readonly SemaphoreSlim _fileLock = new SemaphoreSlim(1, 1);
+        private static readonly ConcurrentBag<Task> _pendingSaves = new ConcurrentBag<Task>();
 
         public static void Load(Form _this)
         {
@@ -79,7 +80,7 @@ namespace JalriMex.UI
         public static void FormClosing(object sender, FormClosingEventArgs e)
         {
             // Runs in the background, so closing the form does not wait for the save.
-            Task.Run(async () =>
+            _pendingSaves.Add(Task.Run(async () =>
             {
                 // The lock lets only one save write the language spreadsheet at a time when
                 // several forms close close together.
@@ -98,7 +99,16 @@ namespace JalriMex.UI
                 {
                     _fileLock.Release();
                 }
-            });
+            }));
+        }
+
+        /// <summary>
+        /// Waits for the saves still running; called before the process is killed.
+        /// </summary>
+        public static void WaitSaves()
+        {
+            try { Task.WaitAll(_pendingSaves.ToArray()); }
+            catch (AggregateException) { }
         }
     }
 }
