@@ -65,7 +65,7 @@ namespace JalriMex.Utility
                 }
                 else
                 {
-                    if (DataGridView.CurrentRow.Index == rowIndex)
+                    if (DataGridView.CurrentRow != null && DataGridView.CurrentRow.Index == rowIndex)
                     {
                         g.DrawString(vstr//绘制进度条文字
                                      , cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor)/*字体色*/, cellBounds.X + 30, cellBounds.Y + 10);
