@@ -26,7 +26,7 @@ namespace JalriMex.Utility
                 string value = dem.Current.Value;
                 if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(value))
                 {
-                    sb.AppendFormat("{0}={1}&", key, value);
+                    sb.AppendFormat("{0}={1}&", WebUtility.UrlEncode(key), WebUtility.UrlEncode(value));
                 }
             }
 
@@ -116,13 +116,15 @@ namespace JalriMex.Utility
         /// </summary>
         public static bool DownLoad(string url, string fileName, System.ComponentModel.BackgroundWorker bw = null)
         {
+            FileStream fs = null;
+            Stream sr = null;
+            System.Timers.Timer timer = null;
             try
             {
                 long startPosition = 0;//本地文件大小
                 string tempFileName = fileName + ".tmp";
                 long totalLength = GetHttpLength(url);
                 HttpWebRequest webRequest;
-                FileStream fs;
                 if (File.Exists(fileName))
                 {
                     fs = File.OpenWrite(fileName);//文件已经下载完成
@@ -135,7 +137,7 @@ namespace JalriMex.Utility
                 }
 
                 string fileSpeed = string.Empty;
-                System.Timers.Timer timer = new System.Timers.Timer();
+                timer = new System.Timers.Timer();
                 timer.AutoReset = true;
                 timer.Enabled = true;
                 timer.Interval = 1;
@@ -169,7 +171,7 @@ namespace JalriMex.Utility
                 {
                     webRequest.AddRange((int)startPosition);
                 }
-                Stream sr = webRequest.GetResponse().GetResponseStream();
+                sr = webRequest.GetResponse().GetResponseStream();
                 HttpWebResponse httpWebResponse = (HttpWebResponse)webRequest.GetResponse();
                 byte[] by = new byte[512];
                 int osize = 0;
@@ -211,6 +213,16 @@ namespace JalriMex.Utility
             {
                 Log.Error("JalriMex.Utility.Download=>Exception=>" + ex.Message);
                 return false;
+            }
+            finally
+            {
+                if (timer != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                }
+                fs?.Close();
+                sr?.Close();
             }
         }
     }
