@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
@@ -21,7 +22,7 @@ namespace JalriMex.LabelBuild.Utility
             bool hasParam = false;
             // SortedDictionary orders keys by ordinal comparison, so both sides get the same
             // string whatever the input order; a null dictionary or null key throws.
-            IEnumerator<KeyValuePair<string, string>> dem = new SortedDictionary<string, string>(parameters).GetEnumerator();
+            IEnumerator<KeyValuePair<string, string>> dem = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal).GetEnumerator();
             StringBuilder query = new StringBuilder();
             while (dem.MoveNext())
             {
