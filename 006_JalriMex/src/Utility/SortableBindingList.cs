@@ -168,7 +168,7 @@ namespace JalriMex.Utility
                 return Convert.ToDouble(o1).CompareTo(Convert.ToDouble(o2));
             }
 
-            if (type == typeof(DateTime))
+            if (type == typeof(DateTime) || type == typeof(DateTime?))
             {
                 return Convert.ToDateTime(o1).CompareTo(o2);
             }
@@ -189,14 +189,16 @@ namespace JalriMex.Utility
             }
 
             // The pattern also matches "" and ".", so an empty string counts as numeric and
-            // becomes 0; "." still reaches Convert.ToDecimal.
+            // becomes 0; a value that does not parse as decimal falls back to string order.
             if (IsNumeric(o1.ToString()) && IsNumeric(o2.ToString()))
             {
                 if (string.IsNullOrEmpty(o2.ToString()))
                     o2 = 0;
                 if (string.IsNullOrEmpty(o1.ToString()))
                     o1 = 0;
-                return Convert.ToDecimal(o1).CompareTo(Convert.ToDecimal(o2));
+                decimal d1, d2;
+                if (decimal.TryParse(o1.ToString(), out d1) && decimal.TryParse(o2.ToString(), out d2))
+                    return d1.CompareTo(d2);
             }
 
             return string.Compare(o1.ToString().Trim(), o2.ToString().Trim());
