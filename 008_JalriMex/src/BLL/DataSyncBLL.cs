@@ -79,7 +79,13 @@ namespace JalriMex.BLL
                 {
                     dt.TableName = dt.TableName;
                     dt.Namespace = table?.table_mc;
-                    AddRange(dt, true, bw);
+                    if (AddRange(dt, true, bw) <= 0)
+                    {
+                        result.Success = false;
+                        result.Message.Clear();
+                        result.Message.Add("导入临时表失败");
+                        return result;
+                    }
                     Add(dt.TableName, table.im_from, table.im_filter, table.table_mc, bw);
                 }
             }
@@ -103,7 +109,7 @@ namespace JalriMex.BLL
                 if (Product.Type == PCLASS.ESL)
                 {
                     var sql = "SELECT nlast_long FROM tb_esl_template ORDER BY nlast_long DESC LIMIT 1;";
-                    var nlast = Convert.ToInt32(DAL.Get(sql, null) ?? "0");
+                    var nlast = Convert.ToInt64(DAL.Get(sql, null) ?? "0");
                     if (nlast == 0)
                     {
                         nlast = 1;
@@ -785,7 +791,7 @@ namespace JalriMex.BLL
                         if (!sb1.ToString().Contains("," + item.ColumnName + ","))
                             continue;
                         var val = dr[item];
-                        if (item.DataType == typeof(DateTime))
+                        if (item.DataType == typeof(DateTime) && val != DBNull.Value)
                         {
                             val = Convert.ToDateTime(val).ToString("yyyy-MM-dd HH:mm:ss");
                         }
@@ -820,6 +826,7 @@ namespace JalriMex.BLL
             {
                 tran1.Rollback();
                 Log.Info("AddRange=>Exception=>" + ex.Message);
+                cc = 0;
             }
             return cc;
         }
@@ -851,7 +858,7 @@ namespace JalriMex.BLL
                 var sb = new StringBuilder();
                 foreach (var table in tables)
                 {
-                    var nlast = DAL.Execute(string.Format("select max(nlast) from {0};", table.table_name), null);
+                    long.TryParse(DAL.Get(string.Format("select max(nlast) from {0};", table.table_name), null)?.ToString() ?? "", out long nlast);
                     sb.Append(string.Format("delete from tablelist where name ='{0}';insert into tablelist (name,field,val) values('{1}','nlast',{2});", table.table_name, table.table_name, nlast));
                 }
                 MiddleDAL.DBMain = middleDB;
@@ -973,6 +980,7 @@ namespace JalriMex.BLL
                 foreach (var table in tables)
                 {
                     DirectoryInfo di = new DirectoryInfo(dirInit);
+                    DataTable dtAll = null;
                     foreach (FileInfo file in di.GetFiles("*"))
                     {
                         MiddleDAL.DBMain = file.FullName;
@@ -988,10 +996,16 @@ namespace JalriMex.BLL
                         }
                         if (dt == null || dt.Rows.Count == 0)
                             continue;
-                        dt.TableName = table.table_name;
-                        dt.Namespace = table.table_mc;
-                        AddRange(dt, true, bw);
+                        if (dtAll == null)
+                            dtAll = dt;
+                        else
+                            dtAll.Merge(dt);
                     }
+                    if (dtAll == null)
+                        continue;
+                    dtAll.TableName = table.table_name;
+                    dtAll.Namespace = table.table_mc;
+                    AddRange(dtAll, true, bw);
                 }
 
                 bw.ReportProgress(10, "正在从临时表导入正式表...");
