@@ -305,13 +305,13 @@ namespace JalriMex.BLL
                     {
                         string totalxh = item.totalxh ?? "";
                         // Trims trailing zeros of each side, e.g. "1.00/19.00" becomes "1/19". A
-                        // value like "10/20" also loses zeros and becomes "1/2". Parts after a
+                        // value without a decimal point, like "10/20", is kept as it is. Parts after a
                         // second "/" are dropped.
                         if (totalxh.Contains("/"))
                         {
                             string[] arr = totalxh.Split('/');
-                            var totalxhnum = arr[0].TrimEnd('0').TrimEnd('.');
-                            var totalxhqty = arr[1].TrimEnd('0').TrimEnd('.');
+                            var totalxhnum = arr[0].Contains(".") ? arr[0].TrimEnd('0').TrimEnd('.') : arr[0];
+                            var totalxhqty = arr[1].Contains(".") ? arr[1].TrimEnd('0').TrimEnd('.') : arr[1];
 
                             totalxh = $"{totalxhnum}/{totalxhqty}";
                         }
@@ -320,8 +320,8 @@ namespace JalriMex.BLL
                         if (goodsxh.Contains("/"))
                         {
                             string[] arr = goodsxh.Split('/');
-                            var goodsxhnum = arr[0].TrimEnd('0').TrimEnd('.');
-                            var goodsxhqty = arr[1].TrimEnd('0').TrimEnd('.');
+                            var goodsxhnum = arr[0].Contains(".") ? arr[0].TrimEnd('0').TrimEnd('.') : arr[0];
+                            var goodsxhqty = arr[1].Contains(".") ? arr[1].TrimEnd('0').TrimEnd('.') : arr[1];
 
                             goodsxh = $"{goodsxhnum}/{goodsxhqty}";
                         }
