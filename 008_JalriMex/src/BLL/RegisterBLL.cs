@@ -51,6 +51,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                rt = new BaseResult() { Success = false };
+                rt.Message.Add(msg);
             }
             return rt;
         }
@@ -124,6 +126,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                rt = new BaseResult() { Success = false };
+                rt.Message.Add(msg);
             }
             return rt;
         }
@@ -162,6 +166,8 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 var msg = ex.Message;
+                rt = new BaseResult() { Success = false };
+                rt.Message.Add(msg);
             }
             return rt;
         }
