@@ -35,8 +35,8 @@ namespace JalriMex.BLL
 
         public BaseResult Add(Hashtable ht)
         {
-            // Starts as success; if an exception occurs before DoUpload returns, this success
-            // result is returned even though nothing was uploaded.
+            // Starts as success; any exception, before or after DoUpload returns, marks the
+            // result as failed in the catch below.
             var br = new BaseResult() { Success = true };
             try
             {
@@ -61,6 +61,7 @@ namespace JalriMex.BLL
             }
             catch (Exception exc)
             {
+                br.Success = false;
                 Log.Info("Exception=>" + exc.Message);
             }
             return br;
@@ -139,6 +140,7 @@ namespace JalriMex.BLL
             }
             catch (Exception exc)
             {
+                br.Success = false;
                 Log.Info("Exception=>" + exc.Message);
             }
             return br;
