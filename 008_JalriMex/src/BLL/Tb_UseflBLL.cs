@@ -217,10 +217,13 @@ namespace JalriMex.BLL
                         }
                         else if (type == "4")//是否设为底部
                         {
-                            // Bottom: the last row drops by one. Rows between the old and new
-                            // place keep their ids, so two rows can share a number.
+                            // Bottom: every row below the chosen item moves up by one, then the
+                            // chosen item takes count-1.
+                            for (int j = i + 1; j < count; j++)
+                            {
+                                temp_list[j].sort_id = j - 1;
+                            }
                             item.sort_id = count - 1;
-                            temp_list[count - 1].sort_id--;
                         }
                     }
                 }
