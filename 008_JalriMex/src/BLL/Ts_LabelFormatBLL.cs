@@ -57,10 +57,10 @@ namespace JalriMex.BLL
                 var result = DoPost(ApiUrl.TemplateService_GetCompleteData, dict);
                 if (result.Success)
                 {
-                    // A null Data yields an empty string, which deserializes to null and makes the
-                    // foreach below throw; that exception is not caught inside Get.
+                    // A null Data yields an empty string, which deserializes to null and is
+                    // treated as an empty list.
                     var eslTempList = JsonConvert.DeserializeObject<List<Tb_LabelTemplate>>(result.Data?.ToString() ?? "");
-                    foreach (var eslTemp in eslTempList)
+                    foreach (var eslTemp in eslTempList ?? new List<Tb_LabelTemplate>())
                     {
                         var model = JsonConvert.DeserializeObject<Ts_LabelFormat>(eslTemp.content);
                         model.ID = eslTemp.id;
@@ -323,6 +323,7 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 Log.Info($"Delete=>Exception=>{ex.Message}");
+                result.Success = false;
             }
             // Guarantees a failed result always carries at least one message.
             if (!result.Success && string.IsNullOrEmpty(result.Message.FirstOrDefault()))
@@ -554,6 +555,7 @@ namespace JalriMex.BLL
             catch (Exception ex)
             {
                 Log.Info($"Save=>Exception=>{ex.Message}");
+                result.Success = false;
             }
             return result;
         }
@@ -716,9 +718,12 @@ namespace JalriMex.BLL
                     {
                         template.ID = "15ACA2A4-AB23-4903-913F-31FE98E81C92"; // 原主键重复
                     }
-                    // The save result is not checked, so the row is marked migrated even if the
-                    // upload failed.
-                    Save(new List<Ts_LabelFormat> { template });
+                    // The row is marked migrated only after its upload succeeded.
+                    var saveResult = Save(new List<Ts_LabelFormat> { template });
+                    if (!saveResult.Success)
+                    {
+                        continue;
+                    }
                     item.Flag_default = "2";
                     this.DAL.Update<Ts_LabelFormat_Old>(item); // 将旧数据改为已迁移
                 }
