@@ -306,7 +306,7 @@ namespace JalriMex.DAL
         {
             // The page SQL holds two statements: the page rows first, then the total count. The
             // reads below follow that order.
-            string pageSql = CreatePageSql<T>(connection, typeof(T), page, param);
+            string pageSql = CreatePageSql<T>(connection, typeof(T), page, param is IDictionary<string, object> ? new Dictionary<string, object>((IDictionary<string, object>)param) : param);
             var dictPar = PackingObjToDict(param);
             // CreatePageSql numbered its placeholders from its own dictionary. Running the same
             // builder over this dictionary, in the same key order, produces matching __Param__N
