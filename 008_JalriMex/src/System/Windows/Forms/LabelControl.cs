@@ -259,7 +259,7 @@ namespace System.Windows.Forms
             var width = LineWidth <= 0 ? 1 : LineWidth;
             //边框
             ControlPaint.DrawBorder(e.Graphics,
-                e.ClipRectangle,
+                this.ClientRectangle,
                 this.BorderColor,
                 width, this.Border,
                 this.BorderColor,
