@@ -28,6 +28,7 @@ namespace JalriMex.UI
         #region BtnSearch_Click 搜索
         private void BtnSearch_Click(object sender, EventArgs e)
         {
+            _pageindex = 0;
             LoadData();
         }
         #endregion
