@@ -189,6 +189,8 @@ namespace JalriMex.UI
                 _list.Clear();
                 this.UI02.Visible = true;
 				this.UI0208.Value = string.Empty;
+				_pageindex = 0;
+				page = _pageindex;
 				this.BindData();
 			}
 		}
@@ -337,6 +339,8 @@ namespace JalriMex.UI
 
 				return;
 			}
+            _pageindex = 0;
+            page = _pageindex;
             this.BindData();
 		}
 
