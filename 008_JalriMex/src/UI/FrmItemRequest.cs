@@ -238,6 +238,10 @@ namespace JalriMex.UI
                                         }
                                     }
                                 }
+                                else
+                                {
+                                    list = models;
+                                }
                             }
                         }
                         else
