@@ -481,11 +481,10 @@ namespace JalriMex.UI
                     // null Tag hides it.
                     item.Visible = item.Tag != null && item.Tag.ToString().Contains(lc.LabelType.ToString());
                     // A barcode with Format 1 is shown as text, so text properties are shown and
-                    // the symbology picker UI050219 is hidden. The Tag is read here without a null
-                    // check.
+                    // the symbology picker UI050219 is hidden. A control with a null Tag is skipped.
                     if (lc.LabelType == LTYPE.Barcode && lc.Format == 1)
                     {
-                        if (item.Tag.ToString().Contains(LTYPE.Field.ToString()))
+                        if (item.Tag != null && item.Tag.ToString().Contains(LTYPE.Field.ToString()))
                         {
                             UI050219.Visible = false;
                             item.Visible = true;
