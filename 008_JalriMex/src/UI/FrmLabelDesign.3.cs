@@ -480,10 +480,11 @@ namespace JalriMex.UI
                     }
                     else if (type == 4)//置于底层
                     {
-                        // Send to bottom: the chosen one takes n-1 and the last element drops by
-                        // one. If the chosen one is already last, it ends at n-2.
+                        // Send to bottom: every element after the chosen one drops by one, and the
+                        // chosen one takes n-1.
+                        for (int x = i + 1; x < num; x++)
+                            items[x].TabIndex--;
                         item.TabIndex = num - 1;
-                        items[num - 1].TabIndex--;
                     }
                 }
             }
