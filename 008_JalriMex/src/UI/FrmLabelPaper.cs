@@ -72,8 +72,8 @@ namespace JalriMex.UI
             // The page size is how many cards fit across times how many fit down. With the
             // designer sizes, 1240 wide minus 5 padding on each side gives 1230, and 1230 / 225 =
             // 5 across. 614 / 195 = 3 down, so 15 cards per page.
-            int rows = (flowWidth) / (margin + width);
-            int columns = (flowHeight) / (margin + height);
+            int rows = Math.Max(1, (flowWidth) / (margin + width));
+            int columns = Math.Max(1, (flowHeight) / (margin + height));
             _pagesize = rows * columns;
             _pagesize = _pagesize <= 0 ? 0 : _pagesize;
             // The gaps are taken out first and the rest is split evenly. For example, 1230 - 5*10
