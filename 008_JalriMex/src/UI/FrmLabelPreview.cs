@@ -250,8 +250,17 @@ namespace JalriMex.UI
             UI0304.Text = string.Format("{0}：{1}   {2}/{3}", "总数".ToLang(), _pagetotal, _pageindex + 1, _pagecount);
 
             // Clearing first keeps exactly one preview label in UI02.
+            List<Control> old = UI02.Controls.Cast<Control>().ToList();
             UI02.Controls.Clear();
             UI02.Controls.Add(label);
+
+            // The previous label and its picture are no longer shown, so release them.
+            foreach (Control c in old)
+            {
+                Image img = c.BackgroundImage;
+                c.Dispose();
+                img?.Dispose();
+            }
         }
 
         private void UI0301_Click(object sender, EventArgs e)
