@@ -194,13 +194,25 @@ namespace JalriMex.UI
 
             var mask = new MaskPanel(UI02, 30, true, null);
             // 使用 await 异步获取位图
-            var bitmap = await Task.Run(() =>
+            Image bitmap;
+            try
             {
-                // The paging fields go by ref so the builder can write back totals and the page
-                // index that the footer shows.
-                return BuildLabelControls.BuildTemplate(ref _pageindex, ref _pagesize, ref _pagetotal, ref _pagecount, null, false, _list, _label, _labels, _PaperRotate, false);
-            });
-            mask.Dispose();
+                bitmap = await Task.Run(() =>
+                {
+                    // The paging fields go by ref so the builder can write back totals and the page
+                    // index that the footer shows.
+                    return BuildLabelControls.BuildTemplate(ref _pageindex, ref _pagesize, ref _pagetotal, ref _pagecount, null, false, _list, _label, _labels, _PaperRotate, false);
+                });
+            }
+            catch (Exception ex)
+            {
+                Log.Info("Exception=>" + ex.Message);
+                return;
+            }
+            finally
+            {
+                mask.Dispose();
+            }
 
             UI0304.Text = $"{"总数".ToLang()}：{_pagetotal}   {_pageindex + 1}/{_pagecount}";
 
@@ -426,6 +438,7 @@ namespace JalriMex.UI
 
         private async void PrintLabel(object sender, EventArgs e)
         {
+            MaskPanel mask = null;
             try
             {
                 if (_label == null)
@@ -437,7 +450,7 @@ namespace JalriMex.UI
                     }
                 }
 
-                var mask = new MaskPanel(this, 30, true, "正在打印中");
+                mask = new MaskPanel(this, 30, true, "正在打印中");
                 // A printer picked in the list overrides the one chosen in Init.
                 if (!string.IsNullOrEmpty(UI0306.Value?.ToString() ?? ""))
                 {
@@ -578,6 +591,14 @@ namespace JalriMex.UI
             catch (Exception ex)
             {
                 Log.Info("PrintPage=>Exception=>" + ex.Message);
+                mask?.Dispose();
+                if (!this.IsDisposed)
+                {
+                    using (var m = new Messages("打印失败", true))
+                    {
+                        m.ShowDialog(this);
+                    }
+                }
             }
         }
 
