@@ -80,9 +80,9 @@ namespace JalriMex.UI
             {
                 Control activeControl = GetControl(this);
                 // The names are tested against the deepest control under the cursor. A click on
-                // btnMenu, btnIcon or a control named FrmPopLabelScan leaves the popups alone; any
+                // btnMenu, btnIcon or within a control named FrmPopLabelScan leaves the popups alone; any
                 // other click closes the scan popup and sends the menu and icon panels behind.
-                if (activeControl != null && activeControl.Name != "btnMenu" && activeControl.Name != "btnIcon" && activeControl.Name != "FrmPopLabelScan")
+                if (activeControl != null && activeControl.Name != "btnMenu" && activeControl.Name != "btnIcon" && !IsInside(activeControl, "FrmPopLabelScan"))
                 {
                     Control f1 = container.Controls.Find("FrmPopLabelScan", true).FirstOrDefault();
                     if (f1 != null)
@@ -97,6 +97,15 @@ namespace JalriMex.UI
                     Control f3 = container.Controls.Find("FrmIcons", true).FirstOrDefault();
                     f3?.SendToBack();
                 }
+            }
+            return false;
+        }
+
+        private static bool IsInside(Control c, string name)
+        {
+            for (; c != null; c = c.Parent)
+            {
+                if (c.Name == name) return true;
             }
             return false;
         }
@@ -491,6 +500,14 @@ namespace JalriMex.UI
             {
                 UI04.Visible = false;
                 UI06.Enabled = true;
+                if (_e.Error != null)
+                {
+                    Log.Info("Exception=>" + _e.Error.Message);
+                }
+                else if (_e.Result is Tuple<bool, string> result && !result.Item1)
+                {
+                    Log.Info($"{result.Item2}");
+                }
             };
             if (!bw.IsBusy)
             {
