@@ -215,7 +215,14 @@ namespace JalriMex.UI
             var premainder = pnlwidth % widthFlow + borders * 2;
             var itemheight = pnlheight / heightFlow;
             var hemainder = pnlheight % heightFlow + borders * 2;
+            var oldTiles = UI0301.Controls.Cast<Control>().ToList();
             UI0301.Controls.Clear();
+            foreach (var old in oldTiles)
+            {
+                var fonts = new[] { "labelName", "labelID", "labelSize" }.SelectMany(n => old.Controls.Find(n, true)).Select(c => c.Font).ToList();
+                old.Dispose();
+                fonts.ForEach(f => f.Dispose());
+            }
             for (var i = 1; i <= _pagesize; i++)
             {
                 #region labelBack
@@ -683,11 +690,14 @@ namespace JalriMex.UI
                 // Choosing a theme clears the node filter and marks the first node button. The
                 // node row is then refilled from this theme's nodes.
                 _search5 = "";
-                // This assumes the node row has at least one button, that is, that some category
-                // has nodes.
-                var btn2 = UI0204.Controls[0] as LabelEx;
-                NotSelectSearch(btn2);
-                SelectSearch(btn2);
+                // The first node button is marked only when the node row has buttons, that is,
+                // when some category has nodes.
+                var btn2 = UI0204.Controls.Count > 0 ? UI0204.Controls[0] as LabelEx : null;
+                if (btn2 != null)
+                {
+                    NotSelectSearch(btn2);
+                    SelectSearch(btn2);
+                }
 
                 var nodes = new List<Ts_LabelCategory>();
                 if (model.node != null && model.node.Count > 0)
@@ -930,9 +940,9 @@ namespace JalriMex.UI
                     // item labels, and also templates with none. The value "" for "全部" parses to 0
                     // and applies no filter.
                     if (itemCount > 5)// 其他
-                        _listWhere = _listWhere.Where(t => t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) >= itemCount || t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == 0);
+                        _listWhere = _listWhere.Where(t => t.DesignFile == null || t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) >= itemCount || t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == 0);
                     else
-                        _listWhere = _listWhere.Where(t => t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == itemCount);
+                        _listWhere = _listWhere.Where(t => t.DesignFile != null && t.DesignFile.Count(z => !string.IsNullOrEmpty(z.ItemLabelId)) == itemCount);
                 }
                 //尺寸
                 if (!string.IsNullOrEmpty(_search2))
@@ -1292,6 +1302,10 @@ namespace JalriMex.UI
                     if (!string.IsNullOrEmpty(item.ItemLabelId))
                     {
                         var label = _labels.FirstOrDefault(t => t.ID == item.ItemLabelId);
+                        if (label == null)
+                        {
+                            continue;
+                        }
                         var label2 = label.CloneModel();
                         if (label2.IdMasterUser != LoginInfo_POP.id_masteruser)
                         {
