@@ -154,6 +154,7 @@ namespace JalriMex.UI
                     {
                         // A-sizes must exist among the paper sizes of _doc.PrinterSettings.
                         // Otherwise GetPaperSize throws and the catch below shows its message.
+                        _doc.PrinterSettings.PrinterName = _PrinterName.ToString();
                         if (_printSize.Contains("A"))
                         {
                             _doc.DefaultPageSettings.PaperSize = GetPaperSize(_printSize, _doc.PrinterSettings);
@@ -271,7 +272,10 @@ namespace JalriMex.UI
                 }
                 catch (Exception ex)
                 {
+                    print_index = 0;
+                    e.HasMorePages = false;
                     Log.Info("PrintPage=>Exception=>" + ex.Message);
+                    throw;
                 }
             }
         }
