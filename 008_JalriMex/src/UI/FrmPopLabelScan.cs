@@ -105,10 +105,10 @@ namespace JalriMex.UI
                 combinedImage.Save(_imageName);
                 var _fileInfo = new System.IO.FileInfo(_imageName);
                 var _fileSize = _fileInfo.Length;
-                // The division is integer before the double conversion, so 900,000 bytes gives 0
+                // The division is integer, so 900,000 bytes gives 0
                 // and 1,500,000 gives 1. Images of 1 MB or more are served by the local listener
                 // on port 18086; smaller ones are uploaded.
-                var fileSizeMB = _fileSize / 1024 / 1024d;
+                var fileSizeMB = _fileSize / 1024 / 1024;
                 if (fileSizeMB > 0)
                 {
                     var _ip = ini.GetValue(Global.Remember, "IP");
