@@ -102,7 +102,7 @@ namespace JalriMex.UI
         {
             // _pageindex is zero-based, so the last page is _pagecount - 1. A page count of 0
             // means there is nothing to advance to.
-            if (_pageindex == _pagecount - 1 || _pagecount == 0) return;
+            if (_pageindex >= _pagecount - 1 || _pagecount == 0) return;
             _pageindex++;
             BindData(false);
         }
@@ -152,6 +152,7 @@ namespace JalriMex.UI
             // Example: 25 matches give 3 pages. With 0 matches the page count is 0 and the label
             // reads "1/0".
             _pagecount = (int)Math.Ceiling(_pagetotal / (double)_pagesize);
+            if (_pageindex > _pagecount - 1) _pageindex = Math.Max(_pagecount - 1, 0);
             UI0401.Text = string.Format("{0}：{1}   {2}/{3}", "总数".ToLang(), _pagetotal, _pageindex + 1, _pagecount);
 
             var listLimit = list.Skip(_pageindex * _pagesize).Take(_pagesize).ToList();
