@@ -154,8 +154,13 @@ namespace JalriMex.UI
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                using (Messages alert = new Messages(ex.Message, true))
+                {
+                    alert.ShowDialog(this);
+                }
+                return;
             }
             if (o_id_shop != id)
             {
