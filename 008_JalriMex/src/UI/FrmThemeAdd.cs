@@ -15,6 +15,8 @@ namespace JalriMex.UI
 
         private Tb_Usefl _model;
 
+        private bool _saving;
+
         /// <summary>
         /// This setter reads type, so set type before model; other codes leave Text and
         /// txtName.Title unchanged.
@@ -71,6 +73,7 @@ namespace JalriMex.UI
 
         private async void BtnConfirm_Click(object sender, EventArgs e)
         {
+            if (_saving) return;
             string name = txtName.Value;
 
             if (string.IsNullOrEmpty(name))
@@ -89,6 +92,7 @@ namespace JalriMex.UI
             model.mc = name;
 
             Hashtable ht = new Hashtable();
+            _saving = true;
             // The business call runs off the UI thread, so the form waits without blocking.
             BaseResult br = await Task.Run(() =>
             {
@@ -99,6 +103,7 @@ namespace JalriMex.UI
                 else
                     return Tb_UseflBLL.Add(ht);
             });
+            _saving = false;
 
             if (!br.Success)
             {
