@@ -301,6 +301,8 @@ namespace JalriMex.UI
                 frm.model = null;
                 frm.ShowDialog(this);
             }
+
+            this.BindData(true);
         }
 
         /// <summary>
