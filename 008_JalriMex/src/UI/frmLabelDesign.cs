@@ -68,7 +68,7 @@ namespace JalriMex.UI
                     // Clearing these containers disposes nothing, it only detaches the old
                     // controls.
                     UI02.Controls.Clear();
-                    UI04.Controls.Clear();
+                    if (!reset) UI04.Controls.Clear();
                     foreach (var item in columns)
                     {
                         var radioBox = new RadioBoxEx()
