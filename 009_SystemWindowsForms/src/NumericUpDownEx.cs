@@ -76,9 +76,8 @@ namespace System.Windows.Forms
             //求值 
             if (sender.Equals(this.btn2))
             { 
-                // Minus acts only while the value is above zero. From 0.5 with Increment 1 it goes
-                // to -0.5 and then stops, whatever Minimum is.
-                if (num > Decimal.Zero)
+                // Minus acts only while the value is above Minimum, and the result is clamped to Minimum.
+                if (num > Minimum)
                 {
                     num -= Increment;
                     //小于最小值
@@ -100,18 +99,17 @@ namespace System.Windows.Forms
 
         private void TextBox_TextChanged(object sender, EventArgs e)
         {
-            // Empty text or a lone "-" becomes "0" at once. Rewriting the text raises this handler
-            // again, so ValueChanged can fire twice for one edit.
-            Decimal.TryParse(this.txtText.Text, out Decimal num);
-
-            //大于最大值
-            if (num > Maximum)
-                num = Maximum;
-            //小于最小值
-            else if (num < Minimum)
-                num = Minimum;
-
-            this.txtText.Text = num.ToString();
+            // Partial entries such as "" or "-" are left as typed; only out-of-range values are rewritten.
+            // Rewriting the text raises this handler again, so ValueChanged can fire twice for one edit.
+            if (Decimal.TryParse(this.txtText.Text, out Decimal num))
+            {
+                //大于最大值
+                if (num > Maximum)
+                    this.txtText.Text = Maximum.ToString();
+                //小于最小值
+                else if (num < Minimum)
+                    this.txtText.Text = Minimum.ToString();
+            }
 
             ValueChanged?.Invoke(this, e);
         }
