@@ -687,7 +687,7 @@ namespace JalriMex.Update
             {
 
                 lblLoad.Visible = false;
-                BaseResult res = _e.Result as BaseResult;
+                BaseResult res = _e.Error == null ? _e.Result as BaseResult : new BaseResult { Success = false, Message = new List<string> { _e.Error.Message } };
                 if (res != null)
                 {
                     if (!res.Success)//更新出错
