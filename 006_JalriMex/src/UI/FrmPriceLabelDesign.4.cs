@@ -140,9 +140,10 @@ namespace JalriMex.UI
                     copyModel.Name = copyModel.Name + "-" + 1;
                 }
 
-                // This runs before copyModel.ID is replaced, so it finds the variants linked to
-                // the original. They are then relinked to the copy's new ID further down.
-                var xtModelList = _all_label.Where(t => t != null && t.XtId == copyModel.ID).ToList();
+                // The copy gets its new ID first; the variants linked to the original are then
+                // relinked to it further down.
+                copyModel.ID = await GetNewId();
+                var xtModelList = _all_label.Where(t => t != null && t.XtId == model.ID).ToList();
 
                 if (xtModelList != null && xtModelList.Any())
                 {
@@ -160,9 +161,6 @@ namespace JalriMex.UI
                     }
                     frm._labelList = xtModelList;
                 }
-                // The new ID is assigned after the variants have been matched, so the XtId set on
-                // each variant refers to the new ID.
-                copyModel.ID = await GetNewId();
                 frm._PriceLabel = _LabelModel;
                 frm._LabelModel = copyModel;
                 frm.ShowDialog(frmMain);
