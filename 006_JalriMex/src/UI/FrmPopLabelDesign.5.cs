@@ -305,6 +305,7 @@ namespace JalriMex.UI
                 case "A7": labelWidth.Value = 74; labelHeight.Value = 105; break;
                 default: labelWidth.Enabled = true; labelHeight.Enabled = true; break;
             }
+            if (!labelWidth.Enabled) LabelDirection_TextValueChanged(null, null);
         }
         /// <summary>
         /// 检查标签纸方向是否需要更改
