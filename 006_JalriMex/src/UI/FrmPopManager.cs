@@ -405,7 +405,7 @@ namespace JalriMex.UI
                     List<Ts_LabelAttribute> labelList = item.DesignFile;
                     if (labelList == null)
                     {
-                        return;
+                        continue;
                     }
 
                     labelName.Text = item.Name;
