@@ -365,14 +365,13 @@ namespace JalriMex.UI
                 var all_label = _all_label;
                 all_label = _all_label.Where(t => t.Language == StringExtensions.ToWebLang(LangUtil.Lang)).ToList();
 
-                // The template pane is emptied before the new page is added. Because Clear has
-                // already run, the loop below finds no controls.
-                this.UI03.Controls.Clear();
-                foreach (Control c in this.UI03.Controls)
+                // The template pane is emptied before the new page is added.
+                foreach (Control c in this.UI03.Controls.Cast<Control>().ToList())
                 {
                     c.BackgroundImage = null;
                     c.Dispose();
                 }
+                this.UI03.Controls.Clear();
                 // Only templates that belong to no master user, or to the logged-in master user,
                 // are shown or can be used as child templates.
                 List<Ts_LabelFormat> labelListLimit = all_label.Where(t => string.IsNullOrEmpty(t.IdMasterUser) || t.IdMasterUser == LoginInfo.id_masteruser).ToList();
@@ -445,10 +444,8 @@ namespace JalriMex.UI
 
                     labelBack.Controls.Add(labelName);
 
-                    // A template with no DesignFile ends the whole method here, not just this
-                    // item. The later templates on the page are not drawn, and the paging buttons
-                    // and memory cleanup below are skipped.
-                    if (labelList == null) return;
+                    // A template with no DesignFile keeps its tile but gets no preview.
+                    if (labelList == null) continue;
 
                     // The preview is built from the template itself plus every child template it
                     // references that is also in the user-limited list. A child ID with no match
