@@ -395,8 +395,13 @@ namespace JalriMex.UI
                     return;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                using (var m = new Messages(ex.Message, true, false))
+                {
+                    m.ShowDialog(this);
+                }
+                return;
             }
             Exit();
         }
