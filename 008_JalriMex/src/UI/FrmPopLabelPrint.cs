@@ -296,8 +296,8 @@ namespace JalriMex.UI
             if (b < a)
             {
                 // When the chosen sheet is larger (smaller A number), the layout grows by 1.414
-                // per size step. An A4 label gives 1.414 on A3 and 2.828 on A2.
-                _pref = 1.414f * (a - b);
+                // per size step. An A4 label gives 1.414 on A3 and 2.0 on A2.
+                _pref = (float)Math.Pow(1.414, a - b);
                 // Sizes are scaled from _label rather than label, so switching sizes repeatedly
                 // does not compound.
                 label.Width = (int)(_label.Width * _pref);
