@@ -752,7 +752,7 @@ namespace JalriMex.UI
                 ht.Add("page", "0");
                 ht.Add("pageSize", "9999999");
                 var br = Tb_ShopspBLL.GetItemData(ht).Result;
-                if (!(br.Data is List<Tb_Shopsp_Print> models)) { newlist = list.ToList(); return; }
+                if (!(br.Data is List<Tb_Shopsp_Print> models) || models.Count == 0) { newlist = list.ToList(); return; }
                 // Carried-over rows are appended after the refreshed ones, so after a refresh the
                 // rows with a dh move to the end and xh is renumbered.
                 models.AddRange(extlist);
