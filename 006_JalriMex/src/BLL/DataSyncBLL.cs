@@ -1149,11 +1149,10 @@ namespace JalriMex.BLL
                             continue;
                         }
                         object val = dr[dc];
-                        if (dc.DataType == typeof(DateTime))
+                        if (dc.DataType == typeof(DateTime) && val != DBNull.Value)
                         {
-                            // Dates are stored as text in the "yyyy-MM-dd HH:mm:ss" format. A
-                            // DBNull value makes Convert throw, and the whole batch is rolled
-                            // back.
+                            // Dates are stored as text in the "yyyy-MM-dd HH:mm:ss" format; an empty
+                            // date is stored as an empty string.
                             val = Convert.ToDateTime(val).ToString("yyyy-MM-dd HH:mm:ss");
                         }
                         sqlcol.Append("," + dc.ColumnName);
@@ -1238,10 +1237,7 @@ namespace JalriMex.BLL
                 StringBuilder sql = new StringBuilder();
                 foreach (var b in receives)
                 {
-                    // Execute returns the number of affected rows, not the result of the select.
-                    // For a select that is normally 0 or -1, so the nlast written to tablelist
-                    // reflects that count rather than the table's maximum nlast.
-                    int nlast = this.DAL.Execute(@"select max(nlast) from " + b.table_name + ";");
+                    long.TryParse(this.DAL.Get(@"select max(nlast) from " + b.table_name + ";")?.ToString() ?? "", out long nlast);
                     sql.Append(string.Format("delete from tablelist where name ='{0}';insert into tablelist (name,field,val) values('{1}','nlast',{2});", b.table_name, b.table_name, nlast));
                 }
 
