@@ -57,8 +57,8 @@ namespace JalriMex.BLL
                         if (totalxh.Contains("/"))
                         {
                             var ls = totalxh.Split('/');
-                            var xh1 = ls[0].TrimEnd('0').TrimEnd('.');
-                            var xh2 = ls[1].TrimEnd('0').TrimEnd('.');
+                            var xh1 = ls[0].Contains(".") ? ls[0].TrimEnd('0').TrimEnd('.') : ls[0];
+                            var xh2 = ls[1].Contains(".") ? ls[1].TrimEnd('0').TrimEnd('.') : ls[1];
                             totalxh = $"{xh1}/{xh2}";
                         }
 
@@ -66,8 +66,8 @@ namespace JalriMex.BLL
                         if (goodsxh.Contains("/"))
                         {
                             var ls = goodsxh.Split('/');
-                            var xh1 = ls[0].TrimEnd('0').TrimEnd('.');
-                            var xh2 = ls[1].TrimEnd('0').TrimEnd('.');
+                            var xh1 = ls[0].Contains(".") ? ls[0].TrimEnd('0').TrimEnd('.') : ls[0];
+                            var xh2 = ls[1].Contains(".") ? ls[1].TrimEnd('0').TrimEnd('.') : ls[1];
                             goodsxh = $"{xh1}/{xh2}";
                         }
 
