@@ -1964,12 +1964,12 @@ namespace JalriMex.BLL
                             string totalxh = item.totalxh ?? "";
                             // Quantities such as "3.000/10.000" are trimmed to "3/10": trailing
                             // zeros are removed, then a trailing dot. A value without a dot, such
-                            // as "10", would also lose its zeros, becoming "1".
+                            // as "10", is kept as it is.
                             if (totalxh.Contains("/"))
                             {
                                 string[] totalxhArray = totalxh.Split('/');
-                                string totalxh1 = (totalxhArray[0].TrimEnd('0')).TrimEnd('.');
-                                string totalxh2 = (totalxhArray[1].TrimEnd('0')).TrimEnd('.');
+                                string totalxh1 = totalxhArray[0].Contains(".") ? totalxhArray[0].TrimEnd('0').TrimEnd('.') : totalxhArray[0];
+                                string totalxh2 = totalxhArray[1].Contains(".") ? totalxhArray[1].TrimEnd('0').TrimEnd('.') : totalxhArray[1];
                                 totalxh = $"{totalxh1}/{totalxh2}";
                             }
 
@@ -1977,8 +1977,8 @@ namespace JalriMex.BLL
                             if (goodsxh.Contains("/"))
                             {
                                 string[] totalxhArray = goodsxh.Split('/');
-                                string totalxh1 = (totalxhArray[0].TrimEnd('0')).TrimEnd('.');
-                                string totalxh2 = (totalxhArray[1].TrimEnd('0')).TrimEnd('.');
+                                string totalxh1 = totalxhArray[0].Contains(".") ? totalxhArray[0].TrimEnd('0').TrimEnd('.') : totalxhArray[0];
+                                string totalxh2 = totalxhArray[1].Contains(".") ? totalxhArray[1].TrimEnd('0').TrimEnd('.') : totalxhArray[1];
                                 goodsxh = $"{totalxh1}/{totalxh2}";
                             }
 
