@@ -34,8 +34,8 @@ namespace JalriMex.BLL
 
         public async Task<BaseResult> Add(Hashtable ht)
         {
-            // Starting with Success true means an exception before the upload returns success with
-            // no data, so callers must also check Data.
+            // Any exception, before or after the upload, marks the result as failed in the catch
+            // below.
             BaseResult br = new BaseResult() { Success = true };
             try
             {
@@ -53,14 +53,14 @@ namespace JalriMex.BLL
                     // it can be used without downloading; an existing copy is overwritten.
                     var newFileName = DirUtil.ResourceDir + model.id;
                     File.Copy(fileName, newFileName, true);
-                    // Resyncing afterwards refreshes the local cache that GetList reads; the
-                    // result still reports success if the copy or sync throws after the upload.
+                    // Resyncing afterwards refreshes the local cache that GetList reads.
                     await DataSyncBLL.Get4(null);
                     br.Data = model;
                 }
             }
             catch (Exception ex)
             {
+                br.Success = false;
                 Log.Error(ex.Message ?? "");
             }
             return br;
@@ -139,6 +139,7 @@ namespace JalriMex.BLL
             }
             catch (Exception ex)
             {
+                br.Success = false;
                 Log.Error(ex.Message ?? "");
             }
             return br;
