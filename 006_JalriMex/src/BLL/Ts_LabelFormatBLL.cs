@@ -62,7 +62,7 @@ namespace JalriMex.BLL
                 if (br.Success)
                 {
                     var templates = JsonConvert.DeserializeObject<List<Tb_LabelTemplate>>(br.Data?.ToString() ?? "");
-                    foreach (var template in templates)
+                    foreach (var template in templates ?? new List<Tb_LabelTemplate>())
                     {
                         var model = JsonConvert.DeserializeObject<Ts_LabelFormat>(template.content);
                         model.ID = template.id;
