@@ -32,6 +32,7 @@ namespace JalriMex.UI
 
         private void BtnSearch_Click(object sender, System.EventArgs e)
         {
+            _pageindex = 0;
             LoadData();
         }
 
