@@ -173,6 +173,12 @@ namespace JalriMex.Utility
                 }
                 sr = webRequest.GetResponse().GetResponseStream();
                 HttpWebResponse httpWebResponse = (HttpWebResponse)webRequest.GetResponse();
+                if (startPosition > 0 && httpWebResponse.StatusCode != HttpStatusCode.PartialContent)
+                {
+                    fs.SetLength(0);
+                    fs.Seek(0, SeekOrigin.Begin);
+                    startPosition = 0;
+                }
                 byte[] by = new byte[512];
                 int osize = 0;
                 osize = sr.Read(by, 0, 512);
