@@ -412,6 +412,12 @@ namespace JalriMex.Update
 
                 System.IO.Stream reader = httpReq.GetResponse().GetResponseStream();
                 System.Net.HttpWebResponse reponse = (System.Net.HttpWebResponse)httpReq.GetResponse();
+                if (startPos > 0 && reponse.StatusCode != System.Net.HttpStatusCode.PartialContent)
+                {
+                    fs.SetLength(0);
+                    fs.Seek(0, SeekOrigin.Begin);
+                    startPos = 0;
+                }
                 byte[] btArray = new byte[512];
 
                 int contentSize = 0;
