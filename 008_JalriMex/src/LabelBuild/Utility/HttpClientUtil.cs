@@ -20,7 +20,7 @@ namespace JalriMex.LabelBuild.Utility
         private readonly HttpClient client = null;
         public HttpClientUtil()
         {
-            this.client = new HttpClient()
+            this.client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip })
             {
                 //连接时间是没有的，就是你请求web的时间
                 Timeout = TimeSpan.FromMinutes(3),
@@ -345,15 +345,17 @@ namespace JalriMex.LabelBuild.Utility
                 client.DefaultRequestHeaders.Range = new System.Net.Http.Headers.RangeHeaderValue(startPosition, null);
                 //将第一个参数id赋值为上次下载的起始位置
                 var response = await client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead);
+                response.EnsureSuccessStatusCode();
+                bool resumed = response.StatusCode == HttpStatusCode.PartialContent;
                 //获取此文件的总大小
                 long? contentLength = response.Content.Headers.ContentLength;
-                using (var fs = new FileStream(fileName, FileMode.Append, FileAccess.Write))
+                using (var fs = new FileStream(fileName, resumed ? FileMode.Append : FileMode.Create, FileAccess.Write))
                 {
                     using (var downStream = await response.Content.ReadAsStreamAsync())
                     {
                         byte[] buff = new byte[8192];
                         int bytesSize;
-                        long curPosition = startPosition;
+                        long curPosition = resumed ? startPosition : 0;
                         while ((bytesSize = await downStream.ReadAsync(buff, 0, buff.Length)) > 0)
                         {
                             await fs.WriteAsync(buff, 0, bytesSize);
