@@ -512,6 +512,14 @@ namespace JalriMex.UI
             {
                 UI04.Visible = false;
                 if (--syncRunning <= 0) UI06.Enabled = true;
+                if (_e.Error != null)
+                {
+                    Log.Info("Exception=>" + _e.Error.Message);
+                }
+                else if (_e.Result is Tuple<bool, string> result && !result.Item1)
+                {
+                    Log.Info($"{result.Item2}");
+                }
             };
             if (!bw.IsBusy)
             {
