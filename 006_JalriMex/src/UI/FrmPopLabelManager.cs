@@ -198,7 +198,14 @@ namespace JalriMex.UI
             int ctl_height = sj_height / ycount;
             int over_height = sj_height % ycount + margin * 2;
 
+            var oldTiles = UI0301.Controls.Cast<Control>().ToList();
             UI0301.Controls.Clear();
+            foreach (var old in oldTiles)
+            {
+                var fonts = new[] { "labelName", "labelID", "labelSize" }.SelectMany(n => old.Controls.Find(n, true)).Select(c => c.Font).ToList();
+                old.Dispose();
+                fonts.ForEach(f => f.Dispose());
+            }
             for (int i = 1; i <= _pagesize; i++)
             {
                 PanelEx labelBack = new PanelEx
