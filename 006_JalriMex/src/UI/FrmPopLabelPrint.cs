@@ -153,6 +153,7 @@ namespace JalriMex.UI
                         // A-sizes must exist under that exact name on the chosen printer,
                         // otherwise GetPaperSize throws and the print error is shown. Other values
                         // use the label size, which by now includes the _pref scaling.
+                        _doc.PrinterSettings.PrinterName = _PrinterName.ToString();
                         if(_printSize.Contains("A")) _doc.DefaultPageSettings.PaperSize = GetPaperSize(_printSize, _doc.PrinterSettings);
                         else _doc.DefaultPageSettings.PaperSize = new PaperSize("Custum", _widthPaper, _heightPaper);
                         _doc.DocumentName = _doc.PrinterSettings.MaximumCopies.ToString();
@@ -217,7 +218,7 @@ namespace JalriMex.UI
         /// <summary>
         /// Called once per page. pagecount comes back from BuildMaxTemplate on each call, and
         /// print_index is reset to 0 at the end so the next job starts at page one. If drawing
-        /// throws, the error is logged and HasMorePages stays false, which ends the job.
+        /// throws, the error is logged, the job ends and the error goes on to the print call.
         /// </summary>
         private void _doc_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -259,7 +260,10 @@ namespace JalriMex.UI
                 }
                 catch (Exception ex)
                 {
+                    print_index = 0;
+                    e.HasMorePages = false;
                     Log.Error(ex.Message ?? "");
+                    throw;
                 }
             }
 
