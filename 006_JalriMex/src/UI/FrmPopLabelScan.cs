@@ -107,10 +107,10 @@ namespace JalriMex.UI
                 // which .NET maps here and libgdiplus (Bitmap.Save to a name) does not.
                 using (var file = File.Create(fileTemp)) combinedBitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 var length = new System.IO.FileInfo(fileTemp).Length;
-                // The first division is on integers: a 900-byte file gives 0, while a 5,000-byte
-                // file gives 4 / 1024, about 0.004. Files of 1 KB or more are therefore served
-                // from this machine on port 18086 and skip the upload below.
-                double size_tmp = length / 1024 / 1024d;
+                // The division is on integers: a 900,000-byte file gives 0 and 1,500,000 gives 1.
+                // Files of 1 MB or more are served from this machine on port 18086 and skip the
+                // upload below.
+                double size_tmp = length / 1024 / 1024;
                 if (size_tmp > 0)
                 {
                     var ip = ini.GetValue(Global.Remember, "IP");
