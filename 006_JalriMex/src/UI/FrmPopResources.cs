@@ -158,6 +158,7 @@ namespace JalriMex.UI
             // Ceiling keeps a partial last page: 23 rows at 10 per page gives 3 pages. With no
             // rows the count is 0, so the footer reads "1/0".
             this._pagecount = (int)Math.Ceiling((double)this._pagetotal / (double)_pagesize);
+            if (_pageindex > _pagecount - 1) _pageindex = Math.Max(_pagecount - 1, 0);
             UI0401.Text = $"{"总数".ToLang()}：{_pagetotal}   {_pageindex + 1}/{_pagecount}";
 
             var listLimit = list.Skip(_pageindex * _pagesize).Take(_pagesize).ToList();
