@@ -21,6 +21,7 @@ namespace JalriMex.UI
         /// </summary>
         public ITb_UseflBLL Tb_UseflBLL { set; get; }
         Tb_Usefl _model;
+        bool _saving;
         //新编辑 1(一级) 2(二级) 11(编辑一级) 22(编辑二级)
         public int type = 0;
         /// <summary>
@@ -73,6 +74,7 @@ namespace JalriMex.UI
         //确定
         private async void BtnConfirm_Click(object sender, EventArgs e)
         {
+            if (_saving) return;
             string name =txtName.Value;
             // Only null or empty is rejected; the text is not trimmed here.
             if (string.IsNullOrEmpty(name))
@@ -90,6 +92,7 @@ namespace JalriMex.UI
             }
             model.mc = name;
             Hashtable ht = new Hashtable();
+            _saving = true;
             // The business call runs on a pool thread so the dialog stays responsive. Types 11 and
             // 22 edit; every other value, including 0, adds.
             BaseResult br = await Task.Run(async () =>
@@ -103,6 +106,7 @@ namespace JalriMex.UI
                 else
                     return await Tb_UseflBLL.Add(ht);
             });
+            _saving = false;
             //判断操作是否成功
             if (!br.Success)
             {
