@@ -400,6 +400,7 @@ namespace JalriMex.UI
             // refresh the field values.
             if (e is MouseEventArgs)
             {
+                _Canvas.Focus();
                 UI0503.Visible = false;
                 UI0501.Visible = UI0504.Visible = UI0502.Visible = true;
                 foreach (Control c in UI0502.Controls)

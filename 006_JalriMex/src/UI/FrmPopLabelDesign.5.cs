@@ -652,6 +652,10 @@ namespace JalriMex.UI
                 _lc = null;
                 return true;
             }
+            if ((keyData == Keys.Delete || keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right) && Control.FromHandle(msg.HWnd) is TextBoxBase)
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             if (keyData == Keys.Delete)
             {
                 // A null sender tells LblDelete_Click the call came from the keyboard.
