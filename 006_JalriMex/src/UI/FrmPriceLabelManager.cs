@@ -922,7 +922,7 @@ namespace JalriMex.UI
                         _listWhere = _listWhere.Where(t => t.Je_Buy > 0);
                     else
                     {
-                        _listWhere = _listWhere.Where(t => t.Bm.Contains(keyword, StringComparison.OrdinalIgnoreCase) || t.Name.Contains(keyword, StringComparison.OrdinalIgnoreCase) || t.Width.Equals(keyword) || t.Height.Equals(keyword));
+                        _listWhere = _listWhere.Where(t => t.Bm.Contains(keyword, StringComparison.OrdinalIgnoreCase) || t.Name.Contains(keyword, StringComparison.OrdinalIgnoreCase) || t.Width.ToString() == keyword || t.Height.ToString() == keyword);
                     }
                 }
 
