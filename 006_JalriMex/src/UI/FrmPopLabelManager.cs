@@ -823,13 +823,13 @@ namespace JalriMex.UI
                 if (!string.IsNullOrEmpty(keyword))
                 {
                     // A keyword containing "付费" lists paid templates only. Any other keyword
-                    // matches on a substring of the ID or name.
+                    // matches on a substring of the ID or name, or a width or height in mm as the card shows it.
                     if (keyword.Contains("付费")) _listWhere = _listWhere.Where(t => t.Je_Buy > 0);
                     else
                     {
                         _listWhere = _listWhere
                             .Where(t => t.ID.Contains(keyword) || t.Name.Contains(keyword) ||
-                                        t.Width.Equals(keyword) || t.Height.Equals(keyword));
+                                        (t.Width / 4).ToString() == keyword || (t.Height / 4).ToString() == keyword);
                     }
                 }
                 // The page is cut before the total is counted, and both use the same filtered
