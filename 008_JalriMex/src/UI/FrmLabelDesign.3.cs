@@ -232,7 +232,7 @@ namespace JalriMex.UI
                 // Barcodes are drawn as images, so the bitmap is rebuilt at the new size and
                 // angle; other types only need a repaint. With Format 2 the last argument is 0,
                 // otherwise 3.
-                if (lbl.LabelType == LTYPE.Barcode)
+                if (lbl.LabelType == LTYPE.Barcode && lbl.Format != 1)
                     lbl.Image = Builder((BTYPE)lbl.BarcodeFormat, _BarcodeText, width, height, angle, (int)UI04._multiple, lbl.Format == 2 ? 0 : 3);
                 else
                     lbl.Refresh();
