@@ -6,14 +6,8 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using JalriMex.LabelBuild.Model.Enums;
-// the names BuildBLL uses for classes held under other names: Newtonsoft's JSON (a text that is
-// no JSON throws), the gzip text of "H4s…" templates, the template and its elements, the result
-using JSON = Newtonsoft.Json.JsonConvert;
-using LabelForTsplJSON = Newtonsoft.Json.JsonConvert;
-using LabelForTsplZipUtil = JalriMex.LabelBuild.Utility.GZipUtil;
-using LabelCommdModel = JalriMex.LabelBuild.Model.Ts_LabelFormat;
-using LabelForTsplAttribute = JalriMex.LabelBuild.Model.Ts_LabelAttribute;
-using LabelMiddlewareResult = JalriMex.LabelBuild.Model.BaseResult;
+// Newtonsoft's own JsonConvert, not the wrapper of LabelBuild.Utility: a text that is no JSON throws
+using JsonConvert = Newtonsoft.Json.JsonConvert;
 
 namespace JalriMex.LabelBuild
 {
@@ -66,10 +60,10 @@ namespace JalriMex.LabelBuild
                 {
                     priceTagSerialNo = string.Format("{0}", ht["priceTagSerialNo"]);
                 }
-                List<Ts_LabelFormat> templates = JSON.DeserializeObject<List<Ts_LabelFormat>>(templateJson);
-                List<Tb_Shopsp> items = JSON.DeserializeObject<List<Tb_Shopsp>>(itemsJson);
-                List<Resource> sources = JSON.DeserializeObject<List<Resource>>(resourceJson);
-                Tb_Dw dw = JSON.DeserializeObject<Tb_Dw>(paramJson);
+                List<Ts_LabelFormat> templates = JsonConvert.DeserializeObject<List<Ts_LabelFormat>>(templateJson);
+                List<Tb_Shopsp> items = JsonConvert.DeserializeObject<List<Tb_Shopsp>>(itemsJson);
+                List<Resource> sources = JsonConvert.DeserializeObject<List<Resource>>(resourceJson);
+                Tb_Dw dw = JsonConvert.DeserializeObject<Tb_Dw>(paramJson);
 
                 // This loop changes the items in place, so the renderer sees the converted prices
                 // and unit text.
@@ -208,8 +202,8 @@ namespace JalriMex.LabelBuild
                 string templateJson = string.Format("{0}", ht["templateJson"]);
                 string infotemplateJson = string.Format("{0}", ht["infotemplateJson"]);
 
-                List<Ts_LabelFormat> templates = JSON.DeserializeObject<List<Ts_LabelFormat>>(templateJson);
-                Tb_Info_TemplateEx template = JSON.DeserializeObject<Tb_Info_TemplateEx>(infotemplateJson);
+                List<Ts_LabelFormat> templates = JsonConvert.DeserializeObject<List<Ts_LabelFormat>>(templateJson);
+                Tb_Info_TemplateEx template = JsonConvert.DeserializeObject<Tb_Info_TemplateEx>(infotemplateJson);
 
                 // Only the type 1 template receives the new id.
                 Ts_LabelFormat tmp = templates.FirstOrDefault(t => t.Type == 1);
@@ -236,7 +230,7 @@ namespace JalriMex.LabelBuild
                     }
                 }
                 // The remapped templates are returned as JSON text, not as objects.
-                r.Data = JSON.SerializeObject(templates);
+                r.Data = JsonConvert.SerializeObject(templates);
                 r.Success = true;
                 r.Message.Clear();
                 r.Message.Add("更新成功");
@@ -269,20 +263,20 @@ namespace JalriMex.LabelBuild
         public Tuple<bool, Object, string> BuildSingleLabel(LabelCmdData cmd)
         {
             string strError = string.Empty;
-            LabelMiddlewareResult result = null;
+            BaseResult result = null;
             string temp = cmd.template;
             // Only text starting with "H4s" is treated as compressed and unpacked. Anything else
             // is used as it is.
             if (!temp.IsNullOrEmpty() && temp.StartsWith("H4s"))
             {
-                temp = LabelForTsplZipUtil.GZipDecompressString(temp);
+                temp = GZipUtil.GZipDecompressString(temp);
             }
             // After decompression the template must look like a single JSON object. Otherwise the
             // conversion-failure result is returned.
             if (!temp.IsNullOrEmpty() && temp.StartsWith("{") && temp.EndsWith("}"))
             {
                 string itemsJson = string.Empty;
-                LabelCommdModel model = LabelForTsplJSON.DeserializeObject<LabelCommdModel>(temp);
+                Ts_LabelFormat model = JsonConvert.DeserializeObject<Ts_LabelFormat>(temp);
                 // Only design elements that have a data field contribute keys.
                 List<string> keys = model.DesignFile.Where(w => !w.LabelField.IsNullOrEmpty()).Select(s => s.LabelField).ToList();
 
@@ -292,7 +286,7 @@ namespace JalriMex.LabelBuild
                 {
                     foreach (string key in keys)
                     {
-                        LabelForTsplAttribute atemp = model.DesignFile.FirstOrDefault(f => f.LabelField == key);
+                        Ts_LabelAttribute atemp = model.DesignFile.FirstOrDefault(f => f.LabelField == key);
                         if (atemp != null)
                         {
                             // For auto-filled test prints, each field shows its label name, or
@@ -320,11 +314,11 @@ namespace JalriMex.LabelBuild
                     }
                     // The single data row is wrapped in brackets because Build expects a list of
                     // items.
-                    itemsJson = "[" + LabelForTsplJSON.SerializeObject(htPrint) + "]";
+                    itemsJson = "[" + JsonConvert.SerializeObject(htPrint) + "]";
                 }
                 else if (cmd.dataProvider == null)
                 {
-                    result = new LabelMiddlewareResult()
+                    result = new BaseResult()
                     {
                         Success = false,
                         Message = new List<string> { "未实现数据提供方法" }
@@ -341,7 +335,7 @@ namespace JalriMex.LabelBuild
                     {
                         htPrint = htPrint.DoFixedWithDigit(cmd.digit);
                     }
-                    itemsJson = "[" + LabelForTsplJSON.SerializeObject(htPrint) + "]";
+                    itemsJson = "[" + JsonConvert.SerializeObject(htPrint) + "]";
                 }
 
                 // A null result means the data was prepared without error, so rendering goes
@@ -350,13 +344,13 @@ namespace JalriMex.LabelBuild
                 {
                     // These fixed unit settings make Build halve the prices of any row whose unit
                     // is a kilogram form. For example, 10.00 per kg is shown as 5.00 per 斤.
-                    string dw = LabelForTsplJSON.SerializeObject(new { spunit = 2, spdisplayunit = 4 });
+                    string dw = JsonConvert.SerializeObject(new { spunit = 2, spdisplayunit = 4 });
                     temp = "[" + temp + "]";
                     // All five keys that Build requires are supplied. The resource list is empty
                     // and the serial number is blank.
                     htResult.Set("priceTagSerialNo", "").Set("priceTagId", "").Set("resourceJson", "[]").Set("templateJson", temp).Set("itemsJson", itemsJson).Set("paramJson", dw);
                     BaseResult br = Build(htResult);
-                    result = new LabelMiddlewareResult()
+                    result = new BaseResult()
                     {
                         Success = br.Success,
                         Data = br.Data,
@@ -366,7 +360,7 @@ namespace JalriMex.LabelBuild
             }
             else
             {
-                result = new LabelMiddlewareResult()
+                result = new BaseResult()
                 {
                     Success = false,
                     Message = new List<string> { "转换失败模板失败" }
@@ -390,13 +384,13 @@ namespace JalriMex.LabelBuild
             IList<string> data = new List<string>();
             if (!temp.IsNullOrEmpty() && temp.StartsWith("H4s"))
             {
-                temp = LabelForTsplZipUtil.GZipDecompressString(temp);
+                temp = GZipUtil.GZipDecompressString(temp);
             }
             if (!temp.IsNullOrEmpty() && temp.StartsWith("{") && temp.EndsWith("}"))
             {
                 try
                 {
-                    LabelCommdModel model = LabelForTsplJSON.DeserializeObject<LabelCommdModel>(temp);
+                    Ts_LabelFormat model = JsonConvert.DeserializeObject<Ts_LabelFormat>(temp);
                     // An empty design returns an empty command list without calling the data
                     // provider.
                     if (model == null || model.DesignFile == null || model.DesignFile.Count == 0)
@@ -451,7 +445,7 @@ namespace JalriMex.LabelBuild
             string temp = template;
             if (!temp.IsNullOrEmpty() && temp.StartsWith("H4s"))
             {
-                temp = LabelForTsplZipUtil.GZipDecompressString(temp);
+                temp = GZipUtil.GZipDecompressString(temp);
             }
             // Here a template that is not a JSON object returns an empty key list instead of
             // throwing. Only a parse failure throws.
@@ -459,7 +453,7 @@ namespace JalriMex.LabelBuild
             {
                 try
                 {
-                    LabelCommdModel model = LabelForTsplJSON.DeserializeObject<LabelCommdModel>(temp);
+                    Ts_LabelFormat model = JsonConvert.DeserializeObject<Ts_LabelFormat>(temp);
                     if (model == null || model.DesignFile == null || model.DesignFile.Count == 0)
                     {
                         return new List<string>();
