@@ -17,7 +17,7 @@ using Xunit;
 namespace JalriMex.Tests.Pay
 {
     /// <summary>
-    /// Paid templates and purchase records (issue 8), logged in to the ESL edition against the
+    /// Paid templates and purchase records, logged in to the ESL edition against the
     /// stand-in server started here: "引用编辑(Y)" of the price-tag manager on a market template with a
     /// price goes through FrmPay; FrmBuyOrder lists the purchases. Orders stay unpaid unless the
     /// test itself settles one (Server.MarkPaid).

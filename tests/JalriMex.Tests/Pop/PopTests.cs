@@ -21,7 +21,7 @@ using Xunit;
 namespace JalriMex.Tests.Pop
 {
     /// <summary>
-    /// The POP editions (issue 9) against the stand-in POP server started here (POPURL = its /pop),
+    /// The POP editions against the stand-in POP server started here (POPURL = its /pop),
     /// through the program's classes as AutoFac wires them, signed in as the seeded POP account
     /// (13800000000) or the platform account (13900000000, accType 99).
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 namespace JalriMex.Tests.Settings
 {
     /// <summary>
-    /// The settings dialog, the log viewer and the SQL console of the main program (issue 10), through
+    /// The settings dialog, the log viewer and the SQL console of the main program, through
     /// the program's windows and BLLs as AutoFac wires them, on the program's own ini and database.
     /// </summary>
     public class SettingsTests : IDisposable

@@ -20,7 +20,7 @@ using Xunit;
 namespace JalriMex.Tests.Start
 {
     /// <summary>
-    /// The start chain and login (issue 5) against the stand-in server started here, through the
+    /// The start chain and login against the stand-in server started here, through the
     /// program's classes as AutoFac wires them; the server's address is the program's own setting
     /// (ini [Remember] URL / POPURL).
     /// </summary>
