@@ -47,9 +47,8 @@ namespace JalriMex.DBAPI.Utility
 					return Empty;
 				}
 
-				// Keys are sorted and pairs with an empty key or value are dropped. Unlike
-				// BuildQuery, values are sent without URL encoding. For example, {b="2", a="1",
-				// c=""} gives "a=1&b=2".
+				// Keys are sorted and pairs with an empty key or value are dropped; keys and values
+				// are URL-encoded. For example, {b="2", a="1", c=""} gives "a=1&b=2".
 				IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters);
 				var dem = sortedParams.GetEnumerator();
 
@@ -60,7 +59,7 @@ namespace JalriMex.DBAPI.Utility
 					var value = dem.Current.Value;
 					if (!IsNullOrEmpty(key) && !IsNullOrEmpty(value))
 					{
-						sb.AppendFormat("{0}={1}&", key, value);
+						sb.AppendFormat("{0}={1}&", WebUtility.UrlEncode(key), WebUtility.UrlEncode(value));
 					}
 				}
 
@@ -319,6 +318,7 @@ namespace JalriMex.DBAPI.Utility
 				// The .tmp file is kept on failure, so a later call resumes from its length.
 				Info($"Exception=>{ex}");
 				fs.Close();
+				timer.Dispose();
 				result = false;
 			}
 
