@@ -13,14 +13,14 @@ namespace JalriMex.DBAPI.Utility
     public class SignUtil
 	{
         /// <summary>
-        /// Keys are sorted with the default, culture-aware string comparer. Empty pairs are dropped
+        /// Keys are sorted by ordinal comparison. Empty pairs are dropped
         /// and values are not URL-encoded. The secret is appended after "&amp;". For example,
         /// {b="2", a="1"} with secret "s" hashes "a=1&amp;b=2&amp;s". The result is 32 uppercase
         /// hex characters.
         /// </summary>
         public static string SignRequest2(IDictionary<string, string> parameters, string secret)
         {
-            IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters);
+            IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal);
             var dem = sortedParams.GetEnumerator();
 
             var query = new StringBuilder();
@@ -61,7 +61,7 @@ namespace JalriMex.DBAPI.Utility
         /// </summary>
         public static string SignRequest(IDictionary<string, string> parameters, string secret)
         {
-            IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters);
+            IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal);
             var dem = sortedParams.GetEnumerator();
             var query = new StringBuilder();
             while (dem.MoveNext())
