@@ -69,7 +69,7 @@ namespace JalriMex.UI
                                 int index = 0;
                                 foreach (var item1 in find_lbs)
                                 {
-                                    item1.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { sps[index] }, new List<Ts_LabelFormat>() { need_lb }, null, null, 0, 0, null, null, false, true, false, null, false, false, false, false, true, 0);
+                                    item1.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { sps[index % sps.Count] }, new List<Ts_LabelFormat>() { need_lb }, null, null, 0, 0, null, null, false, true, false, null, false, false, false, false, true, 0);
                                     item1.BackgroundImageLayout = ImageLayout.Stretch;
                                     index++;
                                 }
