@@ -643,6 +643,7 @@ namespace JalriMex.UI
             frm.ReutrnModel += (categorys) =>
             {
                 _search5 = categorys.id;
+                _GUID = Guid.NewGuid().ToString().ToUpper();
                 _pageindex = 0;
                 LoadData(false, _GUID);
             };
