@@ -45,6 +45,7 @@ namespace JalriMex.UI
                 }
             };
             T.Enabled = true;
+            this.FormClosed += (_o, _e) => T.Dispose();
 
             // 设置Layout，防止拉伸变形
             if (JalriMex.LabelBuild.Utility.Product.Type == JalriMex.LabelBuild.Model.Enums.PCLASS.POP)
