@@ -271,7 +271,8 @@ namespace JalriMex.UI
             };
             bw.RunWorkerCompleted += (_o, _e) =>
             {
-                if (_e.Result is Tuple<bool, string, int> result)
+                if (_e.Error != null) this.bar = null;
+                else if (_e.Result is Tuple<bool, string, int> result)
                 {
                     if (result.Item1)
                     {
