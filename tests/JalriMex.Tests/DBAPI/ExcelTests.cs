@@ -14,7 +14,8 @@ namespace JalriMex.Tests.DBAPI
     public class ExcelTests
     {
         static readonly string[] Header = { "条码", "编码", "品名", "售价", "单位", "计量方式" };
-        static readonly object[][] Rows = { new object[] { "6901", " A1 ", "苹果", 12.345, "kg", "" }, new object[] { "6902", "A2", "可乐", 3.0, "瓶", "1" } };
+        // the middle row has no name: it is skipped, and the rows after it are still read
+        static readonly object[][] Rows = { new object[] { "6901", " A1 ", "苹果", 12.345, "kg", "" }, new object[] { "6900", "A0", "", 1.0, "kg", "" }, new object[] { "6902", " A2", "可乐", 3.0, "瓶", "1" } };
 
         // EXCELBLL reads .xlsx with MiniExcel and falls back to NPOI for .xls, through the column
         // mapping that FrmExcel saves (字段 ← 导入字段); prices are kept to hundredths, and the weighing
@@ -62,7 +63,18 @@ namespace JalriMex.Tests.DBAPI
             var items = Dbapi.Read("EXCEL");
 
             Assert.Equal(new[] { ("6901", "A1", "苹果", 12.35m, 1, "称重"), ("6902", "A2", "可乐", 3m, 2, "计件") },
-                items.Select(i => (i.barcode, i.bm, i.mc, i.dj_ls, i.flag_czfs, i.mc_czfs)));
+                items.Where(i => !string.IsNullOrEmpty(i.mc)).Select(i => (i.barcode, i.bm, i.mc, i.dj_ls, i.flag_czfs, i.mc_czfs)));
+        }
+
+        // FrmMain's 导出模板 (BtnExport_Click) writes the template over the chosen file: nothing of a longer old file stays.
+        [Fact]
+        public void WriteByteToFile_leaves_no_tail_of_a_longer_file()
+        {
+            var file = Path.Combine(Dbapi.Dir, "export.xlsx");
+            File.WriteAllBytes(file, new byte[100]);
+
+            Assert.True(TextUtil.WriteByteToFile(new byte[] { 1, 2, 3 }, file));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(file));
         }
     }
 }

@@ -85,6 +85,8 @@ namespace JalriMex.Tests.LabelBuild
         [InlineData(2, 3, "公斤", "12.50", "500g", "6.25")]
         [InlineData(4, 1, "斤", "6.25", "kg", "12.50")]       // priced per 斤, shown per kg: price doubled
         [InlineData(2, 1, "kg", "12.50", "kg", "12.50")]      // display unit kg: unchanged
+        [InlineData(2, 4, "g", "12.50", "g", "12.50")]        // a unit merely inside the list ("g" in "kg", "500g") is not converted
+        [InlineData(4, 1, "g", "6.25", "g", "6.25")]
         public void TbDwConvertsPricesBetweenKgAndJin(int spunit, int display, string dw, string price, string shownDw, string shownPrice)
         {
             var template = Template(Element(LTYPE.Field, "dw", NameBox), Element(LTYPE.Field, "dj_ls", new Rectangle(10, 60, 200, 40)));
@@ -98,7 +100,9 @@ namespace JalriMex.Tests.LabelBuild
         [Fact]
         public void BuildSingleLabelReadsAGzipTemplateAndFillsItsFields()
         {
-            var template = Template(Element(LTYPE.Field, "mc", NameBox, "品名"), Element(LTYPE.Barcode, "barcode", CodeBox), Element(LTYPE.Field, "dj_ls", new Rectangle(10, 160, 200, 30), "售价"));
+            // two elements show the same field (mc)
+            var template = Template(Element(LTYPE.Field, "mc", NameBox, "品名"), Element(LTYPE.Barcode, "barcode", CodeBox), Element(LTYPE.Field, "dj_ls", new Rectangle(10, 160, 200, 30), "售价"),
+                Element(LTYPE.Field, "mc", new Rectangle(220, 160, 70, 30), "品名"));
             string packed = GZipUtil.GZipCompressString(JsonConvert.SerializeObject(template));
             Assert.StartsWith("H4s", packed);
 

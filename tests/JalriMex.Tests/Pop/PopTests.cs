@@ -8,6 +8,7 @@ using JalriMex.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -411,6 +412,154 @@ namespace JalriMex.Tests.Pop
             TextUtil.WriteToFile(DirUtil.LabelTemplate, JsonConvert.SerializeObject(new List<Ts_LabelFormat> { poster }));
             Assert.False(settings.Delete(new Hashtable { { "id", "5" }, { "name", "营业时间" } }).Success);
             Assert.True(settings.Delete(new Hashtable { { "id", "2" }, { "name", "门店地址" } }).Success);
+        }
+
+        [Fact]
+        public void APresetPaperKeepsTheLandscapeDirectionAndPrintingAnA4PosterOnA2DoublesIt()
+        {
+            var printSize = BaseUtil.ini.GetValue(Global.Remember, "PrintSize");
+            Ts_LabelFormat added = null;
+            var printed = 0;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var add = new FrmPopLabelAdd())
+                    {
+                        add.ReutrnModel += model => added = model;
+                        add.Show();
+                        add.labelDirection.Value = "1";
+                        add.labelSize.Value = "A3";
+                        Ui.Key(add, Keys.Enter);
+                    }
+                    using (var print = Resolve<FrmPopLabelPrint>())
+                    {
+                        print._label = Poster("P4", "打印");
+                        print._list = new List<Tb_Shopsp>();
+                        print.Show();
+                        Ui.Field<ComboBoxEx>(print, "UI0308").Value = "A2";
+                        printed = Ui.Field<Ts_LabelFormat>(print, "label").Width;
+                    }
+                });
+            }
+            finally
+            {
+                BaseUtil.ini.SetValue(Global.Remember, "PrintSize", printSize ?? "");
+            }
+            Assert.Equal(("1", 420 * 4, 297 * 4), (added.Direction, added.Width, added.Height));
+            // Two size steps are 1.414², not 2 × 1.414.
+            Assert.InRange(printed, 1670, 1690);
+        }
+
+        [Fact]
+        public void DeletingTheOnlyResourceOfTheLastPageShowsThePageBefore()
+        {
+            Login("13800000000");
+            var resources = Resolve<ITb_ResourceBLL>();
+            for (var i = 0; i < 11; i++)
+                Assert.True(resources.Add(new Hashtable { { "fileName", Picture($"{i}.png", Color.Red) }, { "name", $"背景{i}" } }).Result.Success);
+            string footer = null;
+            int? rows = null;
+            Ui.Run(() =>
+            {
+                Ui.Confirm();
+                using (var page = Resolve<FrmPopResources>())
+                {
+                    var grid = Ui.Field<DataGridViewEx>(page, "dgv1").dgv;
+                    BindingList<Resource> Rows() => grid.DataSource as BindingList<Resource>;
+                    page.Show();
+                    Ui.Until(() => Rows()?.Count == 10);
+                    Ui.Call(page, "UI030202_Click", null, EventArgs.Empty);
+                    Ui.Until(() => Rows()?.Count == 1);
+                    var last = Rows();
+                    Ui.Call(page, "Delete_Click", last.Single(), EventArgs.Empty);
+                    Ui.Until(() => Rows() != last);
+                    (footer, rows) = (Ui.Field<Control>(page, "UI0401").Text, Rows()?.Count);
+                }
+            });
+            Assert.EndsWith("：10   1/1", footer);
+            Assert.Equal(10, rows);
+        }
+
+        [Fact]
+        public void ASearchFromTheSecondTemplatePageListsItsMatch()
+        {
+            Login("13800000000");
+            var posters = Enumerable.Range(0, 17).Select(i => Poster($"S{i}", i == 0 ? "周末特卖" : $"海报{i}")).ToList();
+            Assert.True(Resolve<ITs_LabelFormatBLL>().Save(posters).Result.Success);
+            Resolve<ITs_LabelFormatBLL>().GetList(true);
+            var remembered = new[] { "LABELDISPLAY", "LABELID" }.ToDictionary(k => k, k => BaseUtil.ini.GetValue(Global.Remember, k));
+            BaseUtil.ini.SetValue(Global.Remember, "LABELDISPLAY", "1");
+            bool secondPage = false, found = false;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Ui.Confirm();
+                    using (var output = Resolve<FrmPopManager>())
+                    {
+                        var tiles = Ui.Field<Control>(output, "UI010303").Controls;
+                        bool Shown(params int[] indexes) => Enumerable.Range(0, tiles.Count).Where(i => tiles[i].Visible).SequenceEqual(indexes);
+                        output.Show();
+                        output.Refresh();
+                        Ui.Until(() => Shown(Enumerable.Range(0, 15).ToArray()), 60);
+                        Ui.Call(output, "UI0302_Click", null, EventArgs.Empty);
+                        secondPage = Ui.Until(() => Shown(0, 1), 60);
+                        Ui.Field<TextBoxEx>(output, "UI010201").Value = "周末特卖";
+                        found = Ui.Until(() => Shown(0) && tiles[0].Controls["labelName"].Text == "周末特卖", 20);
+                    }
+                });
+            }
+            finally
+            {
+                foreach (var pair in remembered) BaseUtil.ini.SetValue(Global.Remember, pair.Key, pair.Value ?? "");
+            }
+            Assert.True(secondPage);
+            Assert.True(found);
+        }
+
+        [Fact]
+        public void ATemplateWithoutADesignDoesNotEndTheDesignersTemplateList()
+        {
+            Login("13800000000");
+            var parts = new[] { "D1", "D2", "D3" }.Select(id => Poster(id, "商品" + id)).ToList();
+            parts.ForEach(t => t.Type = 0);
+            parts[0].DesignFile = parts[2].DesignFile = null;
+            Assert.True(Resolve<ITs_LabelFormatBLL>().Save(parts).Result.Success);
+            Resolve<ITs_LabelFormatBLL>().GetList(true);
+            var listed = false;
+            Ui.Run(() =>
+            {
+                using (var design = Resolve<FrmPopLabelDesign>())
+                {
+                    design._LabelModel = Poster("P5", "海报");
+                    design.Show();
+                    listed = Ui.Until(() => Ui.Field<Control>(design, "UI03").Controls.Count == 3, 20);
+                }
+            });
+            Assert.True(listed);
+        }
+
+        [Fact]
+        public void ConfirmingANewSecondLevelThemeTwiceQuicklyAddsItOnce()
+        {
+            Login("13900000000");
+            var daily = Resolve<ITb_UseflBLL>().GetList().Result.Single(t => t.mc == "日常");
+            Ui.Run(() =>
+            {
+                var typed = false;
+                Ui.Confirm(form =>
+                {
+                    if (!(form is FrmThemeAdd add) || typed) return;
+                    typed = true;
+                    Ui.Field<TextBoxEx>(add, "txtName").Value = "早餐";
+                    Ui.Key(add, Keys.Return);
+                    Ui.Key(add, Keys.Return);
+                });
+                using (var manager = Resolve<FrmThemeManager>())
+                    Ui.Call(manager, "BtnAdd2_Click", daily, EventArgs.Empty);
+            });
+            Assert.Single(server.Table("pop_usefl"), t => (string)t["mc"] == "早餐");
         }
     }
 }

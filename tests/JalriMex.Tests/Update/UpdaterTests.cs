@@ -36,8 +36,10 @@ namespace JalriMex.Tests.Update
             Directory.Delete(dir, true);
         }
 
-        void RunUpdater(string version)
+        /// <summary>Runs the updater; the message it ends with, if any.</summary>
+        string RunUpdater(string version)
         {
+            string shown = null;
             // ServiceName is set: Mono's ServiceController fails in its finalizer when its constructor
             // refuses an empty name.
             File.WriteAllText(ini, $"[UPDATE]\r\nAPPNAME=JalriMex更新\r\nURL={server.Url}/esb.axd/upgrade\r\nFILENAME={program}\r\nPRODUCTNAME=JalriMexTest\r\nSERVICENAME=JalriMexTest\r\nENGLISH=0\r\nVERSION={version}\r\n");
@@ -49,7 +51,9 @@ namespace JalriMex.Tests.Update
                 var message = form.Controls.Find("lblMsg", true)[0];
                 form.Show();
                 Ui.Until(() => form.IsDisposed || message.Visible);
+                if (!form.IsDisposed && message.Visible) shown = message.Text;
             });
+            return shown;
         }
 
         [Fact]
@@ -62,17 +66,28 @@ namespace JalriMex.Tests.Update
         }
 
         [Fact]
+        public void A_version_that_is_no_number_is_shown_as_a_failure()
+        {
+            Assert.Equal("Input string was not in a correct format.", RunUpdater("1.2"));
+            Assert.Equal("version 20240101", File.ReadAllText(program));
+            Assert.NotEqual("", new IniUtil(ini).GetValue("Update", "FailTime"));
+        }
+
+        [Fact]
         public void Leaves_an_equal_version_alone()
         {
             RunUpdater("20250101");
             Assert.Equal("version 20240101", File.ReadAllText(program));
         }
 
-        [Fact]
-        public void A_broken_off_download_resumes_with_Range()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // a server that ignores Range answers 200 with the whole file: the download starts again
+        public void A_broken_off_download_resumes_with_Range(bool serverIgnoresRange)
         {
             var data = Enumerable.Range(0, 100000).Select(i => (byte)(i * 7 % 251)).ToArray();
             File.WriteAllBytes(server.FilePath("Package.exe"), data);
+            if (serverIgnoresRange) server.Map("/Package.exe", req => { req.Headers.Remove("Range"); return Reply.File(data); });
             var file = Path.Combine(dir, "Package.exe");
             File.WriteAllBytes(file + ".tmp", data.Take(40000).ToArray());
 
