@@ -107,7 +107,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 标签模板
         /// </summary>
-        public async Task<BaseResult> Get6(BackgroundWorker bw)
+        public async Task<BaseResult> SyncLabelTemplates(BackgroundWorker bw)
         {
             // Fetches label templates. The source depends on the product and edition, and the
             // results land either in tb_esl_template or in the LabelTemplate JSON file. Any
@@ -190,7 +190,7 @@ namespace JalriMex.BLL
                             }
                             foreach (var item in labelFormats)
                             {
-                                // Stamping the merchant id makes Get5 treat these templates as the
+                                // Stamping the merchant id makes DownloadResources treat these templates as the
                                 // user's own when it prioritises resource downloads.
                                 item.IdMasterUser = id_masteruser;
                             }
@@ -333,7 +333,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 标签分类
         /// </summary>
-        public async Task<BaseResult> Get2(BackgroundWorker bw)
+        public async Task<BaseResult> SyncLabelCategories(BackgroundWorker bw)
         {
             // Builds the category tree used by the template picker and writes it to the
             // LabelCategory file. Each level that has children gets a leading "全部" entry with an
@@ -432,7 +432,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 半墨屏尺寸
         /// </summary>
-        public async Task<BaseResult> Get8(BackgroundWorker bw)
+        public async Task<BaseResult> SyncEpdSizes(BackgroundWorker bw)
         {
             // Writes the list of available screen sizes for the ESL edition to the ScreenSize
             // file. If the request fails, a built-in list is written instead, so the designer
@@ -502,7 +502,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 半墨屏颜色
         /// </summary>
-        public async Task<BaseResult> Get9(BackgroundWorker bw)
+        public async Task<BaseResult> SyncEpdColors(BackgroundWorker bw)
         {
             // Colour-count options for EPD screens, written to the EslColor file. A failed request
             // falls back to the 2-, 3- and 4-colour options.
@@ -543,7 +543,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 自助标签纸
         /// </summary>
-        public async Task<BaseResult> Get3(BackgroundWorker bw)
+        public async Task<BaseResult> SyncLabelPapers(BackgroundWorker bw)
         {
             // Downloads the self-service label paper list and any paper files that are missing.
             // This only applies to the LBL type.
@@ -610,10 +610,10 @@ namespace JalriMex.BLL
         /// <summary>
         /// 商品主图
         /// </summary>
-        public async Task<BaseResult> Get4(BackgroundWorker bw)
+        public async Task<BaseResult> SyncResources(BackgroundWorker bw)
         {
             // Syncs the image resource catalogue, writes it to the LabelResource file, and queues
-            // each entry that has a path in tb_resourcedownload for Get5. When bw is null, it also
+            // each entry that has a path in tb_resourcedownload for DownloadResources. When bw is null, it also
             // downloads missing files inline.
             BaseResult br = new BaseResult() { Success = true };
             try
@@ -699,7 +699,7 @@ namespace JalriMex.BLL
                         }
                         string fileName = DirUtil.ResourceDir + item.id;
                         // Inline downloads happen only when no progress worker is given. With a
-                        // worker, Get5 handles the downloads and reports progress.
+                        // worker, DownloadResources handles the downloads and reports progress.
                         if (bw == null && string.IsNullOrEmpty(item.id) == false && IsPlainFileName(item.id) && string.IsNullOrEmpty(item.resource_path) == false && !File.Exists(fileName))
                         {
                             // Download failures are ignored, so one bad URL does not stop the
@@ -803,7 +803,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 商品主图下载
         /// </summary>
-        public async Task<BaseResult> Get5(BackgroundWorker bw)
+        public async Task<BaseResult> DownloadResources(BackgroundWorker bw)
         {
             // Works through the tb_resourcedownload queue, downloading every file not yet on disk
             // and removing each queue row once its file downloads successfully. bw must not be
@@ -884,7 +884,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 零售单据标题
         /// </summary>
-        public async Task<BaseResult> Get7(BackgroundWorker bw)
+        public async Task<BaseResult> SyncBillTitles(BackgroundWorker bw)
         {
             // Fetches bill titles for the CHST type and writes them to the BillTitle file as a
             // list of {mc, bm} pairs. Other types do nothing.
@@ -934,7 +934,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 读取多语言
         /// </summary>
-        public async Task<BaseResult> Get10(BackgroundWorker bw)
+        public async Task<BaseResult> DownloadLanguages(BackgroundWorker bw)
         {
             // Pulls server translations newer than the stored LANGNLAST and fills in local keys
             // that have no translation yet. It does nothing for Chinese, and for products other
@@ -1005,7 +1005,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 上传自定义中文对照
         /// </summary>
-        public async Task<BaseResult> Set10(BackgroundWorker bw)
+        public async Task<BaseResult> UploadLanguageTerms(BackgroundWorker bw)
         {
             // Uploads the Chinese source strings that still have no translation, so the server can
             // create terms for them. It does nothing for Chinese, and for products other than ESL.

@@ -54,7 +54,7 @@ namespace JalriMex.BLL
                     var newFileName = DirUtil.ResourceDir + model.id;
                     File.Copy(fileName, newFileName, true);
                     // Resyncing afterwards refreshes the local cache that GetList reads.
-                    await DataSyncBLL.Get4(null);
+                    await DataSyncBLL.SyncResources(null);
                     br.Data = model;
                 }
             }

@@ -131,7 +131,7 @@ namespace JalriMex.BLL
                 // its own message loop.
                 if (init || (flagInit && PUtil.TYPE != PTYPE.ESL))
                 {
-                    Task.Run(() => DataSyncBLL.Get6(null)).GetAwaiter().GetResult();
+                    Task.Run(() => DataSyncBLL.SyncLabelTemplates(null)).GetAwaiter().GetResult();
                 }
                 try
                 {
@@ -303,7 +303,7 @@ namespace JalriMex.BLL
                     br = await DoPost(ApiUrl.TemplateService_Delete, parameter, true, true);
                     // After an ESL delete the local data is refreshed from the server instead of
                     // editing the cache file.
-                    await DataSyncBLL.Get6(null);
+                    await DataSyncBLL.SyncLabelTemplates(null);
                 }
                 else if (Product.Type == PCLASS.LBL)
                 {
@@ -639,7 +639,7 @@ namespace JalriMex.BLL
         {
             if (!System.IO.File.Exists(DirUtil.LabelCategory))
             {
-                await DataSyncBLL.Get2(null);
+                await DataSyncBLL.SyncLabelCategories(null);
             }
             List<Ts_LabelCategory> list = new List<Ts_LabelCategory>();
             if (System.IO.File.Exists(DirUtil.LabelCategory))
@@ -665,7 +665,7 @@ namespace JalriMex.BLL
         {
             if (!System.IO.File.Exists(DirUtil.ScreenSize))
             {
-                await DataSyncBLL.Get8(null);
+                await DataSyncBLL.SyncEpdSizes(null);
             }
             List<Tb_Esl_Type_Epd> list = new List<Tb_Esl_Type_Epd>();
             if (System.IO.File.Exists(DirUtil.ScreenSize))
@@ -715,7 +715,7 @@ namespace JalriMex.BLL
         {
             if (!System.IO.File.Exists(DirUtil.EslColor))
             {
-                await DataSyncBLL.Get9(null);
+                await DataSyncBLL.SyncEpdColors(null);
             }
             List<Tb_Esl_Type_Epd> list = new List<Tb_Esl_Type_Epd>();
             if (System.IO.File.Exists(DirUtil.EslColor))
@@ -948,7 +948,7 @@ namespace JalriMex.BLL
                 };
                 br = await DoPost(ApiUrl.TemplateService_SetDefault, parameter, true, true);
                 // Local templates are resynced so the new default shows up in the next GetList.
-                await DataSyncBLL.Get6(null);
+                await DataSyncBLL.SyncLabelTemplates(null);
             }
             // A server message is kept; only when there is none is a generic success or failure
             // text added.

@@ -10,15 +10,15 @@ namespace JalriMex.IBLL
     public interface IDataSyncBLL
     {
         Task<BaseResult> Get(BackgroundWorker bw);
-        Task<BaseResult> Get2(BackgroundWorker bw);
-        Task<BaseResult> Get3(BackgroundWorker bw);
-        Task<BaseResult> Get4(BackgroundWorker bw);
-        Task<BaseResult> Get5(BackgroundWorker bw);
-        Task<BaseResult> Get6(BackgroundWorker bw = null);
-        Task<BaseResult> Get7(BackgroundWorker bw);
-        Task<BaseResult> Get8(BackgroundWorker bw);
-        Task<BaseResult> Get9(BackgroundWorker bw);
-        Task<BaseResult> Get10(BackgroundWorker bw = null);
-        Task<BaseResult> Set10(BackgroundWorker bw = null);
+        Task<BaseResult> SyncLabelCategories(BackgroundWorker bw);
+        Task<BaseResult> SyncLabelPapers(BackgroundWorker bw);
+        Task<BaseResult> SyncResources(BackgroundWorker bw);
+        Task<BaseResult> DownloadResources(BackgroundWorker bw);
+        Task<BaseResult> SyncLabelTemplates(BackgroundWorker bw = null);
+        Task<BaseResult> SyncBillTitles(BackgroundWorker bw);
+        Task<BaseResult> SyncEpdSizes(BackgroundWorker bw);
+        Task<BaseResult> SyncEpdColors(BackgroundWorker bw);
+        Task<BaseResult> DownloadLanguages(BackgroundWorker bw = null);
+        Task<BaseResult> UploadLanguageTerms(BackgroundWorker bw = null);
     }
 }

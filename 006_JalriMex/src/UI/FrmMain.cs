@@ -280,7 +280,7 @@ namespace JalriMex.UI
             // Places the progress text directly to the left of the download button.
             UI04.Left = UI06.Left - UI04.Width;//Width
             RefreshMain();
-            // A null sender makes the flag false, so the startup sync skips Get6; only a real
+            // A null sender makes the flag false, so the startup sync skips SyncLabelTemplates; only a real
             // click on UI06 runs it.
             UI06_Click(null, null);
             // Editions not listed here open no start page.
@@ -300,14 +300,14 @@ namespace JalriMex.UI
                     OpenMenu("FrmPopLabelManager");//POP
                     break;
             }
-            // Set10 is awaited before Get10, so shop data is updated before tasks are fetched. The
+            // UploadLanguageTerms is awaited before DownloadLanguages, so shop data is updated before tasks are fetched. The
             // block runs off the UI thread.
             Task.Run(async () =>
             {
                 //立即更新本店数据 以号事务解除订单锁
-                await DataSyncBLL.Set10();
+                await DataSyncBLL.UploadLanguageTerms();
                 //立即更新任务 并上传日志
-                await DataSyncBLL.Get10();
+                await DataSyncBLL.DownloadLanguages();
             });
         }
 
@@ -439,14 +439,14 @@ namespace JalriMex.UI
                 if (_e.Cancel) return;
                 // DoWork runs on a pool thread, so blocking on each call keeps the steps in order
                 // without freezing the window.
-                if (flag) DataSyncBLL.Get6(bw).GetAwaiter().GetResult();
+                if (flag) DataSyncBLL.SyncLabelTemplates(bw).GetAwaiter().GetResult();
                 // The LBL product class stops after the resource step.
                 if (Product.Type == PCLASS.LBL) return;
-                DataSyncBLL.Get2(bw).GetAwaiter().GetResult();
-                DataSyncBLL.Get8(bw).GetAwaiter().GetResult();
-                DataSyncBLL.Get9(bw).GetAwaiter().GetResult();
-                DataSyncBLL.Get4(bw).GetAwaiter().GetResult();
-                DataSyncBLL.Get5(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncLabelCategories(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncEpdSizes(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncEpdColors(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncResources(bw).GetAwaiter().GetResult();
+                DataSyncBLL.DownloadResources(bw).GetAwaiter().GetResult();
             };
             bw.ProgressChanged += (_o, _e) =>
             {
@@ -486,8 +486,8 @@ namespace JalriMex.UI
             {
                 if (_e.Cancel) return;
                 bw.ReportProgress(100, "正在同步数据......");
-                DataSyncBLL.Get7(bw).GetAwaiter().GetResult();
-                DataSyncBLL.Get3(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncBillTitles(bw).GetAwaiter().GetResult();
+                DataSyncBLL.SyncLabelPapers(bw).GetAwaiter().GetResult();
                 var result = DataSyncBLL.Get(bw).GetAwaiter().GetResult();
                 bw.ReportProgress(100, "数据同步完成......");
                 _e.Result = new Tuple<bool, string>(result.Success, result.Message.FirstOrDefault());

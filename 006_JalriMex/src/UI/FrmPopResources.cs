@@ -129,7 +129,7 @@ namespace JalriMex.UI
             if (refresh)
             {
                 // Syncs resources from the server before the local list is read.
-                await DataSyncBLL.Get4(null);
+                await DataSyncBLL.SyncResources(null);
             }
             string name = UI0204.Value;
             string type = UI0205.Value?.ToString() ?? "";

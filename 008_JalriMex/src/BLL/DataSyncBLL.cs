@@ -97,7 +97,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 数据交换下载
         /// </summary>
-        public BaseResult Get6(BackgroundWorker bw)
+        public BaseResult SyncLabelTemplates(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
 
@@ -313,7 +313,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 数据交换下载
         /// </summary>
-        public BaseResult Get2(BackgroundWorker bw)
+        public BaseResult SyncLabelCategories(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
             try
@@ -385,7 +385,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 数据交换下载
         /// </summary>
-        public BaseResult Get3(BackgroundWorker bw)
+        public BaseResult SyncLabelPapers(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
 
@@ -440,7 +440,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 资源文件数据列表下载
         /// </summary>
-        public BaseResult Get4(BackgroundWorker bw)
+        public BaseResult SyncResources(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
 
@@ -615,7 +615,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 资源文件下载
         /// </summary>
-        public BaseResult Get5(BackgroundWorker bw)
+        public BaseResult DownloadResources(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
 
@@ -684,7 +684,7 @@ namespace JalriMex.BLL
         /// <summary>
         /// 订单标题栏下载
         /// </summary>
-        public BaseResult Get7(BackgroundWorker bw)
+        public BaseResult SyncBillTitles(BackgroundWorker bw)
         {
             var result = new BaseResult { Success = true };
 

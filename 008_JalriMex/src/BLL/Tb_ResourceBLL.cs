@@ -55,7 +55,7 @@ namespace JalriMex.BLL
                     File.Copy(fileName, targetFileName, true);
                     // Refreshes local data after the copy, so the synced list can point at a file
                     // that already exists.
-                    DataSyncBLL.Get4(null);
+                    DataSyncBLL.SyncResources(null);
                     br.Data = resource;
                 }
             }

@@ -121,7 +121,7 @@ namespace JalriMex.BLL
                 // DataSyncBLL before the local table is read.
                 if (init || fileNoData)
                 {
-                    DataSyncBLL.Get6();
+                    DataSyncBLL.SyncLabelTemplates();
                 }
                 try
                 {
@@ -250,7 +250,7 @@ namespace JalriMex.BLL
                     result = DoPost(ApiUrl.TemplateService_Delete, dict);
                     // After the cloud delete the local store is refreshed by a sync, so the cache
                     // file is not edited here.
-                    DataSyncBLL.Get6();
+                    DataSyncBLL.SyncLabelTemplates();
                 }
                 #endregion
 
@@ -591,7 +591,7 @@ namespace JalriMex.BLL
             // list is returned.
             if (!File.Exists(DirUtil.LabelCategory))
             {
-                DataSyncBLL.Get2();
+                DataSyncBLL.SyncLabelCategories();
             }
 
             var list = new List<Ts_LabelCategory>();

@@ -9,11 +9,11 @@ namespace JalriMex.IBLL
     public interface IDataSyncBLL
     {
         BaseResult Get(BackgroundWorker bw);
-        BaseResult Get2(BackgroundWorker bw);
-        BaseResult Get3(BackgroundWorker bw);
-        BaseResult Get4(BackgroundWorker bw);
-        BaseResult Get5(BackgroundWorker bw);
-        BaseResult Get6(BackgroundWorker bw);
-        BaseResult Get7(BackgroundWorker bw);
+        BaseResult SyncLabelCategories(BackgroundWorker bw);
+        BaseResult SyncLabelPapers(BackgroundWorker bw);
+        BaseResult SyncResources(BackgroundWorker bw);
+        BaseResult DownloadResources(BackgroundWorker bw);
+        BaseResult SyncLabelTemplates(BackgroundWorker bw);
+        BaseResult SyncBillTitles(BackgroundWorker bw);
     }
 }

@@ -163,7 +163,7 @@ namespace JalriMex.UI
                         // after the form opens.
                         Thread.Sleep(1000);
                         Log.Info("首次打开异步调用获取标签模板数据");
-                        DataSyncBLL.Get6();
+                        DataSyncBLL.SyncLabelTemplates();
                     }
                 });
                 if (PUtil.TYPE == PTYPE.LBL)

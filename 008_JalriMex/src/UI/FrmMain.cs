@@ -422,7 +422,7 @@ namespace JalriMex.UI
                 bw.ReportProgress(1, "正在同步资源".ToLang() + "......");
                 if (_e.Cancel) return;
 
-                DataSyncBLL.Get6(bw);
+                DataSyncBLL.SyncLabelTemplates(bw);
 
                 // 标签纸类型，不需要以下资源
                 if (Product.Type == LabelBuild.Model.Enums.PCLASS.LBL)
@@ -430,9 +430,9 @@ namespace JalriMex.UI
                     return;
                 }
 
-                DataSyncBLL.Get2(bw);
-                DataSyncBLL.Get4(bw);
-                DataSyncBLL.Get5(bw);
+                DataSyncBLL.SyncLabelCategories(bw);
+                DataSyncBLL.SyncResources(bw);
+                DataSyncBLL.DownloadResources(bw);
                 // Keeps the last progress message visible about a second before completion hides
                 // UI04.
                 Thread.Sleep(1000);
@@ -473,8 +473,8 @@ namespace JalriMex.UI
 
                 // 同步数据
                 bw.ReportProgress(100, "正在同步数据......");
-                DataSyncBLL.Get7(bw);
-                DataSyncBLL.Get3(bw);
+                DataSyncBLL.SyncBillTitles(bw);
+                DataSyncBLL.SyncLabelPapers(bw);
                 var bResult = DataSyncBLL.Get(bw);
                 bw.ReportProgress(100, "数据同步完成......");
                 Thread.Sleep(1000);

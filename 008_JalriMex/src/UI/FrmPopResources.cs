@@ -125,7 +125,7 @@ namespace JalriMex.UI
                 // happens back on the UI thread.
                 await Task.Run(() =>
                 {
-                    DataSyncBLL.Get4(null);
+                    DataSyncBLL.SyncResources(null);
                 });
             }
             string name = UI0204.Value;

@@ -57,8 +57,8 @@ namespace JalriMex.Tests.ItemLabels
             using (var shop = new Shop(PTYPE.CHST, "m1:chst"))
             {
                 var sync = Shop.Resolve<IDataSyncBLL>();
-                Assert.True(sync.Get6(null).Result.Success);
-                Assert.True(sync.Get7(null).Result.Success);
+                Assert.True(sync.SyncLabelTemplates(null).Result.Success);
+                Assert.True(sync.SyncBillTitles(null).Result.Success);
 
                 var templates = JsonConvert.DeserializeObject<System.Collections.Generic.List<Ts_LabelFormat>>(TextUtil.ReadToFile(DirUtil.LabelTemplate));
                 Assert.Equal("拣货标签", Assert.Single(templates).Name);
@@ -84,10 +84,10 @@ namespace JalriMex.Tests.ItemLabels
                     exist["标价签"] = "";
                     exist["新的文字"] = "";
 
-                    Assert.True(Shop.Resolve<IDataSyncBLL>().Set10().Result.Success);
+                    Assert.True(Shop.Resolve<IDataSyncBLL>().UploadLanguageTerms().Result.Success);
                     Assert.Contains(shop.Server.Table("i18n_terms"), t => $"{t["zh"]}" == "新的文字" && $"{t["translate"]}" == "");
 
-                    Assert.True(Shop.Resolve<IDataSyncBLL>().Get10().Result.Success);
+                    Assert.True(Shop.Resolve<IDataSyncBLL>().DownloadLanguages().Result.Success);
                     Assert.Equal("Price label", exist["标价签"]);
                     Assert.Equal("", exist["新的文字"]);
                     Assert.True(File.Exists(DirUtil.LangExcel));

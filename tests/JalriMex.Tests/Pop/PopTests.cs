@@ -226,7 +226,7 @@ namespace JalriMex.Tests.Pop
             Assert.True(File.Exists(Native(DirUtil.ResourceDir + id)));
 
             Assert.True(resources.Edit(new Hashtable { { "id", id }, { "fileName", Picture("blue.png", Color.Blue, 30, 30) }, { "name", "蓝色背景" } }).Result.Success);
-            sync.Get4(null).Wait();
+            sync.SyncResources(null).Wait();
             Assert.Equal(("蓝色背景", "30*30"), (resources.GetList().Single(r => r.id == id).mc, resources.GetList().Single(r => r.id == id).size_resource));
             using (var picture = new Bitmap(Native(DirUtil.ResourceDir + id))) Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(1, 1).ToArgb());
 
@@ -239,11 +239,11 @@ namespace JalriMex.Tests.Pop
             var imported = resources.BatchAdd(new Hashtable { { "fileName", zip } }).Result;
             Assert.False(imported.Success);
             Assert.StartsWith("成功导入1个资源、说明.txt", imported.Message.Single());
-            sync.Get4(null).Wait();
+            sync.SyncResources(null).Wait();
             Assert.Contains(resources.GetList(), r => r.mc == "绿色");
 
             Assert.True(resources.Delete(new Hashtable { { "id", id } }).Result.Success);
-            sync.Get4(null).Wait();
+            sync.SyncResources(null).Wait();
             Assert.DoesNotContain(resources.GetList(), r => r.id == id);
         }
 

@@ -221,7 +221,7 @@ namespace JalriMex.Tests.Start
                 return Reply.Done(Server.Gzip("[{\"size\":\"21.5\",\"mc\":\"21.5 横屏\",\"width\":1920,\"height\":1080}]"));
             });
 
-            AutoFac.Resolve<IDataSyncBLL>().Get8(null).Wait();
+            AutoFac.Resolve<IDataSyncBLL>().SyncEpdSizes(null).Wait();
 
             Assert.StartsWith("application/x-www-form-urlencoded", sent.Headers["Content-Type"]);
             var fields = sent.Form.AllKeys.Where(k => k != "sign").Select(k => new KeyValuePair<string, string>(k, sent.Form[k]));

@@ -119,7 +119,7 @@ namespace JalriMex.Tests.Templates
             {
                 // the pictures a price tag's picture element picks from (FrmResources)
                 if (FileUtil.GetFile("res1") != "") System.IO.File.Delete(FileUtil.GetFile("res1"));
-                Assert.True(Session.Resolve<IDataSyncBLL>().Get4(null).Result.Success);
+                Assert.True(Session.Resolve<IDataSyncBLL>().SyncResources(null).Result.Success);
 
                 var picture = Assert.Single(Session.Resolve<ITb_ResourceBLL>().GetList(), r => r.id != "");
                 Assert.Equal("新鲜水果", picture.mc);
