@@ -56,21 +56,27 @@ namespace JalriMex.Tests.ItemLabels
                 Ui.Call(grid, mouse, new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
         }
 
-        /// <summary>The shop's 调价单 TJ0001 (红富士苹果, 矿泉水) and a second one, TJ0002 (香蕉), on the 引用单据 tab.</summary>
-        static List<Tb_Shopsp_Print> Bills(Shop shop, Action<FrmItemBill, DataGridView> act)
+        /// <summary>
+        /// The shop's 调价单 TJ0001 (红富士苹果, 矿泉水) and more after it, TJ0002 (香蕉) and on, on the
+        /// 引用单据 tab (its first page of 10 shown).
+        /// </summary>
+        static List<Tb_Shopsp_Print> Bills(Shop shop, Action<FrmItemBill, DataGridView> act, int more = 1)
         {
-            var bill = (JObject)shop.Server.Table("bills").First(x => $"{x["id"]}" == "tj1" && $"{x["id_masteruser"]}" == "200").DeepClone();
-            bill["id"] = "tj2";
-            bill["dh"] = "TJ0002";
-            bill["lines"] = new JArray(new JObject { ["id_sp"] = "sp2", ["count"] = 1 });
-            shop.Server.Table("bills").Add(bill);
+            for (var n = 2; n <= 1 + more; n++)
+            {
+                var bill = (JObject)shop.Server.Table("bills").First(x => $"{x["id"]}" == "tj1" && $"{x["id_masteruser"]}" == "200").DeepClone();
+                bill["id"] = $"tj{n}";
+                bill["dh"] = $"TJ{n:0000}";
+                bill["lines"] = new JArray(new JObject { ["id_sp"] = "sp2", ["count"] = 1 });
+                shop.Server.Table("bills").Add(bill);
+            }
             Shop.Resolve<IDataSyncBLL>().Get(new BackgroundWorker { WorkerReportsProgress = true }).Wait();
             // The header box starts clear, as at the program's start (FrmItemBill leaves it as another grid's tick-all set it).
             CheckBoxState.check = false;
             return Import<FrmItemBill>("2", page =>
             {
                 var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
-                Assert.True(Ui.Until(() => grid.RowCount == 2));
+                Assert.True(Ui.Until(() => grid.RowCount == Math.Min(1 + more, 10)));
                 act(page, grid);
             });
         }
@@ -104,6 +110,26 @@ namespace JalriMex.Tests.ItemLabels
                 });
 
                 Assert.Equal("香蕉", Assert.Single(items).mc);
+            }
+        }
+
+        [Fact]
+        public void ASearchFromTheSecondPageOfBillsStartsAtTheFirstPage()
+        {
+            using (var shop = new Shop(PTYPE.LBL, "lbl"))
+            {
+                Bills(shop, (page, grid) =>
+                {
+                    var footer = Ui.Field<Label>(page, "UI0403");
+                    Ui.Call(page, "BtnNext_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.Until(() => footer.Text == "总数：11   2/2"), footer.Text);
+                    Ui.Field<TextBoxEx>(page, "UI0208").Value = "TJ0001";
+                    Ui.Call(page, "BtnSearch_Click", null, EventArgs.Empty);
+                    Ui.Until(() => footer.Text.StartsWith("总数：1 "));
+                    Assert.Equal("总数：1   1/1", footer.Text);
+                    Assert.Equal(1, grid.Rows[0].Cells["xh"].Value);
+                    Ui.Call(page, "BtnConfirm_Click", null, EventArgs.Empty);
+                }, 10);
             }
         }
 

@@ -177,6 +177,9 @@ namespace JalriMex.Tests.Pay
                     Click("UI030202_Click");
                     Click("UI030201_Click");
                     WaitFor("总数：12   1/2");
+                    // A new search from the second page starts at the first.
+                    Click("UI030202_Click");
+                    WaitFor("总数：12   2/2");
                     var dh = (string)server.Table("pay_orders").First()["dh"];
                     Ui.Field<TextBoxEx>(form, "txtKeyword").Value = dh;
                     Click("BtnSearch_Click");

@@ -80,13 +80,16 @@ namespace JalriMex.Tests.Settings
                 Assert.True(Until(() => (int?)Device()?["flag_online"] == 1));
                 Assert.Equal(("7001", "700"), ((string)Device()["id_store"], (string)Device()["id_merchant"]));
 
-                var items = "[{\"id\":\"d1\",\"dh\":\"CK001\",\"barcode\":\"6901234567892\",\"GoodsName\":\"香梨\",\"Qty\":2,\"totalxh\":\"1.50/3.00\"}]";
+                // Decimal sequence numbers lose their trailing zeros, whole ones keep theirs.
+                var items = "[{\"id\":\"d1\",\"dh\":\"CK001\",\"barcode\":\"6901234567892\",\"GoodsName\":\"香梨\",\"Qty\":2,\"totalxh\":\"1.50/3.00\"},"
+                    + "{\"id\":\"d2\",\"dh\":\"CK001\",\"GoodsName\":\"香梨\",\"Qty\":1,\"totalxh\":\"10/20\",\"goodsxh\":\"2/10\"}]";
                 var message = new JObject { ["data"] = GZipUtil.GZipCompressString(items), ["table"] = "tpl-remote" }.ToString(Newtonsoft.Json.Formatting.None);
                 Process.Start(new ProcessStartInfo("mosquitto_pub", $"-h {host} -p 1883 -t {Device()["topic"]} -m '{message}'") { UseShellExecute = false }).WaitForExit();
 
                 Assert.True(Until(() => printed != null));
-                var item = printed.Single();
+                var item = printed.First();
                 Assert.Equal(("香梨", 2, "CK001", "1.5/3", "tpl-remote"), (item.mc, item.count, item.dh, item.totalxh, template));
+                Assert.Equal(("10/20", "2/10"), (printed[1].totalxh, printed[1].goodsxh));
                 var console = AutoFac.Resolve<IDbMgrBLL>();
                 DataRow Record() => ((DataTable)console.GetDataTable($"select id_template, content_template from tb_print_report where id = '{item.id_print}'").Data).Rows.Cast<DataRow>().SingleOrDefault();
                 Assert.True(Until(() => Record() != null));

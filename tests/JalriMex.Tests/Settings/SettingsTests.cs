@@ -124,6 +124,17 @@ namespace JalriMex.Tests.Settings
             Assert.Equal("执行成功", done.Message.Single());
             var read = console.GetDataTable("select id_template from tb_print_report where id = 'console-1'");
             Assert.Equal("tpl", ((DataTable)read.Data).Rows.Cast<DataRow>().Single()[0]);
+            // The console window runs a query typed in capitals too.
+            Ui.Run(() =>
+            {
+                var form = AutoFac.Resolve<FrmDbMgr>();
+                form.Show();
+                var grid = Ui.Field<DataGridViewEx>(form, "UI03").dgv;
+                Ui.Field<TextBox>(form, "UI0201").Text = "SELECT id_template FROM tb_print_report WHERE id = 'console-1'";
+                Ui.Call(form, "BtnConfirm_Click", null, EventArgs.Empty);
+                Assert.True(Ui.Until(() => grid.DataSource is DataTable, 10));
+                Assert.Equal("tpl", ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()[0]);
+            });
 
             var wrong = console.GetDataTable("select * from tb_nothing");
             Assert.False(wrong.Success);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
+using JalriMex.LabelBuild.Utility;
 using JalriMex.UI;
 using Xunit;
 
@@ -66,6 +67,44 @@ namespace JalriMex.Tests.Templates
                 Assert.Equal(new[] { "mc", "barcode" }, saved.DesignFile.OrderBy(d => d.Y).Select(d => d.LabelField));
                 Assert.Equal(LTYPE.Barcode, saved.DesignFile.Single(d => d.LabelField == "barcode").LabelType);
                 Assert.Equal(80, saved.DesignFile.Single(d => d.LabelField == "mc").Width);
+            }
+        }
+
+        [Fact]
+        public void LabelDesignerAtDoubleSizeKeepsTheSpacingAndMarginsItSaves()
+        {
+            var multiple = BaseUtil.ini.GetValue(Global.Remember, "MULTIPLE");
+            BaseUtil.ini.SetValue(Global.Remember, "MULTIPLE", "2");
+            try
+            {
+                using (new Session(PTYPE.LBL, "lbl"))
+                {
+                    var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                    var id = bll.GetId().Result;
+                    var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Field, LabelField = "mc", X = 0, Y = 0, Width = 80, Height = 20, FontFamily = "Arial", FontSize = 14, Dock = DockStyle.None } };
+                    bll.Save(new List<Ts_LabelFormat> { new Ts_LabelFormat { ID = id, XtId = id, Name = "货架标签", Width = 160, Height = 160, RowNum = 1, ColumnNum = 1, RowSpacing = 8, TopMargin = 8, BackColor = Color.White, DesignFile = design } }).Wait();
+                    bll.GetList(true);
+                    var template = bll.Get(id).Result;
+
+                    Designer(() =>
+                    {
+                        using (var frm = Session.Resolve<FrmLabelDesign>())
+                        {
+                            frm._LabelModel = template;
+                            frm.Show();
+                            Assert.True(Ui.Until(() => Ui.Field<NumericBoxEx>(frm, "UI050309").Value == 2 && Ui.Field<LabelControl>(frm, "_Canvas")?.Controls.Count > 0));
+
+                            Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "SaveLabel")));
+                        }
+                    });
+
+                    var saved = bll.Get(id).Result;
+                    Assert.Equal((8, 8), (saved.RowSpacing, saved.TopMargin));
+                }
+            }
+            finally
+            {
+                BaseUtil.ini.SetValue(Global.Remember, "MULTIPLE", multiple);
             }
         }
 

@@ -1,10 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using JalriMex.IBLL;
 using JalriMex.LabelBuild.Model;
 using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
+using JalriMex.UI;
 using Xunit;
 
 namespace JalriMex.Tests.Templates
@@ -50,6 +53,47 @@ namespace JalriMex.Tests.Templates
                 // deleted: gone from the list once the next sync hands the mark on
                 Assert.True(bll.Delete(opened).Result.Success);
                 Assert.DoesNotContain(bll.GetList(), t => t.ID == id);
+            }
+        }
+
+        [Fact]
+        public void LabelManagerFindsTemplatesByWidthOrHeight()
+        {
+            using (new Session(PTYPE.LBL, "lbl"))
+            {
+                var bll = Session.Resolve<ITs_LabelFormatBLL>();
+                var design = new List<Ts_LabelAttribute> { new Ts_LabelAttribute { LabelType = LTYPE.Field, LabelField = "mc", Width = 80, Height = 20, FontFamily = "Arial", FontSize = 14 } };
+                var (wide, low) = (bll.GetId().Result, bll.GetId().Result);
+                bll.Save(new[] { (wide, "宽标签", 236, 164), (low, "矮标签", 164, 124) }.Select(t =>
+                    new Ts_LabelFormat { ID = t.Item1, XtId = t.Item1, Name = t.Item2, Width = t.Item3, Height = t.Item4, BackColor = Color.White, DesignFile = design }).ToList()).Wait();
+
+                // LBL opens on the type LABELDISPLAY names: "1" price labels, else barcode labels (these)
+                var display = BaseUtil.ini.GetValue(Global.Remember, "LABELDISPLAY");
+                BaseUtil.ini.SetValue(Global.Remember, "LABELDISPLAY", "0");
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        using (var frm = Session.Resolve<FrmLabelManager>())
+                        {
+                            frm.Show();
+                            var tiles = Ui.Field<FlowLayoutPanel>(frm, "UI0301");
+                            string[] shown() => tiles.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Controls.Find("labelName", true).First().Text).ToArray();
+                            // a tile's preview, drawn last: the list's work is done when it is there
+                            Image preview(int tile) => tiles.Controls[tile].Controls.Find("labelPanel", true).First().BackgroundImage;
+                            Assert.True(Ui.Until(() => shown().Length == 2 && preview(0) != null && preview(1) != null));
+                            // 搜索 a width, then a height, in mm as the tiles show them (stored in quarter millimetres)
+                            foreach (var (size, name) in new[] { ("59", "宽标签"), ("31", "矮标签") })
+                            {
+                                var before = preview(0);
+                                Ui.Field<TextBoxEx>(frm, "UI0204").Value = size;
+                                Ui.Call(frm, "UI0205_Click", null, EventArgs.Empty);
+                                Assert.True(Ui.Until(() => shown().SequenceEqual(new[] { name }) && preview(0) != before, 10), $"{size}: [{string.Join(", ", shown())}]");
+                            }
+                        }
+                    });
+                }
+                finally { BaseUtil.ini.SetValue(Global.Remember, "LABELDISPLAY", display); }
             }
         }
 
