@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace JalriMex.CcTool.UI
 {
     /// <summary>
-    /// The tool's window: its title bar over FrmMamager2, the working view.
+    /// The tool's window: its title bar over FrmGoodsManager, the working view.
     /// </summary>
     public class FrmMain : FrmBase
     {
@@ -19,7 +19,7 @@ namespace JalriMex.CcTool.UI
             Controls.Add(new TitleEx { BackColor = Color.FromArgb(230, 238, 253) });
             Shown += (_o, _e) =>
             {
-                var frm = AutoFac.Resolve<FrmMamager2>();
+                var frm = AutoFac.Resolve<FrmGoodsManager>();
                 frm.TopLevel = false;
                 frm.Dock = DockStyle.Fill;
                 Main.Controls.Add(frm);

@@ -16,7 +16,7 @@ namespace JalriMex.CcTool.BLL
     /// <summary>
     /// Price changes pushed by the BSJ label cloud: the login (SendBLL.Check) names the broker and
     /// topic; each message (one MqttMsg or a list of them, JSON) is queued in QueueUtil.mqttMsgs,
-    /// which FrmMamager2 drains into UpdateItems.
+    /// which FrmGoodsManager drains into UpdateItems.
     /// </summary>
     public class MQTTBLL : BaseBLL, IMQTTBLL
     {

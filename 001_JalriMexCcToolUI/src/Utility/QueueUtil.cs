@@ -5,10 +5,10 @@ namespace JalriMex.CcTool.Utility
 {
     public class QueueUtil
     {
-        /// <summary>Price changes received by MQTT, drained by FrmMamager2 into MQTTBLL.UpdateItems.</summary>
+        /// <summary>Price changes received by MQTT, drained by FrmGoodsManager into MQTTBLL.UpdateItems.</summary>
         public static ConcurrentQueue<MqttMsg> mqttMsgs = new ConcurrentQueue<MqttMsg>();
 
-        /// <summary>Requests to reload the goods list; FrmMamager2 collapses them into one reload.</summary>
+        /// <summary>Requests to reload the goods list; FrmGoodsManager collapses them into one reload.</summary>
         public static ConcurrentQueue<int> QueueRefresh = new ConcurrentQueue<int>();
     }
 }

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace JalriMex.Tests.CcTool
 {
-    /// <summary>The local list of goods (FrmMamager2): merged from the data source through DBAPI, exported.</summary>
+    /// <summary>The local list of goods (FrmGoodsManager): merged from the data source through DBAPI, exported.</summary>
     [Collection("Setting.ini")]
     public class GoodsTests : IDisposable
     {
@@ -30,7 +30,7 @@ namespace JalriMex.Tests.CcTool
             goods.AddRang(new List<Tb_Shopsp> { Tool.Good("6901", "可乐", 3m, flag_czfs: 0) }, true, false);
             Ui.Run(() =>
             {
-                using var frm = Tool.Resolve<FrmMamager2>();
+                using var frm = Tool.Resolve<FrmGoodsManager>();
                 _ = frm.Handle;
                 List<Tb_Shopsp> GetList() => (List<Tb_Shopsp>)Ui.Call(frm, "GetList");
 

@@ -22,7 +22,7 @@ using System.Windows.Forms.Utility;
 
 namespace JalriMex.CcTool.UI
 {
-    public partial class FrmMamager2 : FrmBase
+    public partial class FrmGoodsManager : FrmBase
     {
         public ISendBLL SendBLL { get; set; }
 
@@ -34,7 +34,7 @@ namespace JalriMex.CcTool.UI
 
         public IMQTTBLL MQTTBLL { get; set; }
 
-        public FrmMamager2()
+        public FrmGoodsManager()
         {
             InitializeComponent();
             // Copies cell values without headers, and selection works per cell instead of per row.
@@ -46,7 +46,7 @@ namespace JalriMex.CcTool.UI
             }
         }
 
-        private void FrmMamager2_Load(object sender, EventArgs e)
+        private void FrmGoodsManager_Load(object sender, EventArgs e)
         {
 
         }
@@ -108,7 +108,7 @@ namespace JalriMex.CcTool.UI
         /// open a dialog. Binding an empty list creates the grid columns before any load. Task4
         /// starts only after the first LoadData.
         /// </summary>
-        private async void FrmMamager2_Shown(object sender, EventArgs e)
+        private async void FrmGoodsManager_Shown(object sender, EventArgs e)
         {
             Task1();
             DbUpdateBLL.Update();

@@ -1,6 +1,6 @@
 namespace JalriMex.CcTool.UI
 {
-    partial class FrmMamager2
+    partial class FrmGoodsManager
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -383,7 +383,7 @@ namespace JalriMex.CcTool.UI
             this.btnExport.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnExport.Click += new System.EventHandler(this.BtnExport_Click);
             // 
-            // FrmMamager2
+            // FrmGoodsManager
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -391,10 +391,10 @@ namespace JalriMex.CcTool.UI
             this.ClientSize = new System.Drawing.Size(1366, 716);
             this.Controls.Add(this.lblLine1);
             this.Controls.Add(this.Main);
-            this.Name = "FrmMamager2";
+            this.Name = "FrmGoodsManager";
             this.Text = "传秤工具";
-            this.Load += new System.EventHandler(this.FrmMamager2_Load);
-            this.Shown += new System.EventHandler(this.FrmMamager2_Shown);
+            this.Load += new System.EventHandler(this.FrmGoodsManager_Load);
+            this.Shown += new System.EventHandler(this.FrmGoodsManager_Shown);
             this.lblMenu.ResumeLayout(false);
             this.PNLMain.ResumeLayout(false);
             this.btnMessage.ResumeLayout(false);
