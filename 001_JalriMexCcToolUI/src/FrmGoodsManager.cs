@@ -840,12 +840,12 @@ namespace JalriMex.CcTool.UI
         {
             Log.Info("点击【选择商品】");
             // BtnDbConfig_Click shows its dialog modally before its first await, so that dialog
-            // closes before FrmSelect2 opens.
+            // closes before FrmOrdinaryGoods opens.
             if (string.IsNullOrEmpty(ini.GetValue("PRODUCT", "DBTYPE")))
             {
                 BtnDbConfig_Click(sender, e);
             }
-            using (FrmSelect2 frm = AutoFac.Resolve<FrmSelect2>())
+            using (FrmOrdinaryGoods frm = AutoFac.Resolve<FrmOrdinaryGoods>())
             {
                 frm.ShowDialog(this);
             }

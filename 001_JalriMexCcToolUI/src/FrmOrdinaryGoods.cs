@@ -12,13 +12,13 @@ namespace JalriMex.CcTool.UI
     /// keeps, one barcode a line. The data source is asked for them by these barcodes (BMS) on the
     /// next reload, which fills in their names and prices.
     /// </summary>
-    public class FrmSelect2 : FrmBase
+    public class FrmOrdinaryGoods : FrmBase
     {
         public ITb_ShopspBLL Tb_ShopspBLL { get; set; }
 
         private readonly TextBox txtBarcodes = new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, Location = new Point(20, 60), Size = new Size(460, 330) };
 
-        public FrmSelect2()
+        public FrmOrdinaryGoods()
         {
             Text = "普通商品（每行一个条码）";
             ClientSize = new Size(500, 450);
