@@ -56,7 +56,7 @@ namespace JalriMex.CcTool.UI
         /// passes, which is about once a day plus the time the calls take. After an exception,
         /// count restarts at 1, so the next run comes 86,399 passes later.
         /// </summary>
-        private void Task3()
+        private void RunDailyCleanup()
         {
             Task.Run(() =>
             {
@@ -95,8 +95,8 @@ namespace JalriMex.CcTool.UI
         private void BtnExit_Click(object sender, EventArgs e)
         {
             ini.SetValue("REMEMBER", "MSGMIN", "1");
-            countSuccess = 0;
-            btnNormal.Text = $"{countSuccess}";
+            messageCount = 0;
+            btnNormal.Text = $"{messageCount}";
             btnMessage.Size = btnNormal.Size;
             btnMessage.Left = PNLMain.Width - btnMessage.Width - 10;
             btnMessage.Top = PNLMain.Height - btnMessage.Height;
@@ -105,12 +105,12 @@ namespace JalriMex.CcTool.UI
 
         /// <summary>
         /// Startup order: MQTT draining and the database update come first. The config check may
-        /// open a dialog. Binding an empty list creates the grid columns before any load. Task4
-        /// starts only after the first LoadData.
+        /// open a dialog. Binding an empty list creates the grid columns before any load.
+        /// RunAutoLoop starts only after the first LoadData.
         /// </summary>
         private async void FrmGoodsManager_Shown(object sender, EventArgs e)
         {
-            Task1();
+            DrainMqttQueue();
             DbUpdateBLL.Update();
             await InitConfig();
             BindData(new List<Tb_Shopsp>());
@@ -146,11 +146,11 @@ namespace JalriMex.CcTool.UI
                 ini.SetValue("ESLSETTING", "APPSECRET", secret);
                 ini.SetValue("Product", "AppSecret", null);
             }
-            Task2();
-            Task3();
+            DrainRefreshQueue();
+            RunDailyCleanup();
             LoadSocket();
             await LoadData();
-            Task4();
+            RunAutoLoop();
             if (ini.GetValue("ESLSETTING", "MQTT") == "1")
             {
                 MQTTBLL.Connect();
@@ -186,7 +186,7 @@ namespace JalriMex.CcTool.UI
         /// quiet. The batch is cleared on failure too, so it is not sent again. Only the count read
         /// at the start of a pass is dequeued; later arrivals wait for the next pass.
         /// </summary>
-        private void Task1()
+        private void DrainMqttQueue()
         {
             _ = Task.Run(() =>
             {
@@ -253,7 +253,7 @@ namespace JalriMex.CcTool.UI
         /// <summary>
         /// Any number of queued refresh requests collapses into one LoadData on the UI thread.
         /// </summary>
-        private void Task2()
+        private void DrainRefreshQueue()
         {
             _ = Task.Run(() =>
             {
@@ -585,50 +585,50 @@ namespace JalriMex.CcTool.UI
             pause = false;
         }
 
-        private long countSuccess;
+        private long messageCount;
 
-        private long countSuccess1;
+        private long autoSyncCount;
 
-        private long countSuccess2;
+        private long autoSendCount;
 
         private bool pause;
 
-        private void Task4()
+        private void RunAutoLoop()
         {
             _ = Task.Run(() =>
             {
-                countSuccess = 0;
-                countSuccess1 = 0;
-                countSuccess2 = 0;
+                messageCount = 0;
+                autoSyncCount = 0;
+                autoSendCount = 0;
                 while (true)
                 {
-                    Async();
+                    RunAutoPass();
                 }
             });
         }
 
-        private bool run;
+        private bool labelSyncRunning;
 
         /// <summary>
         /// One pass of the auto loop. The finally always waits 60 s, even after the early return on
         /// an empty list. An AUTOSLEEP above 1 adds (AUTOSLEEP − 1) minutes, so AUTOSLEEP 5 gives 4
         /// + 1 = 5 minutes per cycle. A missing value, 0 or 1 gives 1 minute.
         /// </summary>
-        private void Async()
+        private void RunAutoPass()
         {
             try
             {
-                if (countSuccess > long.MaxValue)
+                if (messageCount > long.MaxValue)
                 {
-                    countSuccess = 0;
+                    messageCount = 0;
                 }
-                if (countSuccess1 > long.MaxValue)
+                if (autoSyncCount > long.MaxValue)
                 {
-                    countSuccess1 = 0;
+                    autoSyncCount = 0;
                 }
-                if (countSuccess2 > long.MaxValue)
+                if (autoSendCount > long.MaxValue)
                 {
-                    countSuccess2 = 0;
+                    autoSendCount = 0;
                 }
                 // pause is set while the manual label sync runs, so auto sync and auto send skip
                 // those passes.
@@ -644,29 +644,29 @@ namespace JalriMex.CcTool.UI
                         }
                         if (ini.GetValue("PRODUCT", "AUTOSENDLABEL") == "1")
                         {
-                            if (!run)
+                            if (!labelSyncRunning)
                             {
                                 try
                                 {
-                                    run = true;
+                                    labelSyncRunning = true;
                                     var result = SendBLL.Async(); ;
-                                    countSuccess1++;
-                                    ShowMessage($"第{countSuccess1}次自动同步：{result?.Message?.FirstOrDefault()}");
+                                    autoSyncCount++;
+                                    ShowMessage($"第{autoSyncCount}次自动同步：{result?.Message?.FirstOrDefault()}");
                                 }
                                 catch
                                 {
                                 }
                                 finally
                                 {
-                                    run = false;
+                                    labelSyncRunning = false;
                                 }
                             }
                         }
                         if (ini.GetValue("PRODUCT", "AUTOSEND") == "1")
                         {
                             var result = SendBLL.Send();
-                            countSuccess2++;
-                            var str = $"第{countSuccess2}次自动传秤：{result?.Message?.FirstOrDefault()}";
+                            autoSendCount++;
+                            var str = $"第{autoSendCount}次自动传秤：{result?.Message?.FirstOrDefault()}";
                             Log.Info(str);
                             ShowMessage(str);
                         }
@@ -696,7 +696,7 @@ namespace JalriMex.CcTool.UI
         {
             _ = Task.Run(() =>
             {
-                countSuccess++;
+                messageCount++;
                 Invoke(new Action(() => {
                     btnMessage.Visible = true;
                     btnMessage.BringToFront();
@@ -705,13 +705,13 @@ namespace JalriMex.CcTool.UI
                     // brings the newest line into view.
                     richTextBox1.Select(richTextBox1.MaxLength, 0);
                     richTextBox1.ScrollToCaret();
-                    if (countSuccess > 999)
+                    if (messageCount > 999)
                     {
                         btnNormal.Text = $"999+";
                     }
                     else
                     {
-                        btnNormal.Text = $"{countSuccess}";
+                        btnNormal.Text = $"{messageCount}";
                     }
                 }));
             });
