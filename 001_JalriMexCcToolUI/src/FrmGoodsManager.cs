@@ -649,7 +649,7 @@ namespace JalriMex.CcTool.UI
                                 try
                                 {
                                     labelSyncRunning = true;
-                                    var result = SendBLL.Async(); ;
+                                    var result = SendBLL.Async();
                                     autoSyncCount++;
                                     ShowMessage($"第{autoSyncCount}次自动同步：{result?.Message?.FirstOrDefault()}");
                                 }
