@@ -1,11 +1,13 @@
 using JalriMex.CcTool.IBLL;
 using JalriMex.CcTool.Model;
+using JalriMex.CcTool.UI;
 using JalriMex.CcTool.Utility;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace JalriMex.Tests.CcTool
@@ -60,6 +62,21 @@ namespace JalriMex.Tests.CcTool
 
             Assert.True(result.Success, result.Message.FirstOrDefault());
             Assert.Equal(("shop01", "1000"), ((string)cloud.Table("hanshow_goods").Single()["customer"], (string)cloud.Table("hanshow_goods").Single()["store"]));
+        }
+
+        [Fact]
+        public void Saving_a_hanshow_brand_stores_mqtt_off_whatever_the_hidden_mqtt_box_held()
+        {
+            Login("HANSHOWESL");
+            Tool.Ini.SetValue("ESLSETTING", "DOMAIN", "http://127.0.0.1:1");
+            Tool.Ini.SetValue("ESLSETTING", "MQTT", "1");
+            Ui.Run(() =>
+            {
+                using var frm = Tool.Resolve<FrmAsync>();
+                frm.Show();
+                Assert.True(Ui.Wait((Task<bool>)Ui.Call(frm, "Save")));
+            });
+            Assert.Equal("0", Tool.Ini.GetValue("ESLSETTING", "MQTT"));
         }
 
         [Fact]

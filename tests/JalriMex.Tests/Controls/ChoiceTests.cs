@@ -32,6 +32,26 @@ namespace JalriMex.Tests.Controls
         }
 
         [Fact]
+        public void NumericUpDownEx_keeps_partial_entries_and_steps_below_zero()
+        {
+            Ui.Run(() =>
+            {
+                // Minimum -1000, as the designers' X/Y boxes have it.
+                var number = new NumericUpDownEx();
+                var text = number.Controls.Find("txtText", true).Single();
+                foreach (var typed in new[] { "-", "1." })
+                {
+                    text.Text = typed;
+                    Assert.Equal(typed, text.Text);
+                }
+
+                number.Value = 0;
+                Ui.Call(number, "Label_Click", Ui.Field<Label>(number, "btn2"), EventArgs.Empty);
+                Assert.Equal(-1m, number.Value);
+            });
+        }
+
+        [Fact]
         public void Messages_confirm_returns_OK_and_cancel_returns_Cancel()
         {
             Ui.Run(() =>

@@ -52,6 +52,22 @@ namespace JalriMex.Tests.ItemLabels
         }
 
         [Fact]
+        public void LblTemplatesStayWhenNoTemplateHostAnswers()
+        {
+            using (var shop = new Shop(PTYPE.LBL, "lbl"))
+            {
+                var sync = Shop.Resolve<IDataSyncBLL>();
+                Assert.True(sync.SyncLabelTemplates(null).Result.Success);
+                var saved = TextUtil.ReadToFile(DirUtil.LabelTemplate);
+                Assert.NotEmpty(JsonConvert.DeserializeObject<System.Collections.Generic.List<Ts_LabelFormat>>(saved));
+
+                shop.Server.Stop();
+                Assert.False(sync.SyncLabelTemplates(null).Result.Success);
+                Assert.Equal(saved, TextUtil.ReadToFile(DirUtil.LabelTemplate));
+            }
+        }
+
+        [Fact]
         public void ChstSyncWritesTheTemplatesAndBillTitlesOfTheBackOffice()
         {
             using (var shop = new Shop(PTYPE.CHST, "m1:chst"))

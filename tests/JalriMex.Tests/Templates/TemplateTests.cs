@@ -98,6 +98,19 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void ATemplateThatCannotBeSentIsNotReportedSaved()
+        {
+            using (var session = new Session(PTYPE.ESL, "esl"))
+            {
+                var label = PriceTag("blank", "空白价签");
+                label.DesignFile = null;
+
+                Assert.False(Session.Resolve<ITs_LabelFormatBLL>().Save(new List<Ts_LabelFormat> { label }).Result.Success);
+                Assert.Empty(session.Server.Table("lcd_templates"));
+            }
+        }
+
+        [Fact]
         public void EpdTemplatesGoToTheInkScreenServiceOnly()
         {
             using (var session = new Session(PTYPE.ESL, "epd", EpdAccount))
