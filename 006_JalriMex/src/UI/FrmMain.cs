@@ -412,15 +412,16 @@ namespace JalriMex.UI
         /// </summary>
         public void UI06_Click(object sender, EventArgs e)
         {
-            Async1(sender != null);//后台运行
-            // Async2 disables UI06 without checking it, so it must run after Async1. In the other
-            // order Async1 would find UI06 already disabled and skip the product sync.
-            Async2();//后台运行
+            SyncResourcesInBackground(sender != null);//后台运行
+            // SyncDataInBackground disables UI06 without checking it, so it must run after
+            // SyncResourcesInBackground. In the other order SyncResourcesInBackground would find UI06
+            // already disabled and skip the product sync.
+            SyncDataInBackground();//后台运行
         }
         /// <summary>
         /// 商品基础（条码生成，价签管理，手动下载）
         /// </summary>
-        public void Async1(bool flag)
+        public void SyncResourcesInBackground(bool withTemplates)
         {
             // UI06.Enabled doubles as the busy flag. A click while a sync is running returns here
             // and starts nothing.
@@ -439,7 +440,7 @@ namespace JalriMex.UI
                 if (_e.Cancel) return;
                 // DoWork runs on a pool thread, so blocking on each call keeps the steps in order
                 // without freezing the window.
-                if (flag) DataSyncBLL.SyncLabelTemplates(bw).GetAwaiter().GetResult();
+                if (withTemplates) DataSyncBLL.SyncLabelTemplates(bw).GetAwaiter().GetResult();
                 // The LBL product class stops after the resource step.
                 if (Product.Type == PCLASS.LBL) return;
                 DataSyncBLL.SyncLabelCategories(bw).GetAwaiter().GetResult();
@@ -472,7 +473,7 @@ namespace JalriMex.UI
         /// <summary>
         /// 插件数据（手动下载，手动上传，原价商品）
         /// </summary>
-        public void Async2()
+        public void SyncDataInBackground()
         {
             UI06.Enabled = false;
             syncRunning++;

@@ -401,14 +401,14 @@ namespace JalriMex.UI
 
         public void UI06_Click(object sender, EventArgs e)
         {
-            Async1();
-            Async2();
+            SyncResourcesInBackground();
+            SyncDataInBackground();
         }
 
         /// <summary>
         /// 同步资源
         /// </summary>
-        public void Async1()
+        public void SyncResourcesInBackground()
         {
             // UI06.Enabled doubles as the busy flag, so a click while resources sync does nothing.
             if (!UI06.Enabled)
@@ -463,7 +463,7 @@ namespace JalriMex.UI
         /// <summary>
         /// 同步数据
         /// </summary>
-        public void Async2()
+        public void SyncDataInBackground()
         {
             UI06.Enabled = false;
             BackgroundWorker bw = new BackgroundWorker() { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
