@@ -503,7 +503,7 @@ namespace JalriMex.BLL
                     { "computer", device_name }
                 };
 
-                br = await DoPost3(ApiUrl.POP_AccountService_Login, parameter);
+                br = await DoPostPop(ApiUrl.POP_AccountService_Login, parameter);
                 if (br.Success)
                 {
                     var brModel = new { name = "", id_user = "", ticket = "", mc_user = "", id_shop = "", username = "", mc_shop = "", appid = "" };
@@ -540,7 +540,7 @@ namespace JalriMex.BLL
                     { "id_user", id_user }
                 };
 
-                br = await DoPost3(ApiUrl.POP_AccountService_GetUserData, parameter, true, true, true);
+                br = await DoPostPop(ApiUrl.POP_AccountService_GetUserData, parameter, true, true, true);
                 if (br.Success)
                 {
                     //设置AppId
@@ -695,7 +695,7 @@ namespace JalriMex.BLL
                 parameter.Clear();
                 parameter.Add("data", gzipdata);
 
-                br = await DoPost3(ApiUrl.POP_AccountService_AuthLogin, parameter);
+                br = await DoPostPop(ApiUrl.POP_AccountService_AuthLogin, parameter);
                 if (br.Success)
                 {
                     var brModel = new { name = "", id_user = "", ticket = "", mc_user = "", id_shop = "", username = "", mc_shop = "", appid = "" };

@@ -753,8 +753,8 @@ namespace JalriMex.BLL
         /// <param name="login">是否已登录,即账户是否授权过</param>
         /// <returns></returns>
         /// <param name="usegzip">as DoPost</param>
-        /// <param name="usepost3">Data of the POP reply may come as gzip+base64 text, as with usegzip</param>
-        protected async Task<BaseResult> DoPost3(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool login = true, bool usegzip = false, bool usepost3 = false)
+        /// <param name="unzipPopData">Data of the POP reply may come as gzip+base64 text, as with usegzip</param>
+        protected async Task<BaseResult> DoPostPop(string url, Dictionary<string, string> dics, bool sign = true, bool log = true, bool login = true, bool usegzip = false, bool unzipPopData = false)
         {
             // CheckParameters runs first. It signs with the POP key or ticket and makes the
             // address absolute against domain_pop. DoPost then finds "sign" present and "http" in
@@ -764,7 +764,7 @@ namespace JalriMex.BLL
             BaseResult br = new BaseResult()
             {
                 Success = sr.State == ServiceState.Done,
-                Data = usegzip || usepost3 ? UnGzip(sr.Data) : sr.Data,
+                Data = usegzip || unzipPopData ? UnGzip(sr.Data) : sr.Data,
                 Level = sr.Level
             };
             br.Message.Add(sr.Message);

@@ -278,7 +278,7 @@ namespace JalriMex.BLL
                         // 版本=>时间
                         parameter.Add("nlast", "0");
                         // 业务处理
-                        br = await DoPost3(ApiUrl.POP_TemplateService_GetNlastData, parameter, usegzip: true, usepost3: true);
+                        br = await DoPostPop(ApiUrl.POP_TemplateService_GetNlastData, parameter, usegzip: true, unzipPopData: true);
                         // 成功处理
                         if (br.Success)
                         {
@@ -376,7 +376,7 @@ namespace JalriMex.BLL
                     // 传入Mac
                     parameter.Add("mac", mac);
                     // 业务处理
-                    br = await DoPost3(ApiUrl.POP_TemplateService_GetTemplateUseFLTree, parameter, usegzip: true, usepost3: true);
+                    br = await DoPostPop(ApiUrl.POP_TemplateService_GetTemplateUseFLTree, parameter, usegzip: true, unzipPopData: true);
                     // 成功处理
                     if (br.Success && br.Data != null)
                     {
@@ -728,7 +728,7 @@ namespace JalriMex.BLL
                     // 版本号
                     parameter.Add("nlast", nlast.ToString());
                     // 业务处理
-                    br = await DoPost3(ApiUrl.POP_ResourceService_GetNlastData, parameter, usegzip: true, usepost3: true);
+                    br = await DoPostPop(ApiUrl.POP_ResourceService_GetNlastData, parameter, usegzip: true, unzipPopData: true);
                     // 成功处理
                     if (br.Success)
                     {

@@ -38,7 +38,7 @@ namespace JalriMex.BLL
                     { "mac",mac},
                     { "type",type},
                 };
-                result = await DoPost3(ApiUrl.POP_UtilityService_SendSms, parameter,true);
+                result = await DoPostPop(ApiUrl.POP_UtilityService_SendSms, parameter,true);
                 string msg = result.Message.FirstOrDefault();
                 // A failed send with no server message gets a generic text so the caller always
                 // has something to show.
@@ -124,7 +124,7 @@ namespace JalriMex.BLL
                     { "validCode",phonevaildcode},
                     { "mac",mac}
                 };
-                result = await DoPost3(ApiUrl.POP_AccountService_Register, parameter, true);
+                result = await DoPostPop(ApiUrl.POP_AccountService_Register, parameter, true);
                 if (result.Success)
                 {
                     // A successful registration is returned at Warning level.
@@ -168,7 +168,7 @@ namespace JalriMex.BLL
                     { "validCode",phonevaildcode},
                     { "mac",mac}
                 };
-                result = await DoPost3(ApiUrl.POP_AccountService_Reset, parameter, true);
+                result = await DoPostPop(ApiUrl.POP_AccountService_Reset, parameter, true);
                 if (result.Success)
                 {
                     result.Level = ErrorLevel.Warning;

@@ -121,7 +121,7 @@ namespace JalriMex.BLL
                 {
                     { "data", JsonConvert.SerializeObject(dblist, "", false, false) }
                 };
-                br = await DoPost3(ApiUrl.POP_AccountService_SaveModuleComponent, parameter);
+                br = await DoPostPop(ApiUrl.POP_AccountService_SaveModuleComponent, parameter);
                 if (!br.Success)
                 {
                     return br;

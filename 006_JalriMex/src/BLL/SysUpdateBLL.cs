@@ -137,7 +137,7 @@ namespace JalriMex.BLL
 
                              //2024-07-02 7093 当本地时间与服务器时间相差小于2秒，则不修改
                              var startTime = DateTime.Now;
-                             var br = await DoPost3(ApiUrl.POP_SystemService_GetSystemtime, parameter, true, true, false);
+                             var br = await DoPostPop(ApiUrl.POP_SystemService_GetSystemtime, parameter, true, true, false);
                              var localTime = DateTime.Now;
 
                              if (br != null && br.Success && br.Data != null)

@@ -97,7 +97,7 @@ namespace JalriMex.BLL
                 {
                     {"id", id}
                 };
-                br = await DoPost3(ApiUrl.POP_ResourceService_MediaDelete, parameter);
+                br = await DoPostPop(ApiUrl.POP_ResourceService_MediaDelete, parameter);
             }
             catch (Exception ex)
             {

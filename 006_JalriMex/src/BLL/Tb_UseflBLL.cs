@@ -24,7 +24,7 @@ namespace JalriMex.BLL
                     {"mc", ""},
                     {"flag_stop", ""}
                 };
-                var br = await DoPost3(ApiUrl.POP_TemplateUseflService_GetList, parameter);
+                var br = await DoPostPop(ApiUrl.POP_TemplateUseflService_GetList, parameter);
                 if (br.Success && br.Data != null)
                 {
                     List<Tb_Usefl> list = JsonConvert.DeserializeObject<List<Tb_Usefl>>(br.Data.ToString());
@@ -93,7 +93,7 @@ namespace JalriMex.BLL
                     {
                         {"data", json}
                     };
-                    br = await DoPost3(ApiUrl.POP_TemplateUseflService_Save, parameter);
+                    br = await DoPostPop(ApiUrl.POP_TemplateUseflService_Save, parameter);
                 }
             }
             catch (Exception ex)
@@ -116,7 +116,7 @@ namespace JalriMex.BLL
                     {
                         {"data", json}
                     };
-                    br = await DoPost3(ApiUrl.POP_TemplateUseflService_Save, parameter);
+                    br = await DoPostPop(ApiUrl.POP_TemplateUseflService_Save, parameter);
                 }
             }
             catch (Exception ex)
@@ -141,7 +141,7 @@ namespace JalriMex.BLL
                     {"id", id},
                     {"flag_stop", flag_stop}
                 };
-                br = await DoPost3(ApiUrl.POP_TemplateUseflService_ChangeState, parameter);
+                br = await DoPostPop(ApiUrl.POP_TemplateUseflService_ChangeState, parameter);
             }
             catch (Exception ex)
             {
@@ -159,7 +159,7 @@ namespace JalriMex.BLL
                 {
                     {"id", id}
                 };
-                br = await DoPost3(ApiUrl.POP_TemplateUseflService_Delete, parameter);
+                br = await DoPostPop(ApiUrl.POP_TemplateUseflService_Delete, parameter);
             }
             catch (Exception ex)
             {
@@ -241,7 +241,7 @@ namespace JalriMex.BLL
                     {
                         {"data", data}
                     };
-                    br = await DoPost3(ApiUrl.POP_TemplateUseflService_SetSort, parameter);
+                    br = await DoPostPop(ApiUrl.POP_TemplateUseflService_SetSort, parameter);
                 }
             }
             catch (Exception ex)

@@ -361,7 +361,7 @@ namespace JalriMex.BLL
                     {
                         { "id", id }
                     };
-                    br = await DoPost3(ApiUrl.POP_TemplateService_Delete, parameter, true, true, true);
+                    br = await DoPostPop(ApiUrl.POP_TemplateService_Delete, parameter, true, true, true);
                     if (br.Success)
                     {
                         // Membership is a substring test on the joined id string, so an ID that is
@@ -593,7 +593,7 @@ namespace JalriMex.BLL
                     {
                         { "data", gzip_data}
                     };
-                    br = await DoPost3(ApiUrl.POP_TemplateService_BatchSave, parameter, true, true, true);
+                    br = await DoPostPop(ApiUrl.POP_TemplateService_BatchSave, parameter, true, true, true);
                 }
             }
             catch (Exception ex)
@@ -626,7 +626,7 @@ namespace JalriMex.BLL
                 var parameter = new Dictionary<string, string>
                 {
                 };
-                var br = await DoPost3(ApiUrl.POP_SystemService_GetUniqueID, parameter, true, true, true);
+                var br = await DoPostPop(ApiUrl.POP_SystemService_GetUniqueID, parameter, true, true, true);
                 if (br.Success)
                 {
                     return br.Data.ToString();

@@ -72,7 +72,7 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         public static readonly string ExternalService_GetImportQuery = "/ExternalService/GetImportQuery";
 
-        // POP_ members are paths on the POP domain (DoPost3).
+        // POP_ members are paths on the POP domain (DoPostPop).
         // (DoPost puts the ink-screen service's "Epd" before TemplateService itself)
         public static readonly string EpdTemplateService_GetEslEpdColor = "/TemplateService/GetEslEpdColor";
         public static readonly string EpdTemplateService_GetEslEpdSize = "/TemplateService/GetEslEpdSize";
