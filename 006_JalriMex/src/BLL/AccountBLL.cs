@@ -278,14 +278,14 @@ namespace JalriMex.BLL
                 }
                 else if (PUtil.TYPE == PTYPE.CYVIBEX || PUtil.TYPE == PTYPE.SHPOP)
                 {
-                    Account2 account2 = null;
+                    ExternalUserInfo externalUser = null;
                     if (ht.ContainsKey("model") && ht["model"] is Account accountModel)
                     {
                         //公用平台话术资料维护传递信息
                         accountModel.pricetag_domain = Global.UrlESL;
                         accountModel.is_label_to_pricetag = 0;
                         accountModel.data_url = accountModel.busin_url;
-                        account2 = new Account2()
+                        externalUser = new ExternalUserInfo()
                         {
                             id_cyuser = accountModel.id_cyuser,
                             id_gsjg = accountModel.id_shop,
@@ -296,7 +296,7 @@ namespace JalriMex.BLL
                         };
                     }
 
-                    if (account2 == null)
+                    if (externalUser == null)
                     {
                         if (username.Contains("："))
                         {
@@ -327,32 +327,32 @@ namespace JalriMex.BLL
                         br = await DoPost(ApiUrl.ExternalService_GetUserInfo, parameter);
                         if (br.Success)
                         {
-                            account2 = JsonConvert.DeserializeObject<Account2>(string.Format("{0}", br.Data));
+                            externalUser = JsonConvert.DeserializeObject<ExternalUserInfo>(string.Format("{0}", br.Data));
                         }
                     }
 
-                    if (account2 != null)
+                    if (externalUser != null)
                     {
-                        id_shop = account2.id_gsjg;
-                        id_masteruser = account2.id_masteruser ?? "1";
-                        id_user = account2.id_user;
-                        id_cyuser = account2.id_cyuser;
-                        var shoplist = JsonConvert.SerializeObject(account2.shopList, "", false, false);
+                        id_shop = externalUser.id_gsjg;
+                        id_masteruser = externalUser.id_masteruser ?? "1";
+                        id_user = externalUser.id_user;
+                        id_cyuser = externalUser.id_cyuser;
+                        var shoplist = JsonConvert.SerializeObject(externalUser.shopList, "", false, false);
                         TextUtil.WriteToFile(DirUtil.ShopData, shoplist);
                         domain = BaseUtil.ini.GetValue(Global.Remember, "URL");
 
                         LoginInfo.id_masteruser = id_masteruser;
-                        LoginInfo.mc_user = account2?.mc_user ?? username;
-                        LoginInfo.mc_shop = account2.shopList?.FirstOrDefault(t => t.id == id_shop)?.mc;
-                        LoginInfo.id_cyuser = account2.id_cyuser;
-                        LoginInfo.flag_master_shop = account2.id_gsjg == "1";
-                        LoginInfo.bm_shop = account2.shopList?.FirstOrDefault(t => t.id == id_shop)?.bm;
+                        LoginInfo.mc_user = externalUser?.mc_user ?? username;
+                        LoginInfo.mc_shop = externalUser.shopList?.FirstOrDefault(t => t.id == id_shop)?.mc;
+                        LoginInfo.id_cyuser = externalUser.id_cyuser;
+                        LoginInfo.flag_master_shop = externalUser.id_gsjg == "1";
+                        LoginInfo.bm_shop = externalUser.shopList?.FirstOrDefault(t => t.id == id_shop)?.bm;
                         LoginInfo.account = username;
                         LoginInfo.password = md5pwd;
 
                         if (PUtil.TYPE == PTYPE.SHPOP)
                         {
-                            if (string.IsNullOrEmpty(account2.id_cyuser))
+                            if (string.IsNullOrEmpty(externalUser.id_cyuser))
                             {
                                 br.Success = false;
                                 br.Message.Clear();

@@ -172,7 +172,7 @@ namespace JalriMex.BLL
                         br = await DoPost(ApiUrl.ExternalService_CustomQuery, parameter, usegzip: true);
                         if (br.Success && br.Data != null)
                         {
-                            RData<Ts_LabelTemplate> obj = JsonConvert.DeserializeObject<RData<Ts_LabelTemplate>>(br.Data.ToString());
+                            ProcResult<Ts_LabelTemplate> obj = JsonConvert.DeserializeObject<ProcResult<Ts_LabelTemplate>>(br.Data.ToString());
                             List<Ts_LabelFormat> labelFormats = new List<Ts_LabelFormat>();
                             // A null list means nothing is written, so the existing template file
                             // stays as it was.
@@ -901,7 +901,7 @@ namespace JalriMex.BLL
                     br = await DoPost(ApiUrl.ExternalService_CustomQuery, parameter, usegzip: true);
                     if (br.Success && br.Data != null)
                     {
-                        var obj = JsonConvert.DeserializeObject<RData<object>>(br.Data.ToString());
+                        var obj = JsonConvert.DeserializeObject<ProcResult<object>>(br.Data.ToString());
                         if (obj is null) return br;
                         string str = JsonConvert.SerializeObject(obj.rList.List1, "", false, false);
                         // This anonymous template maps each row's name and id, and any other

@@ -595,7 +595,7 @@ namespace JalriMex.BLL
                     {
                         if (bm_prog == "1014")
                         {
-                            var objs = JsonConvert.DeserializeObject<RData<Td_Bill_Chst_Tray>>(br.Data.ToString());
+                            var objs = JsonConvert.DeserializeObject<ProcResult<Td_Bill_Chst_Tray>>(br.Data.ToString());
                             var res = objs.rList.List1;
                             if (res == null)
                             {
@@ -640,7 +640,7 @@ namespace JalriMex.BLL
                         }
                         else
                         {
-                            var objs = JsonConvert.DeserializeObject<RData<Td_Bill_Chst>>(br.Data.ToString());
+                            var objs = JsonConvert.DeserializeObject<ProcResult<Td_Bill_Chst>>(br.Data.ToString());
                             var res = objs.rList.List1;
                             if (res == null)
                             {
@@ -1144,7 +1144,7 @@ namespace JalriMex.BLL
                     br = await DoPost(ApiUrl.ExternalService_CustomQuery, parameter, true, true);
                     if (br.Success && br.Data != null)
                     {
-                        var obj = JsonConvert.DeserializeObject<RData<Td_Bill_Chst_Detail>>(br.Data.ToString());
+                        var obj = JsonConvert.DeserializeObject<ProcResult<Td_Bill_Chst_Detail>>(br.Data.ToString());
                         if (obj == null)
                         {
                             return br;
@@ -1952,7 +1952,7 @@ namespace JalriMex.BLL
 
             if (br.Success && br.Data != null)
             {
-                var obj = JsonConvert.DeserializeObject<RData<Td_Bill_Chst_Detail>>(br.Data.ToString());
+                var obj = JsonConvert.DeserializeObject<ProcResult<Td_Bill_Chst_Detail>>(br.Data.ToString());
                 if (obj != null)
                 {
                     var objs = obj.rList.List1;

@@ -302,7 +302,7 @@ namespace JalriMex.UI
                     {
                         try
                         {
-                            aw<List<Ts_LabelFormat>> wrapper = new aw<List<Ts_LabelFormat>>(new List<Ts_LabelFormat>());
+                            TemplateFile<List<Ts_LabelFormat>> wrapper = new TemplateFile<List<Ts_LabelFormat>>(new List<Ts_LabelFormat>());
                             wrapper = JsonConvert.DeserializeAnonymousType(Object, wrapper);
                             // Gives null when no entry has Mode 0.
                             item = wrapper.list.FirstOrDefault(t => t.Mode == 0);
@@ -312,7 +312,7 @@ namespace JalriMex.UI
                         {
                             // Falls back to a single template under the labels root when the
                             // content cannot be read as a list.
-                            aw<Ts_LabelFormat> wrapper = new aw<Ts_LabelFormat>(new Ts_LabelFormat());
+                            TemplateFile<Ts_LabelFormat> wrapper = new TemplateFile<Ts_LabelFormat>(new Ts_LabelFormat());
                             wrapper = JsonConvert.DeserializeAnonymousType(Object, wrapper);
                             item = wrapper.list;
                             _labelList = new List<Ts_LabelFormat>() { wrapper.list };
@@ -488,7 +488,7 @@ namespace JalriMex.UI
                 // written after the base template.
                 var model = items.Where(t => t.XtId == item.ID && t.Mode != 0);
                 models.AddRange(model);
-                aw<List<Ts_LabelFormat>> design = new aw<List<Ts_LabelFormat>>(models);
+                TemplateFile<List<Ts_LabelFormat>> design = new TemplateFile<List<Ts_LabelFormat>>(models);
                 string Object = JsonConvert.SerializeObject(design, "", false, false);
                 // The root is named "labels", which makes the import take its multi-template
                 // branch.

@@ -181,7 +181,7 @@ namespace JalriMex.BLL
                     result = DoPost(ApiUrl.ExternalService_CustomQuery, pars, true);
                     if (result.Success && result.Data != null)
                     {
-                        var dyn = JsonConvert.DeserializeObject<RData<Ts_LabelTemplate>>(result.Data.ToString());
+                        var dyn = JsonConvert.DeserializeObject<ProcResult<Ts_LabelTemplate>>(result.Data.ToString());
                         var counts = new List<Ts_LabelFormat>();
                         if (dyn.rList.List1 == null)
                             return result;
@@ -702,7 +702,7 @@ namespace JalriMex.BLL
                     result = DoPost(ApiUrl.ExternalService_CustomQuery, pars, true);
                     if (result.Success && result.Data != null)
                     {
-                        var dy = JsonConvert.DeserializeObject<RData<object>>(result.Data.ToString());
+                        var dy = JsonConvert.DeserializeObject<ProcResult<object>>(result.Data.ToString());
                         if (dy == null)
                             return result;
                         var data = JsonConvert.SerializeObject(dy.rList.List1, "", false, false);

@@ -70,9 +70,9 @@ namespace JalriMex.LabelBuild.Model
     /// <summary>
     /// 模板集合: the wrapper {"list": …} that a template file holds its template(s) in.
     /// </summary>
-    public class aw<T>
+    public class TemplateFile<T>
     {
-        public aw(T list)
+        public TemplateFile(T list)
         {
             this.list = list;
         }

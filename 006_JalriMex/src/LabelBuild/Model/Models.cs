@@ -33,7 +33,7 @@ namespace JalriMex.LabelBuild.Model
     /// ExternalService/GetUserInfo 的账号 (CYVIBEX, SHPOP)
     /// </summary>
     [Serializable]
-    public class Account2
+    public class ExternalUserInfo
     {
         public string id_cyuser { get; set; }
         public string id_gsjg { get; set; }
@@ -79,12 +79,12 @@ namespace JalriMex.LabelBuild.Model
     /// <summary>
     /// 存储过程查询结果: rList.List1 is the first result set
     /// </summary>
-    public class RData<T>
+    public class ProcResult<T>
     {
-        public RDataList<T> rList { get; set; }
+        public ProcResultSets<T> rList { get; set; }
     }
 
-    public class RDataList<T>
+    public class ProcResultSets<T>
     {
         public List<T> List1 { get; set; }
     }
