@@ -362,18 +362,18 @@ namespace JalriMex.UI
 
         /// <summary>
         /// async void handler: the form reads e.Cancel as soon as the first await yields. Because
-        /// of that the close is cancelled before any await. It is continued later by setting extt
-        /// and calling Close() again.
+        /// of that the close is cancelled before any await. It is continued later by setting
+        /// closeAfterSave and calling Close() again.
         /// </summary>
         private async void FrmLabelDesign_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
-                // extt marks the second Close() after a successful save. That pass closes without
-                // asking again and resets the flag for later closes.
-                if (extt)
+                // closeAfterSave marks the second Close() after a successful save. That pass closes
+                // without asking again and resets the flag for later closes.
+                if (closeAfterSave)
                 {
-                    extt = false;
+                    closeAfterSave = false;
                     e.Cancel = false;
                     return;
                 }
@@ -406,14 +406,14 @@ namespace JalriMex.UI
                         else if (m.ShowDialog(this) == DialogResult.OK)
                         {
                             // A failed save keeps the form open. A successful save closes it
-                            // through the extt pass.
+                            // through the closeAfterSave pass.
                             if (!(await SaveLabel()))
                             {
                                 e.Cancel = true;
                             }
                             else
                             {
-                                extt = true;
+                                closeAfterSave = true;
                                 Close();
                             }
                         }
@@ -467,7 +467,7 @@ namespace JalriMex.UI
                                 }
                                 else
                                 {
-                                    extt = true;
+                                    closeAfterSave = true;
                                     Close();
                                 }
                             }

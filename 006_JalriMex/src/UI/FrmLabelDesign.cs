@@ -105,7 +105,7 @@ namespace JalriMex.UI
 
         MoveLabelControl _Mlc = new MoveLabelControl();
 
-        bool extt = false;
+        bool closeAfterSave = false;
 
 
         // 添加跟踪当前复制选择项目的类型
