@@ -139,19 +139,19 @@ namespace JalriMex.UI
                         Multi = true,
                     };
 
-                    // b1 and b2 are one-pixel grey lines drawn along the right and bottom edges of
-                    // the canvas as a shadow; the SizeChanged handler keeps them attached when the
-                    // canvas is resized.
-                    Panel b1 = new Panel { BackColor = Color.FromArgb(105, 105, 105), Width = 1, Left = _Canvas.Right, Top = _Canvas.Top, Height = _Canvas.Height };
-                    UI04.Controls.Add(b1);
-                    Panel b2 = new Panel { BackColor = b1.BackColor, Height = 1, Left = _Canvas.Left, Top = _Canvas.Bottom, Width = _Canvas.Width + 1 };
-                    UI04.Controls.Add(b2);
+                    // rightShadow and bottomShadow are one-pixel grey lines drawn along the right and
+                    // bottom edges of the canvas as a shadow; the SizeChanged handler keeps them
+                    // attached when the canvas is resized.
+                    Panel rightShadow = new Panel { BackColor = Color.FromArgb(105, 105, 105), Width = 1, Left = _Canvas.Right, Top = _Canvas.Top, Height = _Canvas.Height };
+                    UI04.Controls.Add(rightShadow);
+                    Panel bottomShadow = new Panel { BackColor = rightShadow.BackColor, Height = 1, Left = _Canvas.Left, Top = _Canvas.Bottom, Width = _Canvas.Width + 1 };
+                    UI04.Controls.Add(bottomShadow);
                     _Canvas.SizeChanged += (_o, _e) =>
                     {
-                        b1.Left = _Canvas.Right;
-                        b1.Top = _Canvas.Top;
-                        b1.Height = _Canvas.Height;                       
-                        b2.Left = _Canvas.Left; b2.Top = _Canvas.Bottom; b2.Width = _Canvas.Width + b2.Height;
+                        rightShadow.Left = _Canvas.Right;
+                        rightShadow.Top = _Canvas.Top;
+                        rightShadow.Height = _Canvas.Height;                       
+                        bottomShadow.Left = _Canvas.Left; bottomShadow.Top = _Canvas.Bottom; bottomShadow.Width = _Canvas.Width + bottomShadow.Height;
                     };
                     UI04.Controls.Add(_Canvas);
 
@@ -216,19 +216,19 @@ namespace JalriMex.UI
         {
             // ESL elements are ten times larger and use triple font size; EPD ESLs override this
             // with 4 and 1.
-            var multiple = Product.Type == PCLASS.ESL ? 10 : 1;
-            var multiple1 = Product.Type == PCLASS.ESL ? 3 : 1;
+            var sizeFactor = Product.Type == PCLASS.ESL ? 10 : 1;
+            var fontFactor = Product.Type == PCLASS.ESL ? 3 : 1;
             if (Product.Type == PCLASS.ESL && EditionConfig.STYPE == ESLTYPE.EPD)
             {
-                multiple = 4;
-                multiple1 = 1;
+                sizeFactor = 4;
+                fontFactor = 1;
             }
             RadioBoxEx chk = sender as RadioBoxEx;
             if (chk != null)
             {
-                // Default size is 20 by 5 units scaled by _mmtopixels and the edition multiple,
-                // e.g. with _mmtopixels 1 on an EPD ESL (multiple 4) that is 80 by 20 pixels.
-                int left = 0, top = 0, width = Convert.ToInt32(20 * UI04._mmtopixels * multiple), height = Convert.ToInt32(5 * UI04._mmtopixels * multiple);
+                // Default size is 20 by 5 units scaled by _mmtopixels and the edition's sizeFactor,
+                // e.g. with _mmtopixels 1 on an EPD ESL (sizeFactor 4) that is 80 by 20 pixels.
+                int left = 0, top = 0, width = Convert.ToInt32(20 * UI04._mmtopixels * sizeFactor), height = Convert.ToInt32(5 * UI04._mmtopixels * sizeFactor);
                 // The element counted as selected is the one whose SelectLabel equals
                 // Global.SelectBackColor; a new element copies its size and is placed below it.
                 var seletedlc = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(z => z.SelectLabel == Global.SelectBackColor);
@@ -259,7 +259,7 @@ namespace JalriMex.UI
                     Location = new Point(left, top),
                     BackColor = Color.Transparent,
                     TextAlign = ContentAlignment.MiddleLeft,
-                    Font = new Font(Global.DefaultFontName, 14 * UI04._multiple * multiple1, FontStyle.Regular, GraphicsUnit.Pixel),
+                    Font = new Font(Global.DefaultFontName, 14 * UI04._multiple * fontFactor, FontStyle.Regular, GraphicsUnit.Pixel),
                     Border = ButtonBorderStyle.Solid,
                 };
                 if (chk.Checked)
@@ -271,10 +271,10 @@ namespace JalriMex.UI
                     {
                         // The barcode image is built at 26 by 12 units but the control is 28 wide,
                         // leaving a margin around it.
-                        lc.Image = Builder(Color.White, Color.Black, BTYPE.Default, _BarcodeText, Convert.ToInt32(26 * UI04._mmtopixels * multiple), Convert.ToInt32(12 * UI04._mmtopixels * multiple), 0, (int)UI04._multiple, 3);
+                        lc.Image = Builder(Color.White, Color.Black, BTYPE.Default, _BarcodeText, Convert.ToInt32(26 * UI04._mmtopixels * sizeFactor), Convert.ToInt32(12 * UI04._mmtopixels * sizeFactor), 0, (int)UI04._multiple, 3);
                         lc.Text = string.Empty;
-                        lc.Width = Convert.ToInt32(28 * UI04._mmtopixels * multiple);
-                        lc.Height = Convert.ToInt32(12 * UI04._mmtopixels * multiple);
+                        lc.Width = Convert.ToInt32(28 * UI04._mmtopixels * sizeFactor);
+                        lc.Height = Convert.ToInt32(12 * UI04._mmtopixels * sizeFactor);
                         lc.AutoSize = false;
                         lc.BarcodeFormat = 0;
                         lc.Angle = 0;
@@ -285,16 +285,16 @@ namespace JalriMex.UI
                             lc.Format = 1;
                             lc.Text = lc.Name;
                             lc.Image = null;
-                            lc.Width = Convert.ToInt32(20 * UI04._mmtopixels * multiple);
-                            lc.Height = Convert.ToInt32(5 * UI04._mmtopixels * multiple);
+                            lc.Width = Convert.ToInt32(20 * UI04._mmtopixels * sizeFactor);
+                            lc.Height = Convert.ToInt32(5 * UI04._mmtopixels * sizeFactor);
                         }
                     }
                     else if (lc.LabelType == LTYPE.QRcode)
                     {
-                        lc.Image = Builder(Color.White, Color.Black, BTYPE.QR_CODE, lc.Text, Convert.ToInt32(16 * UI04._mmtopixels * multiple), Convert.ToInt32(16 * UI04._mmtopixels * multiple), 0, 1, 3);
+                        lc.Image = Builder(Color.White, Color.Black, BTYPE.QR_CODE, lc.Text, Convert.ToInt32(16 * UI04._mmtopixels * sizeFactor), Convert.ToInt32(16 * UI04._mmtopixels * sizeFactor), 0, 1, 3);
                         lc.Text = string.Empty;
-                        lc.Width = Convert.ToInt32(18 * UI04._mmtopixels * multiple);
-                        lc.Height = Convert.ToInt32(18 * UI04._mmtopixels * multiple);
+                        lc.Width = Convert.ToInt32(18 * UI04._mmtopixels * sizeFactor);
+                        lc.Height = Convert.ToInt32(18 * UI04._mmtopixels * sizeFactor);
                         lc.AutoSize = false;
                         lc.BarcodeFormat = 15;
                     }
@@ -302,8 +302,8 @@ namespace JalriMex.UI
                     {
                         lc.Image = Resources.itemPicture;
                         lc.Text = string.Empty;
-                        lc.Width = Convert.ToInt32(18 * UI04._mmtopixels * multiple);
-                        lc.Height = Convert.ToInt32(18 * UI04._mmtopixels * multiple);
+                        lc.Width = Convert.ToInt32(18 * UI04._mmtopixels * sizeFactor);
+                        lc.Height = Convert.ToInt32(18 * UI04._mmtopixels * sizeFactor);
                         lc.AutoSize = false;
                     }
                     else if (lc.LabelType == LTYPE.DateTime)

@@ -21,23 +21,23 @@ namespace JalriMex.UI
             var copy = labelCopy1;
             copy.Visible = false;
 
-            int mode1;
-            int.TryParse(btnMode.Value?.ToString() ?? "", out mode1);
-            var mode2 = btn.TabIndex;
+            int currentMode;
+            int.TryParse(btnMode.Value?.ToString() ?? "", out currentMode);
+            var targetMode = btn.TabIndex;
             // Clicking the active mode does nothing. A missing or unparsable Value counts as mode
             // 0.
-            if (mode1 == mode2)
+            if (currentMode == targetMode)
             {
                 return;
             }
-            UI050302.Enabled = UI050305.Enabled = UI050303.Enabled = mode2 == 0;//促销标签不允许设置间隙
+            UI050302.Enabled = UI050305.Enabled = UI050303.Enabled = targetMode == 0;//促销标签不允许设置间隙
 
             Ts_LabelFormat labelModel = await this.GetLabel();
-            int.TryParse(btnMode.Tag?.ToString() ?? "", out int mode3);
-            labelModel.Mode = mode3;
+            int.TryParse(btnMode.Tag?.ToString() ?? "", out int leavingMode);
+            labelModel.Mode = leavingMode;
             // Store the design being left under the mode held in btnMode.Tag, replacing any
             // earlier entry for that mode. Remove is a no-op when none exists.
-            _labelList.Remove(_labelList.FirstOrDefault(t => t.Mode == mode3));
+            _labelList.Remove(_labelList.FirstOrDefault(t => t.Mode == leavingMode));
             _labelList.Add(labelModel);
 
             //读取设计模板，查看是否有配置正常促销模板
@@ -70,7 +70,7 @@ namespace JalriMex.UI
             {
                 // Value is set only after the user confirms, because CopyLabelTo reads it as the
                 // target mode.
-                btnMode.Value = mode2;
+                btnMode.Value = targetMode;
                 await this.CopyLabelTo();
             }
         }
