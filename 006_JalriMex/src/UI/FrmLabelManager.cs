@@ -546,53 +546,53 @@ namespace JalriMex.UI
                 // The old tiles are dropped; LoadData fills and shows the new ones.
                 UI0301.Controls.Clear();
                 // The grid is sized from the panel: each tile is nominally 230 px plus a 2 px gap,
-                // with at least one column. Example: a 1240x515 panel with padding 10 gives c =
-                // 1220 and e = 495, so 5 columns and 2 rows, a page size of 10, and tiles of
-                // 240x243. The remainder (ml = 4, mr = 5) goes to the last column and last row, so
-                // the grid fills the panel exactly.
-                int w = 2, h = 230;
-                var c = UI0301.Width - UI0301.Padding.Left * 2;
-                var e = UI0301.Height - UI0301.Padding.Top * 2;
-                var l = c / (w + h);
-                if (!(l > 0)) l = 1;
-                // If the panel is shorter than one tile, r is 0. The page size is then 0 and no
+                // with at least one column. Example: a 1240x515 panel with padding 10 gives
+                // innerWidth = 1220 and innerHeight = 495, so 5 columns and 2 rows, a page size of
+                // 10, and tiles of 240x243. The remainder (lastColumnExtra = 4, lastRowExtra = 5)
+                // goes to the last column and last row, so the grid fills the panel exactly.
+                int gap = 2, tileSize = 230;
+                var innerWidth = UI0301.Width - UI0301.Padding.Left * 2;
+                var innerHeight = UI0301.Height - UI0301.Padding.Top * 2;
+                var cols = innerWidth / (gap + tileSize);
+                if (!(cols > 0)) cols = 1;
+                // If the panel is shorter than one tile, rows is 0. The page size is then 0 and no
                 // tiles are built.
-                var r = e / (w + h);
-                Paginator._pagesize = l * r;
+                var rows = innerHeight / (gap + tileSize);
+                Paginator._pagesize = cols * rows;
                 Paginator._pagesize = Paginator._pagesize <= 0 ? 0 : Paginator._pagesize;
-                var cc = c - l * w * 2;
-                var ee = e - r * w * 2;
-                var ll = cc / l;
-                var ml = cc % l + w * 2;
-                var rr = ee / r;
-                var mr = ee % r + w * 2;
+                var tilesWidth = innerWidth - cols * gap * 2;
+                var tilesHeight = innerHeight - rows * gap * 2;
+                var tileWidth = tilesWidth / cols;
+                var lastColumnExtra = tilesWidth % cols + gap * 2;
+                var tileHeight = tilesHeight / rows;
+                var lastRowExtra = tilesHeight % rows + gap * 2;
                 for (int i = 1; i <= Paginator._pagesize; i++)
                 {
                     var panel = new PanelEx
                     {
                         Name = "labelBack",
-                        Width = ll,
-                        Height = rr,
+                        Width = tileWidth,
+                        Height = tileHeight,
                         BackColor = Color.Transparent,
                         _Border = 2,
                         _BorderColor = Color.Gainsboro,
                         _Radius = 15,
-                        Margin = new Padding(0, 0, w * 2, w * 2),
+                        Margin = new Padding(0, 0, gap * 2, gap * 2),
                         Padding = new Padding(7, 7, 7, 0),
                         Visible = false
                     };
                     // Last column: take the spare width and drop the right gap.
-                    if (i % l == 0)
+                    if (i % cols == 0)
                     {
-                        panel.Width += ml;
-                        panel.Margin = new Padding(0, 0, 0, w * 2);
+                        panel.Width += lastColumnExtra;
+                        panel.Margin = new Padding(0, 0, 0, gap * 2);
                     }
                     // Last row: take the spare height and drop the bottom gap. The very last tile
                     // has no margin at all.
-                    if (i > Paginator._pagesize - l)
+                    if (i > Paginator._pagesize - cols)
                     {
-                        panel.Height += mr;
-                        panel.Margin = new Padding(0, 0, w * 2, 0);
+                        panel.Height += lastRowExtra;
+                        panel.Margin = new Padding(0, 0, gap * 2, 0);
                         if (Paginator._pagesize == i)
                         {
                             panel.Margin = new Padding(0, 0, 0, 0);
