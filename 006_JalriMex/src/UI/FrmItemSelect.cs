@@ -256,25 +256,25 @@ namespace JalriMex.UI
             UI0301.Fill(list, false, null, null, null, $"{HideColumns}count,");
 
             var dgv = UI0301.dgv;
-            var b = true;
-            for (int i1 = 0; i1 < dgv.RowCount; i1++)
+            var allTicked = true;
+            for (int row = 0; row < dgv.RowCount; row++)
             {
                 // Ticks are restored from _list by id, so items selected on other pages or under
                 // other filters stay ticked when their rows come back into view.
-                var s = _list.FirstOrDefault(t => t.id == (dgv.Rows[i1].Cells["id"].Value?.ToString() ?? ""));
+                var s = _list.FirstOrDefault(t => t.id == (dgv.Rows[row].Cells["id"].Value?.ToString() ?? ""));
                 if (s != null)
                 {
-                    dgv.Rows[i1].Cells["check"].Value = true;
+                    dgv.Rows[row].Cells["check"].Value = true;
                 }
                 else
                 {
-                    b = false;
+                    allTicked = false;
                 }
             }
 
             // The header box is ticked only when every visible row is already selected; an empty
             // grid leaves it unticked.
-            CheckBoxState.check = b && dgv.RowCount > 0;
+            CheckBoxState.check = allTicked && dgv.RowCount > 0;
         }
 
         private void BtnPrevious_Click(object sender, EventArgs e)
