@@ -676,9 +676,9 @@ namespace JalriMex.UI
         /// <param name="e"></param>
         private void LabelName_Click(object sender, EventArgs e)
         {
-            if (sender is Label ble && ble.Parent is PanelEx ble2)
+            if (sender is Label label && label.Parent is PanelEx card)
             {
-                LabelBack_Click(ble2, e);
+                LabelBack_Click(card, e);
             }
         }
 
@@ -691,9 +691,9 @@ namespace JalriMex.UI
         {
             // labelID, labelSize and labelNameLine sit inside labelName, so the card is two levels
             // up. labelName itself sits directly on the card.
-            if (sender is Label ble && ble.Parent.Parent is PanelEx ble2)
+            if (sender is Label label && label.Parent.Parent is PanelEx card)
             {
-                LabelBack_Click(ble2, e);
+                LabelBack_Click(card, e);
             }
         }
 
@@ -704,9 +704,9 @@ namespace JalriMex.UI
         /// <param name="e"></param>
         private void LabelPanel_Click(object sender, EventArgs e)
         {
-            if (sender is Panel ble && ble.Parent is PanelEx ble2)
+            if (sender is Panel panel && panel.Parent is PanelEx card)
             {
-                LabelBack_Click(ble2, e);
+                LabelBack_Click(card, e);
             }
         }
 
@@ -726,12 +726,12 @@ namespace JalriMex.UI
                 preLabel._BorderColor = Color.Gainsboro;
                 preLabel.Controls.Find("labelPreview", true).FirstOrDefault().Visible = false;
             }
-            if (!(sender is PanelEx ble)) return;
+            if (!(sender is PanelEx card)) return;
 
-            if (!(ble.Tag is Ts_LabelFormat item)) return;
+            if (!(card.Tag is Ts_LabelFormat item)) return;
 
-            ble._BorderColor = UIConfig.GetColor.BtnBackColor;
-            ble.Controls.Find("labelPreview", true).FirstOrDefault().Visible = true;
+            card._BorderColor = UIConfig.GetColor.BtnBackColor;
+            card.Controls.Find("labelPreview", true).FirstOrDefault().Visible = true;
             _label = item;
             // The chosen ID is stored in the settings, so LoadData can select it again after
             // filtering, paging or reopening the screen.
