@@ -336,7 +336,7 @@ namespace JalriMex.UI
                 {
                     ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "1");
                     ini.SetValue(Global.Remember, "SEARCHKEY", compoundquery);
-                    this.OPENFUNCTION(visible_header: false);
+                    this.OpenItemImport(visible_header: false);
 
                     return;
                 }
@@ -499,7 +499,7 @@ namespace JalriMex.UI
         private void UI0304_Click(object sender, EventArgs e)
         {
             ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "3");
-            this.OPENFUNCTION(visible_header: false);
+            this.OpenItemImport(visible_header: false);
         }
 
         private void UI0305_Click(object sender, EventArgs e)
@@ -507,10 +507,10 @@ namespace JalriMex.UI
             // The import buttons differ only in the ITEMIMPORTTAB value written before the shared
             // import dialog opens: 1 to choose, 2 for orders, 3 for goods, 4 for files.
             ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "1");
-            this.OPENFUNCTION(visible_header: false);
+            this.OpenItemImport(visible_header: false);
         }
 
-        private void OPENFUNCTION(bool visible_header = true, bool visible_menus = true)
+        private void OpenItemImport(bool visible_header = true, bool visible_menus = true)
         {
             using (var frm = AutoFac.Resolve<FrmItemImport>())
             {
@@ -654,13 +654,13 @@ namespace JalriMex.UI
         private void UI0306_Click(object sender, EventArgs e)
         {
             ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "2");
-            this.OPENFUNCTION(visible_header: false);
+            this.OpenItemImport(visible_header: false);
         }
 
         private void UI0307_Click(object sender, EventArgs e)
         {
             ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "4");
-            this.OPENFUNCTION(visible_header: false);
+            this.OpenItemImport(visible_header: false);
         }
 
         /// <summary>

@@ -837,12 +837,12 @@ namespace JalriMex.UI
             {
                 Log.Info("点击【引入商品】");
                 ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "1");
-                OPENFUNCTION(false);
+                OpenItemImport(false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
 
-        private void OPENFUNCTION(bool visible_header = true, bool visible_menus = true)
+        private void OpenItemImport(bool visible_header = true, bool visible_menus = true)
         {
             using (FrmItemImport m = AutoFac.Resolve<FrmItemImport>())
             {
@@ -1281,7 +1281,7 @@ namespace JalriMex.UI
                     {
                         ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "1");
                         ini.SetValue(Global.Remember, "SEARCHKEY", compoundquery);
-                        OPENFUNCTION(false);
+                        OpenItemImport(false);
                         return;
                     }
                     var model = models.FirstOrDefault();
@@ -1420,7 +1420,7 @@ namespace JalriMex.UI
             {
                 Log.Info($"点击【导入数据】");
                 ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "4");
-                OPENFUNCTION(false);
+                OpenItemImport(false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
@@ -1448,7 +1448,7 @@ namespace JalriMex.UI
             try
             {
                 ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "3");
-                OPENFUNCTION(false);
+                OpenItemImport(false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
@@ -1461,7 +1461,7 @@ namespace JalriMex.UI
                 // These two buttons share the BILLTYPE key with the bill-type tab and open the
                 // import dialog with its menus hidden.
                 ini.SetValue(Global.Remember, "BILLTYPE", "BTNTJD");
-                OPENFUNCTION(false, false);
+                OpenItemImport(false, false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
@@ -1472,7 +1472,7 @@ namespace JalriMex.UI
             {
                 ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "2");
                 ini.SetValue(Global.Remember, "BILLTYPE", "BTNBQSQD");
-                OPENFUNCTION(false, false);
+                OpenItemImport(false, false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
@@ -1489,11 +1489,11 @@ namespace JalriMex.UI
                     {
                         ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "2");
                     }
-                    OPENFUNCTION();
+                    OpenItemImport();
                     return;
                 }
                 ini.SetValue(Global.Remember, "ITEMIMPORTTAB", "2");
-                OPENFUNCTION(false);
+                OpenItemImport(false);
             }
             catch (Exception ex) { Log.Info($"Exception=>{ex}"); }
         }
