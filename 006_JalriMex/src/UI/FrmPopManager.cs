@@ -626,7 +626,7 @@ namespace JalriMex.UI
             }
 
             // The previous canvases are removed before the new ones are added.
-            Disposes();
+            ClearPreviewCanvases();
   
             var layout = UI050105.Value?.ToString() ?? "";
             int x_count = 1;
@@ -964,7 +964,7 @@ namespace JalriMex.UI
             LoadTemplate(false, _GUID);
         }
 
-        private void Disposes()
+        private void ClearPreviewCanvases()
         { 
             foreach (Control item in UI02.Controls)
             {
@@ -1011,7 +1011,7 @@ namespace JalriMex.UI
             // Covers both an empty file and a file that holds no checked rows.
             if (!_dataList.Any())
             {
-                Disposes(); 
+                ClearPreviewCanvases(); 
                 UI050110.Visible = false;
                 using (Messages msgs2 = new Messages("请选择商品数据".ToLang(), true, true))
                 {
@@ -1021,7 +1021,7 @@ namespace JalriMex.UI
             }
             else if (label == null)
             {
-                Disposes();
+                ClearPreviewCanvases();
                 UI050110.Visible = false;
                 using (Messages msgs2 = new Messages("请选中打印标签".ToLang(), true, true))
                 {
