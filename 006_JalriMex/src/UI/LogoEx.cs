@@ -46,8 +46,8 @@ namespace JalriMex.UI
                     this.Width = 326;
                     return;
                 }
-                bool flag = LabelBuild.Utility.Product.Type == LabelBuild.Model.Enums.PCLASS.POP;
-                Font f = flag ? SystemUtil.GetPrivateFont((int)Font.Size) : SystemUtil.GetPrivateFont2((int)Font.Size);
+                bool isPop = LabelBuild.Utility.Product.Type == LabelBuild.Model.Enums.PCLASS.POP;
+                Font f = isPop ? SystemUtil.GetYousheTitleFont((int)Font.Size) : SystemUtil.GetPangmenTitleFont((int)Font.Size);
                 Color color = Color.White;
                 // For LHY, the CYVIBEX description inside the name is replaced by LHY's own.
                 if (EditionConfig.NAME == LabelBuild.Model.Enums.PNAME.LHY)
@@ -62,12 +62,12 @@ namespace JalriMex.UI
                 // colour.
                 if (this.BackColor != Color.Transparent)
                 {
-                    image = (flag ? Resources.logo2 : Resources.logo_lbl_2);
+                    image = (isPop ? Resources.logo2 : Resources.logo_lbl_2);
                 }
                 else
                 {
-                    image = (flag ? Resources.logo1 : Resources.logo_lbl_1);
-                    color = (flag ? Color.FromArgb(35, 79, 218) : Color.FromArgb(73, 113, 253));
+                    image = (isPop ? Resources.logo1 : Resources.logo_lbl_1);
+                    color = (isPop ? Color.FromArgb(35, 79, 218) : Color.FromArgb(73, 113, 253));
                 }
                 g.DrawImage(image, 0, (Height - 30) / 2, 30, 30);
                 char c = '®';

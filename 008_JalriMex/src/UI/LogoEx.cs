@@ -54,8 +54,8 @@ namespace JalriMex.UI
                 }
                 else
                 {
-                    bool setting = Product.Type == PCLASS.POP;
-                    var font = setting ? SystemUtil.GetPrivateFont((int)Font.Size) : SystemUtil.GetPrivateFont2((int)Font.Size);
+                    bool isPop = Product.Type == PCLASS.POP;
+                    var font = isPop ? SystemUtil.GetYousheTitleFont((int)Font.Size) : SystemUtil.GetPangmenTitleFont((int)Font.Size);
                     Color textColor = Color.White;
                     Image back;
                     if (EditionConfig.NAME == PNAME.LHY)
@@ -69,12 +69,12 @@ namespace JalriMex.UI
                     text = text.ToLang();
                     if (this.BackColor != Color.Transparent)
                     {
-                        back = setting ? Properties.Resources.logo2 : Properties.Resources.logo_lbl_2;
+                        back = isPop ? Properties.Resources.logo2 : Properties.Resources.logo_lbl_2;
                     }
                     else
                     {
-                        back = setting ? Properties.Resources.logo1 : Properties.Resources.logo_lbl_1;
-                        textColor = setting ? Color.FromArgb(35, 79, 218) : Color.FromArgb(73, 113, 253);
+                        back = isPop ? Properties.Resources.logo1 : Properties.Resources.logo_lbl_1;
+                        textColor = isPop ? Color.FromArgb(35, 79, 218) : Color.FromArgb(73, 113, 253);
                     }
                     g.DrawImage(back, 0, (Height - 30) / 2, 30, 30);
                     var symbol = '®';

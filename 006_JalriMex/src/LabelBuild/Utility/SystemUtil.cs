@@ -17,8 +17,8 @@ namespace JalriMex.LabelBuild.Utility
 {
     public class SystemUtil
     {
-        private static readonly PrivateFontCollection _pfc = new PrivateFontCollection();
-        private static readonly PrivateFontCollection _pfc2 = new PrivateFontCollection();
+        private static readonly PrivateFontCollection _yousheFonts = new PrivateFontCollection();
+        private static readonly PrivateFontCollection _pangmenFonts = new PrivateFontCollection();
 
         /// <summary>
         /// 向 Win.ini 文件中指定的节名称写入所指定的字符串。
@@ -181,10 +181,10 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="fontSize"></param>
         /// <returns></returns>
-        public static Font GetPrivateFont(int fontSize)
+        public static Font GetYousheTitleFont(int fontSize)
         {
             // Each font getter keeps its own collection, so each returns the family it loaded.
-            if (_pfc.Families.Length == 0)
+            if (_yousheFonts.Families.Length == 0)
             {
                 var filePath = DirUtil.DllDir + @"优设标题黑.ttf";
                 if (!File.Exists(filePath))
@@ -201,12 +201,12 @@ namespace JalriMex.LabelBuild.Utility
                 }
 
                 // AddFontFile runs even when unpacking failed, and a missing file throws here.
-                _pfc.AddFontFile(filePath);
+                _yousheFonts.AddFontFile(filePath);
             }
 
-            if (_pfc.Families.Length != 0)
+            if (_yousheFonts.Families.Length != 0)
             {
-                return new Font(_pfc.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
+                return new Font(_yousheFonts.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
             }
             // The fallback ignores fontSize and always uses 16 pixels.
             return new Font("微软雅黑", 16, FontStyle.Regular, GraphicsUnit.Pixel);
@@ -217,9 +217,9 @@ namespace JalriMex.LabelBuild.Utility
         /// </summary>
         /// <param name="fontSize"></param>
         /// <returns></returns>
-        public static Font GetPrivateFont2(int fontSize)
+        public static Font GetPangmenTitleFont(int fontSize)
         {
-            if (_pfc2.Families.Length == 0)
+            if (_pangmenFonts.Families.Length == 0)
             {
                 var filePath = DirUtil.DllDir + @"庞门正道标题体.ttf";
                 if (!File.Exists(filePath))
@@ -233,12 +233,12 @@ namespace JalriMex.LabelBuild.Utility
                     }
                 }
 
-                _pfc2.AddFontFile(filePath);
+                _pangmenFonts.AddFontFile(filePath);
             }
 
-            if (_pfc2.Families.Length != 0)
+            if (_pangmenFonts.Families.Length != 0)
             {
-                return new Font(_pfc2.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
+                return new Font(_pangmenFonts.Families[0], fontSize, FontStyle.Regular, GraphicsUnit.Pixel);
             }
             return new Font("微软雅黑", 16, FontStyle.Regular, GraphicsUnit.Pixel);
         }
