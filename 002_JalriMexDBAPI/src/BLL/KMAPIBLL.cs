@@ -34,7 +34,7 @@ namespace JalriMex.DBAPI.BLL
                 param.Add("BreakPoint", "0");
                 param.Add("TimeStamp", dateTime);
                 param.Add("GetMode", "1");
-                var sign = Utility.SignUtil.SignRequest2(param, decodetoken);
+                var sign = Utility.SignUtil.SignRequestBareSecret(param, decodetoken);
                 var postdata = new { BranchNo = shop, GetMode = "1", BreakPoint = "0", TimeStamp = dateTime, Sign = sign };
                 var posturl = url + "/api/ElectronicPriceTag/GetData";
                 var orderstr = Newtonsoft.Json.JsonConvert.SerializeObject(postdata, Newtonsoft.Json.Formatting.Indented);

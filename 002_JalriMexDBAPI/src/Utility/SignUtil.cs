@@ -18,7 +18,7 @@ namespace JalriMex.DBAPI.Utility
         /// {b="2", a="1"} with secret "s" hashes "a=1&amp;b=2&amp;s". The result is 32 uppercase
         /// hex characters.
         /// </summary>
-        public static string SignRequest2(IDictionary<string, string> parameters, string secret)
+        public static string SignRequestBareSecret(IDictionary<string, string> parameters, string secret)
         {
             IDictionary<string, string> sortedParams = new SortedDictionary<string, string>(parameters, StringComparer.Ordinal);
             var dem = sortedParams.GetEnumerator();
@@ -56,7 +56,7 @@ namespace JalriMex.DBAPI.Utility
         }
 
         /// <summary>
-        /// Builds the same string as SignRequest2, but the secret follows "&amp;key=", as in
+        /// Builds the same string as SignRequestBareSecret, but the secret follows "&amp;key=", as in
         /// "a=1&amp;b=2&amp;key=s". The "X" format already makes the output uppercase.
         /// </summary>
         public static string SignRequest(IDictionary<string, string> parameters, string secret)
