@@ -231,7 +231,7 @@ namespace JalriMex.Update
         /// <param name="To"></param>
         public static bool ExeAllDeComp(string From, string To, BackgroundWorker bw)
         {
-            bool b = false;
+            bool extracted = false;
             try
             {
                 using (ZipFile zipFile = ZipFile.Read(From, new ReadOptions { Encoding = Encoding.GetEncoding("gb2312") }))
@@ -243,16 +243,16 @@ namespace JalriMex.Update
                         {
                             bw.ReportProgress(i * 100 / zipFile.Count, $"正在解压：{To}\\{ file.FileName.Replace('/', '\\')}");
                             file.Extract(To, ExtractExistingFileAction.OverwriteSilently);
-                            b = true;
+                            extracted = true;
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                b = false;
+                extracted = false;
             }
-            return b;
+            return extracted;
         }
         /// <summary>
         /// 模拟Post
