@@ -113,11 +113,11 @@ namespace JalriMex.LabelBuild.Utility
             {
                 if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                 {
-                    using (Stream stream1 = await response.Content.ReadAsStreamAsync())
+                    using (Stream body = await response.Content.ReadAsStreamAsync())
                     {
-                        using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
+                        using (GZipStream gunzip = new GZipStream(body, CompressionMode.Decompress))
                         {
-                            using (StreamReader reader = new StreamReader(stream2))
+                            using (StreamReader reader = new StreamReader(gunzip))
                             {
                                 return await reader.ReadToEndAsync();
                             }
@@ -150,11 +150,11 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
+                        using (Stream body = await response.Content.ReadAsStreamAsync())
                         {
-                            using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
+                            using (GZipStream gunzip = new GZipStream(body, CompressionMode.Decompress))
                             {
-                                using (StreamReader reader = new StreamReader(stream2))
+                                using (StreamReader reader = new StreamReader(gunzip))
                                 {
                                     return await reader.ReadToEndAsync();
                                 }
@@ -197,11 +197,11 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
+                        using (Stream body = await response.Content.ReadAsStreamAsync())
                         {
-                            using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
+                            using (GZipStream gunzip = new GZipStream(body, CompressionMode.Decompress))
                             {
-                                using (StreamReader reader = new StreamReader(stream2))
+                                using (StreamReader reader = new StreamReader(gunzip))
                                 {
                                     return await reader.ReadToEndAsync();
                                 }
@@ -237,11 +237,11 @@ namespace JalriMex.LabelBuild.Utility
                 {
                     if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                     {
-                        using (Stream stream1 = await response.Content.ReadAsStreamAsync())
+                        using (Stream body = await response.Content.ReadAsStreamAsync())
                         {
-                            using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
+                            using (GZipStream gunzip = new GZipStream(body, CompressionMode.Decompress))
                             {
-                                using (StreamReader reader = new StreamReader(stream2))
+                                using (StreamReader reader = new StreamReader(gunzip))
                                 {
                                     return await reader.ReadToEndAsync();
                                 }
@@ -284,11 +284,11 @@ namespace JalriMex.LabelBuild.Utility
                     {
                         if (response.Content.Headers.ContentEncoding.Contains("gzip"))
                         {
-                            using (Stream stream1 = await response.Content.ReadAsStreamAsync())
+                            using (Stream body = await response.Content.ReadAsStreamAsync())
                             {
-                                using (GZipStream stream2 = new GZipStream(stream1, CompressionMode.Decompress))
+                                using (GZipStream gunzip = new GZipStream(body, CompressionMode.Decompress))
                                 {
-                                    using (StreamReader reader = new StreamReader(stream2))
+                                    using (StreamReader reader = new StreamReader(gunzip))
                                     {
                                         return await reader.ReadToEndAsync();
                                     }
