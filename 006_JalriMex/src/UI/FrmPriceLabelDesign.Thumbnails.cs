@@ -45,49 +45,49 @@ namespace JalriMex.UI
                 // resolved and drawn only once even when it is placed several times.
                 var grouping = _LabelModel.DesignFile.Where(t => t != null && !string.IsNullOrEmpty(t.ItemLabelId)).GroupBy(item => item.ItemLabelId).Select(item => item.First()).ToList();
 
-                foreach (var item2 in grouping)
+                foreach (var placement in grouping)
                 {
                     // Builds a fresh copy of _all_label for every template, then appends the
                     // _labelList formats whose ID is not already in _all_label.
-                    var format2 = EntityUtil.Mapper<Ts_LabelFormat>(_all_label);
+                    var formats = EntityUtil.Mapper<Ts_LabelFormat>(_all_label);
                     if (_labelList.Any())
                     {
                         //merge
                         foreach (var item in _labelList)
                         {
-                            var find1 = _all_label.FirstOrDefault(t => t.ID == item.ID);
-                            if (find1 == null)
+                            var existing = _all_label.FirstOrDefault(t => t.ID == item.ID);
+                            if (existing == null)
                             {
-                                format2.Add(item);
+                                formats.Add(item);
                             }
                         }
                     }
 
-                    Ts_LabelFormat item3 = format2?.FirstOrDefault(t => t != null && t.ID == item2.ItemLabelId);
+                    Ts_LabelFormat itemLabel = formats?.FirstOrDefault(t => t != null && t.ID == placement.ItemLabelId);
 
-                    if (item3 != null && item3.Type == 0)
+                    if (itemLabel != null && itemLabel.Type == 0)
                     {
                         // Searches nested controls too, returning every placed copy of this
                         // template by name.
-                        var controls = _Canvas.Controls.Find(item3.Name, true);
+                        var controls = _Canvas.Controls.Find(itemLabel.Name, true);
                         if (controls != null)
                         {
                             //查不到促销条码设计重复，就查普通的
-                            if (item3.Mode == 1)
+                            if (itemLabel.Mode == 1)
                             {
                                 // A Mode 1 template is swapped for the Mode 0 design with the same
                                 // XtId before its variant is looked up.
-                                item3 = format2?.FirstOrDefault(t => t != null && t.XtId == item3.XtId && t.Mode == 0) ?? item3;
+                                itemLabel = formats?.FirstOrDefault(t => t != null && t.XtId == itemLabel.XtId && t.Mode == 0) ?? itemLabel;
                             }
                             // A variant is a format whose XtId equals the base template's ID and
                             // whose Mode equals the selected print mode.
-                            Ts_LabelFormat labelmodel2 = format2?.FirstOrDefault(t => t != null && t.XtId == item3.ID && t.Mode == mode);
+                            Ts_LabelFormat variant = formats?.FirstOrDefault(t => t != null && t.XtId == itemLabel.ID && t.Mode == mode);
 
-                            if (labelmodel2 == null)
+                            if (variant == null)
                             {
                                 if (mode != 0)
                                 {
-                                    using (Messages msgForm = new Messages($"{"商品模版未设置此模式".ToLang()}\r\n[{item3.Name}]"))
+                                    using (Messages msgForm = new Messages($"{"商品模版未设置此模式".ToLang()}\r\n[{itemLabel.Name}]"))
                                     {
                                         msgForm.ShowDialog(this);
                                     }
@@ -95,17 +95,17 @@ namespace JalriMex.UI
                                 // With no matching variant, the base template is used. The warning
                                 // appears only for a non-zero mode, because mode 0 is the base
                                 // itself.
-                                labelmodel2 = item3;
+                                variant = itemLabel;
                             }
                             //以客户自定义的设计为准
-                            if (labelmodel2 != null)
+                            if (variant != null)
                             {
                                 int ix = 0;
                                 foreach (var item in controls)
                                 {
                                     // Each copy gets the next sample goods row, in the order Find
                                     // returned the controls.
-                                    item.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { labelList[ix % labelList.Count] }, new List<Ts_LabelFormat>() { labelmodel2 }, null, null, 0, 0, null);
+                                    item.BackgroundImage = BuildLabelControls.Build(new List<Tb_Shopsp>() { labelList[ix % labelList.Count] }, new List<Ts_LabelFormat>() { variant }, null, null, 0, 0, null);
                                     item.BackgroundImageLayout = ImageLayout.Stretch;
                                     ix++;
                                 }
