@@ -46,7 +46,7 @@ namespace JalriMex.DBAPI.BLL
                 }
                 var obj = Newtonsoft.Json.JsonConvert.DeserializeObject<KmApiResultModel>(result);
                 rt.Message.Clear();
-                rt.Success = obj.ReturnCode == "000" ? true : false;
+                rt.Success = obj.ReturnCode == "000";
                 rt.Data = obj.DataList;
                 rt.Message.Add(obj.ReturnMessage);
             }

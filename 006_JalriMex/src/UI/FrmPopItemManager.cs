@@ -479,7 +479,7 @@ namespace JalriMex.UI
                     var items_db_list = EntityUtil.Mapper<Tb_Shopsp_Db>(itemsList);
                     // Only the exact value "0" turns off price updates. A missing or any other
                     // value counts as true.
-                    var update_sp_dj = ini.GetValue("PRODUCT", "UPDATE_SP_DJ") == "0" ? false : true;
+                    var update_sp_dj = ini.GetValue("PRODUCT", "UPDATE_SP_DJ") != "0";
                     // Items are written to the local goods table first. The print list is then
                     // mapped separately from the same source items.
                     this.Tb_ShopspBLL.AddRang(items_db_list, update_sp_dj);

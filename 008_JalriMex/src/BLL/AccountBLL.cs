@@ -192,7 +192,7 @@ namespace JalriMex.BLL
                         id_masteruser = account.id_user_master;
                         id_user = account.id_user;
                         esl_domain = account.pricetag_domain;
-                        flag_master_shop = (account.id_shop == account.id_shop_master) ? true : false;
+                        flag_master_shop = account.id_shop == account.id_shop_master;
                         mc_shop = account.mc_shop;
                         var busin_url = BaseUtil.ini.GetValue(Global.Remember, "BUSIN_URL");
                         domain = string.IsNullOrEmpty(busin_url) ? account.appserviceadress : busin_url;

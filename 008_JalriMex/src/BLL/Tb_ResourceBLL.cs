@@ -130,7 +130,7 @@ namespace JalriMex.BLL
                     br.Message.Add(string.Join("、", result.fail_message));
                     // A partial import, where fail_count is above zero, counts as failure even
                     // though some items may have been imported.
-                    br.Success = result.fail_count > 0 ? false : true;
+                    br.Success = result.fail_count <= 0;
                 }
                 if (string.IsNullOrEmpty(br.Message.FirstOrDefault()))
                 {
