@@ -375,14 +375,12 @@ namespace JalriMex.UI
                 string LineType = string.Format("{0}", LTYPE.Line);
                 string BorderType = string.Format("{0}", LTYPE.Border);
 
-                string Null = "";
-
                 #region 指定控件的使用对象
                 // Each Tag holds a comma-separated list of the element type names a property
                 // control applies to. A control whose list omits a type does not apply to elements
                 // of that type.
                 UI050202.Tag =
-                UI050219.Tag = BarcodeType ?? Null;
+                UI050219.Tag = BarcodeType;
 
                 UI050210.Tag =
                 UI050211.Tag = BarcodeType + "," + DateTimeType + "," + DecimalType + "," + ExpirationType + "," + FieldType + "," + QRcodeType + "," + TextType;
@@ -404,19 +402,19 @@ namespace JalriMex.UI
                 UI050205.Tag =
                 UI050206.Tag =
                 UI050222.Tag =
-                UI050204.Tag = DecimalType ?? Null;
+                UI050204.Tag = DecimalType;
 
-                UI050212.Tag = DateTimeType ?? Null;
+                UI050212.Tag = DateTimeType;
 
                 UI050214.Tag =
-                UI050213.Tag = ExpirationType ?? Null;
+                UI050213.Tag = ExpirationType;
 
-                UI050215.Tag = ImageType ?? Null;
+                UI050215.Tag = ImageType;
 
                 UI050217.Tag = LineType + "," + BorderType;
 
                 UI050218.Tag = FieldType + "," + TextType;
-                UI050223.Tag = FieldType ?? Null;
+                UI050223.Tag = FieldType;
 
                 // Not-print and display-order apply to every element type listed, including lines,
                 // borders, pictures and images.

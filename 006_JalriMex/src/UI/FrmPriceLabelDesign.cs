@@ -120,22 +120,22 @@ namespace JalriMex.UI
             // it shows.
             UI0503.Height = EditionConfig.STYPE == Enums.ESLTYPE.EPD ? 450 : 405;
             //文件类型
-            string Canvas = LTYPE.Canvas.ToString() ?? "";
-            string Barcode = LTYPE.Barcode.ToString() ?? "";
-            string DateTime = LTYPE.DateTime.ToString() ?? "";
-            string Decimal = LTYPE.Decimal.ToString() ?? "";
-            string Expiration = LTYPE.Expiration.ToString() ?? "";
-            string Field = LTYPE.Field.ToString() ?? "";
-            string QRcode = LTYPE.QRcode.ToString() ?? "";
-            string Text = LTYPE.Text.ToString() ?? "";
-            string Picture = LTYPE.Picture.ToString() ?? "";
-            string Image = LTYPE.Image.ToString() ?? "";
-            string Label = LTYPE.Label.ToString() ?? "";
+            string Canvas = LTYPE.Canvas.ToString();
+            string Barcode = LTYPE.Barcode.ToString();
+            string DateTime = LTYPE.DateTime.ToString();
+            string Decimal = LTYPE.Decimal.ToString();
+            string Expiration = LTYPE.Expiration.ToString();
+            string Field = LTYPE.Field.ToString();
+            string QRcode = LTYPE.QRcode.ToString();
+            string Text = LTYPE.Text.ToString();
+            string Picture = LTYPE.Picture.ToString();
+            string Image = LTYPE.Image.ToString();
+            string Label = LTYPE.Label.ToString();
 
             //标签规格属性设置
-            lblForeColor.Tag = lblBackColor.Tag = lblBold.Tag = lblAlignment.Tag = lblFamilyName.Tag = lblFontSize.Tag = Text ?? "";
-            lblResource.Tag = Image ?? "";
-            lblName.Tag = Label ?? "";
+            lblForeColor.Tag = lblBackColor.Tag = lblBold.Tag = lblAlignment.Tag = lblFamilyName.Tag = lblFontSize.Tag = Text;
+            lblResource.Tag = Image;
+            lblName.Tag = Label;
 
             // When this form is hosted outside the main window in DLL mode, it shows its own title
             // bar and uses a fixed height.
