@@ -56,7 +56,7 @@ namespace JalriMex.DBAPI.Utility
                 int headerLastCell = headerRow.LastCellNum;
                 List<int> columns = new List<int>();
                 // for循环
-                for (int j = 0; j < (int)headerLastCell; j++)// 初始化表头列
+                for (int j = 0; j < headerLastCell; j++)// 初始化表头列
                 {
                     // A blank header cell is named after its index, so a blank third cell becomes
                     // "Columns2". Two equal header texts throw, because column names must be

@@ -86,7 +86,7 @@ namespace JalriMex.UI
             // adding a second one.
             var copyId = _labelList.FirstOrDefault(t => t.Mode == copyMode)?.ID ?? await GetNewId();
             var copyModel = labelModel.CloneModel();
-            copyModel.Mode = (int)copyMode;
+            copyModel.Mode = copyMode;
             copyModel.XtId = copyMode == 0 ? "" : xt_id;
             copyModel.ID = copyId;
             // For example, a normal template named "A" copied to mode 1 becomes "A" plus the
