@@ -37,9 +37,9 @@ namespace JalriMex.BLL
 
                 // The first format with Type 1 is the tag layout; any further Type 1 entries are
                 // ignored.
-                var epd_model = labels.FirstOrDefault(t => t.Type == 1);
+                var epd_model = labels.FirstOrDefault(t => t.Type == Ts_LabelFormat.TYPE.BITMAP);
                 // Where never returns null, so only a missing Type 1 format trips the check below.
-                var other_modals = labels.Where(t => !(t.Type == 1));
+                var other_modals = labels.Where(t => !(t.Type == Ts_LabelFormat.TYPE.BITMAP));
 
                 if (epd_model == null || other_modals == null)
                 {

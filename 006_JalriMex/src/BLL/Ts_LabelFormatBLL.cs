@@ -232,7 +232,7 @@ namespace JalriMex.BLL
                 }
                 // A type 1 template with no root category is placed under "2306076100000047", the
                 // category GetCategory labels "日常".
-                if (string.IsNullOrEmpty(x.Id_Usefl_Root) && x.Type == 1) x.Id_Usefl_Root = "2306076100000047";
+                if (string.IsNullOrEmpty(x.Id_Usefl_Root) && x.Type == Ts_LabelFormat.TYPE.BITMAP) x.Id_Usefl_Root = "2306076100000047";
                 return x;
             }).ToList();
             return list;
@@ -474,12 +474,12 @@ namespace JalriMex.BLL
                         };
                         model.IdMasterUser = id_masteruser;
                         model.Language = LangUtil.Lang.ToWebLang();
-                        var childIds = db_labels.Where(t => t.IdMasterUser == id_masteruser && t.XtId == model.ID && t.Type == 0).Select(t => t.ID);
+                        var childIds = db_labels.Where(t => t.IdMasterUser == id_masteruser && t.XtId == model.ID && t.Type == Ts_LabelFormat.TYPE.STANDARD).Select(t => t.ID);
                         ext_child_ids = ext_child_ids.Union(childIds).ToList();
                         // id_father "0" marks a type 1 template; others send an empty string.
                         var tempalet = new Tb_LabelTemplate
                         {
-                            id_father = model.Type == 1 ? "0" : "",
+                            id_father = model.Type == Ts_LabelFormat.TYPE.BITMAP ? "0" : "",
                             id = model.ID,
                             size_template = $"{model.Width}*{model.Height}",
                             id_template_type = "",
@@ -566,7 +566,7 @@ namespace JalriMex.BLL
                         model.Language = LangUtil.Lang.ToWebLang();
                         var tempalet = new Tb_LabelTemplate
                         {
-                            id_father = model.Type == 1 ? "0" : "",
+                            id_father = model.Type == Ts_LabelFormat.TYPE.BITMAP ? "0" : "",
                             id = model.ID,
                             size_template = $"{model.Width}*{model.Height}",
                             id_template_type = "",
@@ -579,7 +579,7 @@ namespace JalriMex.BLL
                             id_shop = id_shop_pop,
                             id_user = id_user_pop,
                             id_masteruser = id_masteruser_pop,
-                            flag_lx = model.Type == 1 ? "0" : "1",
+                            flag_lx = model.Type == Ts_LabelFormat.TYPE.BITMAP ? "0" : "1",
                             pop_size = model.AppSize,
                             print_dir = model.Direction
                         };
@@ -829,7 +829,7 @@ namespace JalriMex.BLL
                             RowNum = ro.Row_num.ToInt(),
                             RowSpacing = ro.Row_spacing.ToInt(),
                             TopMargin = ro.Top_margin.ToInt(),
-                            Type = 0,
+                            Type = Ts_LabelFormat.TYPE.STANDARD,
                             Width = ro.Width.ToInt(),
                             Xh = ro.Xh
                         };

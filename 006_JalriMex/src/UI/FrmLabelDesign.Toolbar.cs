@@ -395,7 +395,7 @@ namespace JalriMex.UI
                             RowNum = int.Parse(item_old.Row_num),
                             RowSpacing = int.Parse(item_old.Row_spacing),
                             TopMargin = int.Parse(item_old.Top_margin),
-                            Type = 0,
+                            Type = Ts_LabelFormat.TYPE.STANDARD,
                             Width = int.Parse(item_old.Width),
                             Xh = item_old.Xh
                         };

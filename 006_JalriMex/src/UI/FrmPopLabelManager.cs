@@ -773,7 +773,7 @@ namespace JalriMex.UI
                 }
 
                 var keyword = UI0406.Value.Trim();
-                var _listWhere = _labels.Where(t => t.Type == 1);
+                var _listWhere = _labels.Where(t => t.Type == Ts_LabelFormat.TYPE.BITMAP);
                 //自定义模板
                 if (_tab == 1)
                     _listWhere = _listWhere.Where(t => string.IsNullOrEmpty(t.IdMasterUser) || t.IdMasterUser == LoginInfo_POP.id_masteruser);

@@ -285,7 +285,7 @@ namespace JalriMex.UI
             mask.Dispose();
             // Only Type 1 templates are listed. Shared templates (empty IdMasterUser) and those of
             // the logged-in master user are kept.
-            List<Ts_LabelFormat> listLimit = _labels.Where(t => t.Type == 1).ToList();
+            List<Ts_LabelFormat> listLimit = _labels.Where(t => t.Type == Ts_LabelFormat.TYPE.BITMAP).ToList();
 
             listLimit = listLimit.Where(t => string.IsNullOrEmpty(t.IdMasterUser) || t.IdMasterUser == LoginInfo_POP.id_masteruser).ToList();
              

@@ -334,7 +334,7 @@ namespace JalriMex.UI
                 PrinterName = string.Empty,
                 FlagDefault = 0,
                 BackColor = _Canvas.BackColor,
-                Type = 1,
+                Type = Ts_LabelFormat.TYPE.BITMAP,
                 IdMasterUser = _Canvas.AccessibleName,
                 Id_Usefl_Root = id_usefl_root,
                 Id_Usefl = id_usefl,

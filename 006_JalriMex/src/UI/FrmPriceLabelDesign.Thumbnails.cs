@@ -65,7 +65,7 @@ namespace JalriMex.UI
 
                     Ts_LabelFormat itemLabel = formats?.FirstOrDefault(t => t != null && t.ID == placement.ItemLabelId);
 
-                    if (itemLabel != null && itemLabel.Type == 0)
+                    if (itemLabel != null && itemLabel.Type == Ts_LabelFormat.TYPE.STANDARD)
                     {
                         // Searches nested controls too, returning every placed copy of this
                         // template by name.

@@ -387,7 +387,7 @@ namespace JalriMex.UI
                         // list2 holds the Mode 0, Type 0 item templates that the main label
                         // references through ItemLabelId. list3 collects clones of their
                         // non-zero-Mode variants.
-                        var list2 = list.Where(t => t.Mode == 0 && t.Type == 0).ToList();
+                        var list2 = list.Where(t => t.Mode == 0 && t.Type == Ts_LabelFormat.TYPE.STANDARD).ToList();
                         List<Ts_LabelFormat> list3 = null;
                         foreach (var item in list2)
                         {
@@ -413,7 +413,7 @@ namespace JalriMex.UI
                         // The Type 1 entry is taken as the main label. If no such entry exists,
                         // label is null, the next line throws, and the catch returns null, which
                         // the caller reports as a format error.
-                        label = list.FirstOrDefault(t => t.Type == 1);
+                        label = list.FirstOrDefault(t => t.Type == Ts_LabelFormat.TYPE.BITMAP);
 
                         label.ID = await GetNewId();
 

@@ -877,7 +877,7 @@ namespace JalriMex.UI
 
                 var keyword = UI0204.Value.Trim();
 
-                var _listWhere = _labels.Where(t => t.Type == 1);
+                var _listWhere = _labels.Where(t => t.Type == Ts_LabelFormat.TYPE.BITMAP);
 
                 if (LoginInfo.id_masteruser != "0")
                     _listWhere = _listWhere.Where(t => t.Language.ToLower() == LangUtil.Lang.ToWebLang().ToLower());
@@ -1849,7 +1849,7 @@ namespace JalriMex.UI
             {
                 Hashtable para = new Hashtable();
                 JalriMex.LabelBuild.BuildBLL module = new JalriMex.LabelBuild.BuildBLL();
-                if (item.Type == 1)
+                if (item.Type == Ts_LabelFormat.TYPE.BITMAP)
                 {
                     List<Ts_LabelFormat> labelFormat = new List<Ts_LabelFormat>
                     {

@@ -135,7 +135,7 @@ namespace JalriMex.UI
         /// </summary>
         private async Task LoadData(bool flag = true, string guid = "")
         {
-            IEnumerable<Ts_LabelFormat> flList = _labels.Where(t => t.Type == 1 && t.Id_Usefl_Root == _label.Id_Usefl_Root && t.Id_Usefl == _label.Id_Usefl && t.IdMasterUser == _label.IdMasterUser);
+            IEnumerable<Ts_LabelFormat> flList = _labels.Where(t => t.Type == Ts_LabelFormat.TYPE.BITMAP && t.Id_Usefl_Root == _label.Id_Usefl_Root && t.Id_Usefl == _label.Id_Usefl && t.IdMasterUser == _label.IdMasterUser);
             // The language filter is skipped when the master user id is "0".
             if (LoginInfo.id_masteruser != "0")
             {

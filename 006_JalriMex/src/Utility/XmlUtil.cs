@@ -92,7 +92,7 @@ namespace JalriMex.Utility
                             RowNum = int.Parse(labview2.Row_num),
                             RowSpacing = int.Parse(labview2.Row_spacing),
                             TopMargin = int.Parse(labview2.Top_margin),
-                            Type = 0,
+                            Type = Ts_LabelFormat.TYPE.STANDARD,
                             Width = int.Parse(labview2.Width),
                             Xh = labview2.Xh
                         };

@@ -123,7 +123,7 @@ namespace JalriMex.LabelBuild
 
                 // The type 1 template is preferred. If there is none, the first template is used
                 // for the crop geometry.
-                Ts_LabelFormat template = templates.FirstOrDefault(t => t.Type == 1) ?? templates.FirstOrDefault();
+                Ts_LabelFormat template = templates.FirstOrDefault(t => t.Type == Ts_LabelFormat.TYPE.BITMAP) ?? templates.FirstOrDefault();
 
                 Bitmap bmp = BuildLabelControls.Build(items, templates, sources, null, 0, 0, null, priceTagSerialNo, false, true, true, null, false, false, false);
                 Ts_LabelAttribute design = template.DesignFile.FirstOrDefault(t => t.LabelType == LTYPE.Video);
@@ -206,7 +206,7 @@ namespace JalriMex.LabelBuild
                 Tb_Info_TemplateEx template = JsonConvert.DeserializeObject<Tb_Info_TemplateEx>(infotemplateJson);
 
                 // Only the type 1 template receives the new id.
-                Ts_LabelFormat tmp = templates.FirstOrDefault(t => t.Type == 1);
+                Ts_LabelFormat tmp = templates.FirstOrDefault(t => t.Type == Ts_LabelFormat.TYPE.BITMAP);
                 if (tmp != null)
                 {
                     tmp.ID = template.new_id;

@@ -30,7 +30,7 @@ namespace JalriMex.LabelBuild.Utility
                 if ((labels == null) || (labels.Count <= 0))
                     return null;
 
-                var main = labels.FirstOrDefault(t => (t != null) && (t.Type == 1)) ?? labels.FirstOrDefault();
+                var main = labels.FirstOrDefault(t => (t != null) && (t.Type == Ts_LabelFormat.TYPE.BITMAP)) ?? labels.FirstOrDefault();
                 if (main == null)
                     return null;
 
