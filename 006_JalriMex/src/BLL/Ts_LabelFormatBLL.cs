@@ -285,7 +285,7 @@ namespace JalriMex.BLL
                     }
                     var id = model.ID;
                     var delXtList = list.Where(t => t != null && t.XtId == id).ToList();
-                    if (model.Mode == 0 && delXtList != null && delXtList.Any())
+                    if (model.Mode == (int)GoodsLabelSelfMode.Standard && delXtList != null && delXtList.Any())
                     {
                         foreach (var item in delXtList)
                         {
@@ -310,7 +310,7 @@ namespace JalriMex.BLL
                     var id = model.ID;
                     var delList = new List<Ts_LabelFormat> { model };
                     var delXtList = list.Where(t => t != null && t.XtId == id && t.ID != id).ToList();
-                    if (model.Mode == 0 && delXtList != null && delXtList.Any())
+                    if (model.Mode == (int)GoodsLabelSelfMode.Standard && delXtList != null && delXtList.Any())
                     {
                         delList.AddRange(delXtList);
                     }
@@ -350,7 +350,7 @@ namespace JalriMex.BLL
                     }
                     var id = model.ID;
                     var delXtList = list.Where(t => t != null && t.XtId == id).ToList();
-                    if (model.Mode == 0 && delXtList != null && delXtList.Any())
+                    if (model.Mode == (int)GoodsLabelSelfMode.Standard && delXtList != null && delXtList.Any())
                     {
                         foreach (var item in delXtList)
                         {

@@ -577,7 +577,7 @@ namespace JalriMex.UI
             //看基础模式下是否有设计文件
             if (_LabelModel == null)
             {
-                var res = _labelList.FirstOrDefault(t => t.Mode == 0);
+                var res = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
                 if (res != null && res.DesignFile != null && res.DesignFile.Count > 0)
                 {
                     if (string.IsNullOrEmpty(res.ID))
@@ -600,7 +600,7 @@ namespace JalriMex.UI
             if (model != null)
             {
                 //若切换到新模式，载入基础模式的宽高
-                Ts_LabelFormat baseModel = _labelList.FirstOrDefault(t => t.Mode == 0);
+                Ts_LabelFormat baseModel = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
                 // Every mode uses the width and height of the base design. This keeps the mode
                 // variants the same size as the tag.
                 if (baseModel != null)

@@ -43,7 +43,7 @@ namespace JalriMex.UI
             //读取设计模板，查看是否有配置正常促销模板
             if (_LabelModel == null)
             {
-                var res = _labelList.FirstOrDefault(t => t.Mode == 0);
+                var res = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
                 if (res != null && res.DesignFile != null && res.DesignFile.Count > 0)
                 {
                     if (string.IsNullOrEmpty(res.ID))
@@ -78,7 +78,7 @@ namespace JalriMex.UI
         /// <summary> 复制标签区域到另一模式 </summary>
         private async Task CopyLabelTo()
         {
-            var defaultModel = _labelList.FirstOrDefault(t => t.Mode == 0);
+            var defaultModel = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
             var xt_id = defaultModel?.ID;
             int.TryParse(btnMode.Value?.ToString() ?? "", out int copyMode);
             var labelModel = await GetLabel();
@@ -87,11 +87,11 @@ namespace JalriMex.UI
             var copyId = _labelList.FirstOrDefault(t => t.Mode == copyMode)?.ID ?? await GetNewId();
             var copyModel = labelModel.CloneModel();
             copyModel.Mode = copyMode;
-            copyModel.XtId = copyMode == 0 ? "" : xt_id;
+            copyModel.XtId = copyMode == (int)GoodsLabelSelfMode.Standard ? "" : xt_id;
             copyModel.ID = copyId;
             // For example, a normal template named "A" copied to mode 1 becomes "A" plus the
             // localized "_促销".
-            copyModel.Name = defaultModel?.Name + (copyMode == 1 ? "_促销".ToLang() : copyMode == 2 ? "_会员".ToLang() : "");
+            copyModel.Name = defaultModel?.Name + (copyMode == (int)GoodsLabelSelfMode.Promotion ? "_促销".ToLang() : copyMode == (int)GoodsLabelSelfMode.VIP ? "_会员".ToLang() : "");
             SetLabel(copyModel);
 
             _labelList.Remove(_labelList.FirstOrDefault(t => t.Mode == copyModel.Mode));

@@ -1,4 +1,5 @@
 using JalriMex.LabelBuild.Model;
+using JalriMex.LabelBuild.Model.Enums;
 using JalriMex.LabelBuild.Utility;
 using System;
 using System.Collections.Generic;
@@ -38,7 +39,7 @@ namespace JalriMex.UI
             _labelList.Add(labelModel);
 
             // 模板是否正常
-            Ts_LabelFormat normal = _labelList.FirstOrDefault(t => t.Mode == 0);
+            Ts_LabelFormat normal = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
             if (normal == null)
             {
                 result.Success = false;
@@ -53,12 +54,12 @@ namespace JalriMex.UI
             // always follows the current normal one.
             foreach (Ts_LabelFormat item in _labelList.OrderBy(t => t.Mode))
             {
-                if (item.Mode == 0)
+                if (item.Mode == (int)GoodsLabelSelfMode.Standard)
                 {
                     continue;
                 }
 
-                item.Name = normal.Name + (item.Mode == 1 ? "_促销".ToLang() : item.Mode == 2 ? "_会员".ToLang() : "");
+                item.Name = normal.Name + (item.Mode == (int)GoodsLabelSelfMode.Promotion ? "_促销".ToLang() : item.Mode == (int)GoodsLabelSelfMode.VIP ? "_会员".ToLang() : "");
                 // Links the variant to the normal template, whose ID was already settled before
                 // this loop.
                 item.XtId = normal.ID;

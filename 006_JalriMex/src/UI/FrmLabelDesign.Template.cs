@@ -319,7 +319,7 @@ namespace JalriMex.UI
             int.TryParse(btnMode.Value?.ToString() ?? "", out var mode);
             // XtId points at the first Mode 0 (normal) template in the list, or is null when there
             // is none.
-            string xt_id = _labelList.FirstOrDefault((Ts_LabelFormat t) => t != null && t.Mode == 0)?.ID;
+            string xt_id = _labelList.FirstOrDefault((Ts_LabelFormat t) => t != null && t.Mode == (int)GoodsLabelSelfMode.Standard)?.ID;
             // A colour or mode that fails to parse becomes 0.
             int.TryParse(labelEslColor.Value?.ToString() ?? "", out var EslColor);
             string EslSize = labelEslSize.Value?.ToString() ?? "";
@@ -527,7 +527,7 @@ namespace JalriMex.UI
                 // because only mode 0 reaches this point.
                 _labelList.Remove(_labelList.FirstOrDefault((Ts_LabelFormat t) => t.Mode == copyModel.Mode));
                 _labelList.Add(copyModel);
-                if (_labelList.FirstOrDefault((Ts_LabelFormat t) => t.Mode == 0) == null)
+                if (_labelList.FirstOrDefault((Ts_LabelFormat t) => t.Mode == (int)GoodsLabelSelfMode.Standard) == null)
                 {
                     br.Success = false;
                     br.Message.Add("未设置正常模板不可复制");
@@ -539,11 +539,11 @@ namespace JalriMex.UI
                                                 orderby t.Mode
                                                 select t)
                 {
-                    if (item.Mode != 0)
+                    if (item.Mode != (int)GoodsLabelSelfMode.Standard)
                     {
                         item.ID = (await GetNewId());
                         item.XtId = copyModel.ID;
-                        item.Name = copyModel.Name + ((item.Mode == 1) ? StringExtensions.ToLang("_促销") : ((item.Mode == 2) ? StringExtensions.ToLang("_会员") : ""));
+                        item.Name = copyModel.Name + ((item.Mode == (int)GoodsLabelSelfMode.Promotion) ? StringExtensions.ToLang("_促销") : ((item.Mode == (int)GoodsLabelSelfMode.VIP) ? StringExtensions.ToLang("_会员") : ""));
                     }
                 }
             }

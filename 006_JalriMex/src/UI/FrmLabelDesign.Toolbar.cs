@@ -56,7 +56,7 @@ namespace JalriMex.UI
             }
             // For ESL, saving without any Mode 1 or Mode 2 variant is allowed, but only after the
             // user confirms.
-            if (Product.Type == PCLASS.ESL && _labelList?.FirstOrDefault(t => t.Mode == 1 || t.Mode == 2) == null)
+            if (Product.Type == PCLASS.ESL && _labelList?.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Promotion || t.Mode == (int)GoodsLabelSelfMode.VIP) == null)
             {
                 using (Messages m = new Messages("当前商品模板没有设置促销价和会员价模式，确定要保存吗？".ToLang(), false, false))
                 {
@@ -190,7 +190,7 @@ namespace JalriMex.UI
                 // re-pointed at the new base ID so the base and its variants stay linked.
                 foreach (var item in _labelList)
                 {
-                    if (item.Mode != 0)
+                    if (item.Mode != (int)GoodsLabelSelfMode.Standard)
                     {
                         item.ID = await GetNewId();
                         item.XtId = _LabelModel.ID;
@@ -305,7 +305,7 @@ namespace JalriMex.UI
                             TemplateFile<List<Ts_LabelFormat>> wrapper = new TemplateFile<List<Ts_LabelFormat>>(new List<Ts_LabelFormat>());
                             wrapper = JsonConvert.DeserializeAnonymousType(Object, wrapper);
                             // Gives null when no entry has Mode 0.
-                            item = wrapper.list.FirstOrDefault(t => t.Mode == 0);
+                            item = wrapper.list.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
                             _labelList = wrapper.list;
                         }
                         catch (Exception)
@@ -459,7 +459,7 @@ namespace JalriMex.UI
             {
                 _labelList.Remove(_labelList.FirstOrDefault(t => t.ID == entity.ID));
                 _labelList.Add(entity);
-                entity = _labelList.FirstOrDefault(t => t.Mode == 0);
+                entity = _labelList.FirstOrDefault(t => t.Mode == (int)GoodsLabelSelfMode.Standard);
             }
             if (SetLabelToXml(fileName, entity, _labelList))
             {
@@ -486,7 +486,7 @@ namespace JalriMex.UI
                 };
                 // Only variants linked to this base through XtId, with a non-zero Mode, are
                 // written after the base template.
-                var model = items.Where(t => t.XtId == item.ID && t.Mode != 0);
+                var model = items.Where(t => t.XtId == item.ID && t.Mode != (int)GoodsLabelSelfMode.Standard);
                 models.AddRange(model);
                 TemplateFile<List<Ts_LabelFormat>> design = new TemplateFile<List<Ts_LabelFormat>>(models);
                 string Object = JsonConvert.SerializeObject(design, "", false, false);

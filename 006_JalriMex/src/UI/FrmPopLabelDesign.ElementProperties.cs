@@ -229,7 +229,7 @@ namespace JalriMex.UI
             {
                 // Only a template that is in _all_label with Mode 0 can be opened. A template with
                 // a different non-empty IdMasterUser is refused with the same message.
-                var _label = _all_label.FirstOrDefault(t => t.ID == btn.Tag.ToString() && t.Mode == 0);
+                var _label = _all_label.FirstOrDefault(t => t.ID == btn.Tag.ToString() && t.Mode == (int)GoodsLabelSelfMode.Standard);
                 if (_label == null)
                 {
                     using (Messages m = new Messages("请保存后再修改商品模板".ToLang(), true, true))

@@ -58,7 +58,7 @@ namespace JalriMex.UI
                         var modes = list.list.GroupBy(t => t.ID).Select(t => t.First()).OrderBy(t => t.Mode).ToList();
                         // Mode 0 standard labels are the sub-labels. Their variants are gathered
                         // next, keyed by XtId.
-                        var single = modes.Where(t => t.Mode == 0 && t.Type == Ts_LabelFormat.TYPE.STANDARD).ToList();
+                        var single = modes.Where(t => t.Mode == (int)GoodsLabelSelfMode.Standard && t.Type == Ts_LabelFormat.TYPE.STANDARD).ToList();
                         List<Ts_LabelFormat> children = null;
                         foreach (var item in single)
                         {
@@ -73,7 +73,7 @@ namespace JalriMex.UI
                                 // Variants are cloned, so the ID changes below apply to the copies
                                 // and leave the entries in modes untouched.
                                 Ts_LabelFormat model2 = item4.CloneModel();
-                                if (model2.Mode == 0) continue;
+                                if (model2.Mode == (int)GoodsLabelSelfMode.Standard) continue;
                                 children.Add(model2);
                             }
                             
@@ -110,7 +110,7 @@ namespace JalriMex.UI
                                     // other mode keeps the bare name.
                                     item3.ID = await GetNewId();
                                     item3.XtId = item?.ID;
-                                    item3.Name = item?.Name + ((item3.Mode == 1) ? "_促销" : ((item3.Mode == 2) ? "_会员" : ""));
+                                    item3.Name = item?.Name + ((item3.Mode == (int)GoodsLabelSelfMode.Promotion) ? "_促销" : ((item3.Mode == (int)GoodsLabelSelfMode.VIP) ? "_会员" : ""));
                                 }
                             }
                         }

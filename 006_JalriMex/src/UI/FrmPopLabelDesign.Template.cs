@@ -376,13 +376,13 @@ namespace JalriMex.UI
                     {
                         foreach (var item in xtModelList)
                         {
-                            if (item.Mode != 0)
+                            if (item.Mode != (int)GoodsLabelSelfMode.Standard)
                             {
                                 // These entries are the objects held in _all_label, so the new IDs
                                 // and names are written into that list too.
                                 item.ID = await GetNewId();
                                 item.XtId = copyModel.ID;
-                                item.Name = copyModel.Name + (item.Mode == 1 ? "_促销" : (item.Mode == 2 ? "_会员" : ""));
+                                item.Name = copyModel.Name + (item.Mode == (int)GoodsLabelSelfMode.Promotion ? "_促销" : (item.Mode == (int)GoodsLabelSelfMode.VIP ? "_会员" : ""));
                             }
                         }
                         frm._labelList = xtModelList;

@@ -466,7 +466,7 @@ namespace JalriMex.UI
                 int ctlWidth = UI0300.Width - 18 - ctlMargin * 2;
                 // Type 1 templates are left out, as are modes 1 and 2, which the mode list names
                 // promotion and member price.
-                var lblLimit = labelListLimit.Where(t => t.Type != Ts_LabelFormat.TYPE.BITMAP && t.Mode != 1 && t.Mode != 2);
+                var lblLimit = labelListLimit.Where(t => t.Type != Ts_LabelFormat.TYPE.BITMAP && t.Mode != (int)GoodsLabelSelfMode.Promotion && t.Mode != (int)GoodsLabelSelfMode.VIP);
                 _pagetotal = lblLimit.Count();
                 // Page count rounds up, so 45 templates at 20 per page give 3 pages. No templates
                 // gives 0 pages.

@@ -1177,7 +1177,7 @@ namespace JalriMex.UI
                         foreach (var m in item_pm)
                         {
                             var nr = ConvertUtil.CloneModel<Ts_LabelFormat>(m);
-                            if (nr.Mode != 0)
+                            if (nr.Mode != (int)GoodsLabelSelfMode.Standard)
                             {
                                 nr.IdMasterUser = LoginInfo_POP.id_masteruser;
                                 list3.Add(nr);
@@ -1218,7 +1218,7 @@ namespace JalriMex.UI
                         {
                             item3.ID = await GetNewId();
                             item3.XtId = item?.ID;
-                            item3.Name = item?.Name + (item3.Mode == 1 ? "_促销" : item3.Mode == 2 ? "_会员" : "");
+                            item3.Name = item?.Name + (item3.Mode == (int)GoodsLabelSelfMode.Promotion ? "_促销" : item3.Mode == (int)GoodsLabelSelfMode.VIP ? "_会员" : "");
                         }
                     }
                 }

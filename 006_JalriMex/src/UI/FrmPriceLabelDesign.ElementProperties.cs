@@ -426,9 +426,9 @@ namespace JalriMex.UI
 				}
 				// A mode 1 label linked by XtId needs a mode 0 main template with the same XtId
 				// before it can be edited.
-				if (_label.Mode == 1 && !string.IsNullOrEmpty(_label.XtId))
+				if (_label.Mode == (int)GoodsLabelSelfMode.Promotion && !string.IsNullOrEmpty(_label.XtId))
 				{
-					Ts_LabelFormat mainLabel = _all_label.FirstOrDefault(t => t.XtId == _label.XtId && t.Mode == 0);
+					Ts_LabelFormat mainLabel = _all_label.FirstOrDefault(t => t.XtId == _label.XtId && t.Mode == (int)GoodsLabelSelfMode.Standard);
 					if (mainLabel == null)
 					{
 						using (Messages m = new Messages("未找到商品主模板".ToLang(), true, true))

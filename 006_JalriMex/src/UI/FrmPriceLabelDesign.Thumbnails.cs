@@ -73,11 +73,11 @@ namespace JalriMex.UI
                         if (controls != null)
                         {
                             //查不到促销条码设计重复，就查普通的
-                            if (itemLabel.Mode == 1)
+                            if (itemLabel.Mode == (int)GoodsLabelSelfMode.Promotion)
                             {
                                 // A Mode 1 template is swapped for the Mode 0 design with the same
                                 // XtId before its variant is looked up.
-                                itemLabel = formats?.FirstOrDefault(t => t != null && t.XtId == itemLabel.XtId && t.Mode == 0) ?? itemLabel;
+                                itemLabel = formats?.FirstOrDefault(t => t != null && t.XtId == itemLabel.XtId && t.Mode == (int)GoodsLabelSelfMode.Standard) ?? itemLabel;
                             }
                             // A variant is a format whose XtId equals the base template's ID and
                             // whose Mode equals the selected print mode.

@@ -152,11 +152,11 @@ namespace JalriMex.UI
                         // The variants are live objects from _all_label and are modified in place.
                         // They get new IDs, are linked to the copy, and get names derived from the
                         // copy's name.
-                        if (item.Mode != 0)
+                        if (item.Mode != (int)GoodsLabelSelfMode.Standard)
                         {
                             item.ID = await GetNewId();
                             item.XtId = copyModel.ID;
-                            item.Name = copyModel.Name + (item.Mode == 1 ? "_促销" : item.Mode == 2 ? "_会员" : "");
+                            item.Name = copyModel.Name + (item.Mode == (int)GoodsLabelSelfMode.Promotion ? "_促销" : item.Mode == (int)GoodsLabelSelfMode.VIP ? "_会员" : "");
                         }
                     }
                     frm._labelList = xtModelList;
@@ -387,7 +387,7 @@ namespace JalriMex.UI
                         // list2 holds the Mode 0, Type 0 item templates that the main label
                         // references through ItemLabelId. list3 collects clones of their
                         // non-zero-Mode variants.
-                        var list2 = list.Where(t => t.Mode == 0 && t.Type == Ts_LabelFormat.TYPE.STANDARD).ToList();
+                        var list2 = list.Where(t => t.Mode == (int)GoodsLabelSelfMode.Standard && t.Type == Ts_LabelFormat.TYPE.STANDARD).ToList();
                         List<Ts_LabelFormat> list3 = null;
                         foreach (var item in list2)
                         {
@@ -403,7 +403,7 @@ namespace JalriMex.UI
                                 foreach (var item4 in list4)
                                 {
                                     var c_item4 = item4.CloneModel();
-                                    if (c_item4.Mode != 0)
+                                    if (c_item4.Mode != (int)GoodsLabelSelfMode.Standard)
                                     {
                                         list3.Add(c_item4);
                                     }
@@ -442,7 +442,7 @@ namespace JalriMex.UI
                                     // A variant's name is derived from its parent's name, for
                                     // example "Shelf" becomes "Shelf_促销" for Mode 1 and "Shelf_会员"
                                     // for Mode 2.
-                                    item3_3.Name = item?.Name + (item3_3.Mode == 1 ? "_促销" : item3_3.Mode == 2 ? "_会员" : "");
+                                    item3_3.Name = item?.Name + (item3_3.Mode == (int)GoodsLabelSelfMode.Promotion ? "_促销" : item3_3.Mode == (int)GoodsLabelSelfMode.VIP ? "_会员" : "");
                                 }
                             }
                         }

@@ -1073,7 +1073,7 @@ namespace JalriMex.UI
                                 // The cached design file is rewritten to point at that template.
                                 if (item.Id_Usefl_Root == Global.CxUseflId)
                                 {
-                                    var cxModel = _labels.FirstOrDefault(t => t.XtId == model.ID && t.Mode == 1);
+                                    var cxModel = _labels.FirstOrDefault(t => t.XtId == model.ID && t.Mode == (int)GoodsLabelSelfMode.Promotion);
                                     if (cxModel != null)
                                     {
                                         labels.Add(cxModel);
@@ -1334,9 +1334,9 @@ namespace JalriMex.UI
                             // and is skipped if there is none. That template and every non-Mode-0
                             // template whose XtId is its ID are cloned, so the whole group is
                             // copied together.
-                            if (childModel.Mode == 1)
+                            if (childModel.Mode == (int)GoodsLabelSelfMode.Promotion)
                             {
-                                childModel = _labels.FirstOrDefault(t => t.XtId == childModel.XtId && t.Mode == 0);
+                                childModel = _labels.FirstOrDefault(t => t.XtId == childModel.XtId && t.Mode == (int)GoodsLabelSelfMode.Standard);
                                 if (childModel == null)
                                 {
                                     continue;
@@ -1346,7 +1346,7 @@ namespace JalriMex.UI
                             var cloneChildModel = childModel.CloneModel();
                             childList.Add(cloneChildModel);
 
-                            var otherList = _labels.Where(t => t.XtId == cloneChildModel.ID && t.Mode != 0);
+                            var otherList = _labels.Where(t => t.XtId == cloneChildModel.ID && t.Mode != (int)GoodsLabelSelfMode.Standard);
                             if (otherList != null && otherList.Any())
                             {
                                 foreach (var other in otherList)
@@ -1386,7 +1386,7 @@ namespace JalriMex.UI
                         }
                         // xtid holds the ID of the latest Mode 0 item. That item and every later
                         // one get it as XtId.
-                        if (item.Mode == 0)
+                        if (item.Mode == (int)GoodsLabelSelfMode.Standard)
                         {
                             xtid = item.ID;
                         }
@@ -1752,9 +1752,9 @@ namespace JalriMex.UI
                         continue;
                     }
 
-                    if (childModel.Mode == 1)
+                    if (childModel.Mode == (int)GoodsLabelSelfMode.Promotion)
                     {
-                        childModel = _labels.FirstOrDefault(t => t.XtId == childModel.XtId && t.Mode == 0);
+                        childModel = _labels.FirstOrDefault(t => t.XtId == childModel.XtId && t.Mode == (int)GoodsLabelSelfMode.Standard);
                         if (childModel == null)
                         {
                             continue;
@@ -1764,7 +1764,7 @@ namespace JalriMex.UI
                     var cloneChildModel = childModel.CloneModel();
                     childList.Add(cloneChildModel);
 
-                    var otherList = _labels.Where(t => t.XtId == cloneChildModel.ID && t.Mode != 0);
+                    var otherList = _labels.Where(t => t.XtId == cloneChildModel.ID && t.Mode != (int)GoodsLabelSelfMode.Standard);
                     if (otherList != null && otherList.Any())
                     {
                         foreach (var other in otherList)
@@ -1795,7 +1795,7 @@ namespace JalriMex.UI
                 {
                     item.ID = await GetNewId();
                 }
-                if (item.Mode == 0)
+                if (item.Mode == (int)GoodsLabelSelfMode.Standard)
                 {
                     xtid = item.ID;
                 }
@@ -1863,7 +1863,7 @@ namespace JalriMex.UI
                         if (model != null)
                         {
                             labelFormat.Add(model);
-                            var childs = _labels.Where(t => t.XtId == model.ID && t.Mode != 0);
+                            var childs = _labels.Where(t => t.XtId == model.ID && t.Mode != (int)GoodsLabelSelfMode.Standard);
                             if (childs != null)
                             {
                                 labelFormat.AddRange(childs);

@@ -192,7 +192,7 @@ namespace JalriMex.UI
                     {
                         if (item.Id_Usefl_Root == Global.CxUseflId)
                         {
-                            var cxModel = _labels.FirstOrDefault(t => t.XtId == model.ID && t.Mode == 1);
+                            var cxModel = _labels.FirstOrDefault(t => t.XtId == model.ID && t.Mode == (int)GoodsLabelSelfMode.Promotion);
                             if (cxModel != null)
                             {
                                 labels.Add(cxModel);

@@ -444,7 +444,7 @@ namespace JalriMex.LabelBuild.Utility
                             // (Mode 1) takes precedence over a supply variant (Mode 2).
                             if ((item1.dj_cx != model.dj_ls) && (item1.dj_cx > 0))
                             {
-                                var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == 1));
+                                var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == (int)GoodsLabelSelfMode.Promotion));
                                 if (model2 != null)
                                 {
                                     ispromote = true;
@@ -454,7 +454,7 @@ namespace JalriMex.LabelBuild.Utility
                             //货源
                             if ((item1.dj_hy != model.dj_ls) && (item1.dj_hy > 0) && !ispromote)
                             {
-                                var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == 2));
+                                var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == (int)GoodsLabelSelfMode.VIP));
                                 if (model2 != null)
                                 {
                                     model1 = model2;
@@ -600,7 +600,7 @@ namespace JalriMex.LabelBuild.Utility
                 var viewfm = _label.CloneModel();
                 if ((model.dj_cx != model.dj_ls) && (model.dj_cx > 0) && (_labels != null) && _labels.Any())
                 {
-                    var model2 = _labels.FirstOrDefault(t => (t.XtId == _label.ID) && (t.Mode == 1));
+                    var model2 = _labels.FirstOrDefault(t => (t.XtId == _label.ID) && (t.Mode == (int)GoodsLabelSelfMode.Promotion));
                     if (model2 != null)
                     {
                         ispromote = true;
@@ -611,7 +611,7 @@ namespace JalriMex.LabelBuild.Utility
                 if ((model.dj_hy != model.dj_ls) && (model.dj_hy > 0) && !ispromote && (_labels != null) &&
                     _labels.Any())
                 {
-                    var model2 = _labels.FirstOrDefault(t => (t.XtId == _label.ID) && (t.Mode == 2));
+                    var model2 = _labels.FirstOrDefault(t => (t.XtId == _label.ID) && (t.Mode == (int)GoodsLabelSelfMode.VIP));
                     if (model2 != null)
                     {
                         viewfm = model2;
@@ -680,7 +680,7 @@ namespace JalriMex.LabelBuild.Utility
                         onlydesign.Add(model);
                         // Every non-zero Mode variant of each child label is added, so that Build
                         // can switch a child to its promotion or supply design.
-                        var explodelabels = labels.Where(t => (t.XtId == model.ID) && (t.Mode != 0));
+                        var explodelabels = labels.Where(t => (t.XtId == model.ID) && (t.Mode != (int)GoodsLabelSelfMode.Standard));
                         if (explodelabels != null)
                         {
                             onlydesign.AddRange(explodelabels);
