@@ -64,7 +64,7 @@ namespace JalriMex.UI
             {
                 string file = System.AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
                 var ini = new JalriMex.LabelBuild.Utility.IniUtil(file);
-                var lang = ini.GetValue("Remember", "Lang");
+                var lang = ini.GetValue(Global.Remember, "Lang");
                 // Empty or "1" keeps the default language; any other value switches to English
                 // and, when present, uses a matching spreadsheet: "3" maps to lang.xlsx, others to
                 // {lang}.xlsx.
