@@ -247,7 +247,7 @@ namespace JalriMex.UI
             }
         }
 
-        private void LblFontSize2_NumericValueChanged(object sender, EventArgs e)
+        private void LblDecimalStyle_ValueChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
             var current = _Canvas.Controls.Find<LabelControl>(false).FirstOrDefault(t => t.SelectLabel == Global.SelectBackColor);

@@ -658,7 +658,7 @@ namespace JalriMex.UI
         /// <summary>
         /// 标签位置偏移
         /// </summary>
-        private void LblLocation2_ValueChanged(object sender, EventArgs e)
+        private void LblNudge_Click(object sender, EventArgs e)
         {
             // The arrow key comes from the sender's Tag. Any key other than Up, Down or Right
             // moves the item left.

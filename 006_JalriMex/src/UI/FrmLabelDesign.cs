@@ -278,16 +278,16 @@ namespace JalriMex.UI
 
                 UI050303.ValueChanged += LabelSize_NumericValueChanged;
                 UI050305.ValueChanged += LabelSize_NumericValueChanged;
-                UI050101.Click += LblLocation2_ValueChanged;
+                UI050101.Click += LblNudge_Click;
                 UI050102.ValueChanged += LblLocation_NumericValueChanged;
                 UI050103.ValueChanged += LblLocation_NumericValueChanged;
                 UI050104.ValueChanged += LblSize_NumericValueChanged;
                 UI050105.ValueChanged += LblSize_NumericValueChanged;
                 UI050202.TextValueChanged += LblFormat_TextValueChanged;
                 UI050203.ValueChanged += LblFontSize_NumericValueChanged;
-                UI050204.ValueChanged += LblFontSize2_NumericValueChanged;
-                UI050205.TextValueChanged += LblFontSize2_NumericValueChanged;
-                UI050206.TextValueChanged += LblFontSize2_NumericValueChanged;
+                UI050204.ValueChanged += LblDecimalStyle_ValueChanged;
+                UI050205.TextValueChanged += LblDecimalStyle_ValueChanged;
+                UI050206.TextValueChanged += LblDecimalStyle_ValueChanged;
                 UI050207.TextValueChanged += LblFamilyName_TextValueChanged;
                 UI050208.Click += LblBold_Click;
                 UI050209.Click += LblAlignment_Click;

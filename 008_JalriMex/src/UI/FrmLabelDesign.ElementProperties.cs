@@ -99,7 +99,7 @@ namespace JalriMex.UI
         /// <summary>
         /// 小数字号
         /// </summary>
-        private void LblFontSize2_NumericValueChanged(object sender, EventArgs e)
+        private void LblDecimalStyle_ValueChanged(object sender, EventArgs e)
         {
             if (ValChanged) return;
 

@@ -386,7 +386,7 @@ namespace JalriMex.UI
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void LblLocation2_ValueChanged(object sender, EventArgs e)
+        private void LblNudge_Click(object sender, EventArgs e)
         {
             // The arrow key is carried in the sender's Tag; changing the X or Y box raises
             // LblLocation_NumericValueChanged, which moves the element. Up and Down change Y,
