@@ -101,7 +101,7 @@ namespace JalriMex.Install.Core
             if (Environment.OSVersion.Version.Major >= 6)
             {
                 int enabled = 0; DwmIsCompositionEnabled(ref enabled);
-                return (enabled == 1) ? true : false;
+                return enabled == 1;
             }
             return false;
         }
