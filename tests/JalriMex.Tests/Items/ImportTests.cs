@@ -144,7 +144,7 @@ namespace JalriMex.Tests.ItemLabels
                     var grid = Ui.Field<DataGridViewEx>(page, "UI03").dgv;
                     var picker = Ui.Field<DateTimePicker>(Ui.Field<DateTimeEx>(page, "UI0201"), "txtValue");
                     // X hands a click to a box that can take the focus (none to a disabled one); on its arrow it opens the calendar
-                    Assert.True(picker.Focus());
+                    Assert.True(Ui.Until(() => picker.Focus(), 10));
                     Ui.Call(picker, "WndProc", Message.Create(picker.Handle, 0x201, (IntPtr)1, (IntPtr)((picker.Height / 2 << 16) | (picker.Width - 8))));
                     // where a day is picked: the stand-in's items were made on 2024-05-01
                     Ui.Field<MonthCalendar>(picker, "month_calendar").SetDate(new DateTime(2024, 5, 1));
