@@ -215,7 +215,7 @@ namespace JalriMex.UI
                 _lc = null;
                 return true;
             }
-            if ((keyData == Keys.Delete || keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right) && IsEditingText())
+            if ((keyData == Keys.Delete || keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right) && Control.FromHandle(msg.HWnd) is TextBoxBase)
             {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
@@ -260,16 +260,6 @@ namespace JalriMex.UI
 
 
             return base.ProcessCmdKey(ref msg, keyData);
-        }
-
-        private bool IsEditingText()
-        {
-            Control c = ActiveControl;
-            while (c is ContainerControl cc && cc.ActiveControl != null)
-            {
-                c = cc.ActiveControl;
-            }
-            return c is TextBoxBase;
         }
 
         private Bitmap Builder(BTYPE type, string barcode, int width, int height, int rotate = 0, int narrow = 1, int readable = 3)
