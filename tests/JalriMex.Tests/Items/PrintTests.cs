@@ -179,6 +179,58 @@ namespace JalriMex.Tests.ItemLabels
             Assert.True(Same(Page(Label(), Item(12.80m, "个", 2)), Page(Label(false), Item(12.80m, "个", 2))));
         }
 
+        static Ts_LabelFormat Plain(string id, int width, int height, Color back, params Ts_LabelAttribute[] design) => new Ts_LabelFormat
+        { ID = id, Name = id, Type = 1, Width = width, Height = height, ColumnNum = 1, RowNum = 1, BackColor = back, DesignFile = design.ToList() };
+
+        static Ts_LabelAttribute Slot(string child, int x) => new Ts_LabelAttribute { LabelType = LTYPE.Label, ItemLabelId = child, X = x, Y = 0, Width = 100, Height = 100 };
+
+        [Fact]
+        public void APageHoldsEveryColumnAndANestedLayoutShowsItsItemsPageByPage()
+        {
+            int index = 0, size = 0, total = 0, count = 0;
+            var items = Enumerable.Range(1, 3).Select(i => new Tb_Shopsp { mc = "商品" + i, dj_ls = i }).ToList();
+
+            var columns = Plain("cols", 100, 50, Color.Black);
+            columns.ColumnNum = 3;
+            columns.ColumnSpacing = 10;
+            var page = BuildLabelControls.BuildTemplate(ref index, ref size, ref total, ref count, null, false, items, columns, null, 0, false, true);
+            Assert.Equal(new Size(320, 50), page.Size);
+
+            // Two nested slots: three items make two pages, the second with its third item alone.
+            var child = Plain("child", 100, 100, Color.Black);
+            var layout = Plain("layout", 200, 100, Color.White, Slot("child", 0), Slot("child", 100));
+            var labels = new List<Ts_LabelFormat> { layout, child };
+            page = BuildLabelControls.BuildTemplate(ref index, ref size, ref total, ref count, null, false, items, layout, labels, 0, false, true);
+            Assert.Equal(2, count);
+            Assert.Equal((Color.Black.ToArgb(), Color.Black.ToArgb()), (page.GetPixel(50, 50).ToArgb(), page.GetPixel(150, 50).ToArgb()));
+            index = 1;
+            page = BuildLabelControls.BuildTemplate(ref index, ref size, ref total, ref count, null, false, items, layout, labels, 0, false, true);
+            Assert.Equal((Color.Black.ToArgb(), Color.White.ToArgb()), (page.GetPixel(50, 50).ToArgb(), page.GetPixel(150, 50).ToArgb()));
+        }
+
+        [Fact]
+        public void APosterTakesANestedItemsVariantByItsOwnPricesAndDrawsItsQrCodeCentredEachTime()
+        {
+            int size = 0, total = 0, count = 0;
+            // The second item has no member price of its own (dj_hy is its retail price), so its
+            // slot keeps the standard design, whatever the first item costs.
+            var items = new List<Tb_Shopsp> { new Tb_Shopsp { dj_ls = 10, dj_hy = 10 }, new Tb_Shopsp { dj_ls = 20, dj_hy = 20 } };
+            var member = Plain("member", 100, 100, Color.Black);
+            member.XtId = "child";
+            member.Mode = (int)GoodsLabelSelfMode.VIP;
+            var poster = Plain("poster", 200, 100, Color.White, Slot("child", 0), Slot("child", 100));
+            var page = BuildLabelControls.BuildMaxTemplate(items, poster, new List<Ts_LabelFormat> { poster, Plain("child", 100, 100, Color.White), member }, 0, ref size, ref total, ref count);
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(150, 50).ToArgb());
+
+            // The pages of a poster are drawn one after another from the same design.
+            var qr = Plain("qr", 200, 100, Color.White, new Ts_LabelAttribute { LabelType = LTYPE.QRcode, X = 0, Y = 0, Width = 200, Height = 100 });
+            var code = new List<Tb_Shopsp> { new Tb_Shopsp { qrcode = "https://example.com/sp1" } };
+            var first = BuildLabelControls.BuildMaxTemplate(code, qr, new List<Ts_LabelFormat> { qr }, 0, ref size, ref total, ref count);
+            var again = BuildLabelControls.BuildMaxTemplate(code, qr, new List<Ts_LabelFormat> { qr }, 0, ref size, ref total, ref count);
+            Assert.True(Enumerable.Range(0, first.Width).All(x => Enumerable.Range(0, first.Height).All(y => first.GetPixel(x, y) == again.GetPixel(x, y))));
+            Assert.Equal("https://example.com/sp1", new ZXing.BarcodeReader().Decode(again)?.Text);
+        }
+
         [Fact]
         public void TheBarcodeTheRendererDrawsIsReadBack()
         {

@@ -315,25 +315,27 @@ namespace JalriMex.LabelBuild.Utility
                         #region
                         var px = 0;
                         var py = 0;
+                        var qrwidth = lbl.Width;
+                        var qrheight = lbl.Height;
                         // The QR box is squared to its smaller side and centred by offsetting half
                         // the difference. For example, a 100×60 box draws a 60×60 code 20 pixels
-                        // to the right. This also changes lbl in place.
-                        if (lbl.Width > lbl.Height)
+                        // to the right. The design itself keeps its size for the next render.
+                        if (qrwidth > qrheight)
                         {
-                            px = (lbl.Width - lbl.Height) / 2;
-                            lbl.Width = lbl.Height;
+                            px = (qrwidth - qrheight) / 2;
+                            qrwidth = qrheight;
                         }
-                        else if (lbl.Height > lbl.Width)
+                        else if (qrheight > qrwidth)
                         {
-                            py = (lbl.Height - lbl.Width) / 2;
-                            lbl.Height = lbl.Width;
+                            py = (qrheight - qrwidth) / 2;
+                            qrheight = qrwidth;
                         }
-                        var rt = BarcodeUtil.Builder(BTYPE.QR_CODE, model.qrcode, lbl.Width, lbl.Height, lbl.Angle,
+                        var rt = BarcodeUtil.Builder(BTYPE.QR_CODE, model.qrcode, qrwidth, qrheight, lbl.Angle,
                             1,
                             3);
                         if (rt != null)
                         {
-                            g.DrawImage(rt, lbl.X + x + px, lbl.Y + y + py, lbl.Width, lbl.Height);
+                            g.DrawImage(rt, lbl.X + x + px, lbl.Y + y + py, qrwidth, qrheight);
                         }
                         #endregion
                     }
@@ -439,10 +441,10 @@ namespace JalriMex.LabelBuild.Utility
                             var item1 = items[onlyone];
                             //打折
                             var ispromote = false;
-                            // The promotion and supply-price checks compare against the parent
-                            // model's dj_ls, not item1's own retail price. A promotion variant
-                            // (Mode 1) takes precedence over a supply variant (Mode 2).
-                            if ((item1.dj_cx != model.dj_ls) && (item1.dj_cx > 0))
+                            // The promotion and supply-price checks compare against item1's own
+                            // retail price. A promotion variant (Mode 1) takes precedence over a
+                            // supply variant (Mode 2).
+                            if ((item1.dj_cx != item1.dj_ls) && (item1.dj_cx > 0))
                             {
                                 var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == (int)GoodsLabelSelfMode.Promotion));
                                 if (model2 != null)
@@ -452,7 +454,7 @@ namespace JalriMex.LabelBuild.Utility
                                 }
                             }
                             //货源
-                            if ((item1.dj_hy != model.dj_ls) && (item1.dj_hy > 0) && !ispromote)
+                            if ((item1.dj_hy != item1.dj_ls) && (item1.dj_hy > 0) && !ispromote)
                             {
                                 var model2 = labels.FirstOrDefault(t => (t.XtId == model1.ID) && (t.Mode == (int)GoodsLabelSelfMode.VIP));
                                 if (model2 != null)
@@ -532,12 +534,12 @@ namespace JalriMex.LabelBuild.Utility
             int _PaperRotate = 0, bool printer = false, bool antiAlias = true)
         {
 
-            // Column and row counts below 1 are treated as 1. For example, 3 columns of 200 plus a
-            // 10 column spacing gives a page width of 610.
+            // Column and row counts below 1 are treated as 1. For example, 3 columns of 200 with a
+            // 10 column spacing between them gives a page width of 620.
             var tempcolnum = _label.ColumnNum < 1 ? 1 : _label.ColumnNum;
             var temprownum = _label.RowNum < 1 ? 1 : _label.RowNum;
-            var pagewidth = _label.Width * tempcolnum + _label.ColumnSpacing;
-            var pageheight = _label.Height * temprownum + _label.RowSpacing;
+            var pagewidth = _label.Width * tempcolnum + _label.ColumnSpacing * (tempcolnum - 1);
+            var pageheight = _label.Height * temprownum + _label.RowSpacing * (temprownum - 1);
 
             // For 90° and 270° the canvas swaps width and height. The translate below moves the
             // origin so that the rotated page stays inside the canvas.
@@ -580,12 +582,13 @@ namespace JalriMex.LabelBuild.Utility
                         onlydesign.Add(model);
                     }
                 }
-                // A layout with nested labels puts the whole list on one page, because the
-                // children take their own items.
+                // A layout with nested labels is drawn once a page, and its children take the
+                // page's items, one item each.
                 if (childlist.Count() > 0)
                 {
                     _pagesize = 1;
-                    pricelist = _list;
+                    _pagecount = (int)Math.Ceiling(_pagetotal / (double)childlist.Count());
+                    pricelist = _list.Skip(_pageindex * childlist.Count()).Take(childlist.Count()).ToList();
                 }
             }
             for (var i = 0; i < _pagesize; i++)
@@ -617,7 +620,7 @@ namespace JalriMex.LabelBuild.Utility
                         viewfm = model2;
                     }
                 }
-                onlydesign = new List<Ts_LabelFormat>() {viewfm};
+                onlydesign[0] = viewfm;
                 var onlylist = new List<Tb_Shopsp> {item};
                 if (childlist.Count() > 0)
                 {
