@@ -219,10 +219,10 @@ namespace JalriMex.UI
                             switch (saveExtension.ToUpper())
                             {
                                 case ".PNG":
-                                    rs.Save(saveFileName, ImageFormat.Jpeg);
+                                    rs.Save(saveFileName, ImageFormat.Png);
                                     break;
                                 default:
-                                    rs.Save(saveFileName, ImageFormat.Png);
+                                    rs.Save(saveFileName, ImageFormat.Jpeg);
                                     break;
                             }
                             rs.Dispose();

@@ -195,6 +195,40 @@ namespace JalriMex.Tests.Templates
         }
 
         [Fact]
+        public void AnImportedLabelWritesItsPngPictureAsPng()
+        {
+            using (new Session(PTYPE.LBL, "lbl"))
+            {
+                var file = System.IO.Path.GetTempFileName();
+                var picture = (DirUtil.ResourceDir + "logo.png").Replace('\\', System.IO.Path.DirectorySeparatorChar);
+                System.IO.File.Delete(picture);
+                var logo = new Ts_LabelAttribute { LabelType = LTYPE.Image, X = 0, Y = 0, Width = 40, Height = 40, ImageFileName = "logo.png", Base64Str = ConvertUtil.ConvertImageToBase64(new Bitmap(40, 40)) };
+                var template = new Ts_LabelFormat { ID = "t1", Name = "图片标签", Type = 1, Width = 160, Height = 160, BackColor = Color.White, DesignFile = new List<Ts_LabelAttribute> { logo } };
+                Ui.Run(() =>
+                {
+                    // the user picks the file in the open dialog
+                    Ui.Confirm(form =>
+                    {
+                        const System.Reflection.BindingFlags Private = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                        if (!(form.GetType().GetField("owner", Private)?.GetValue(form) is FileDialog dialog)) return;
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                    });
+                    using (var frm = NewLabel("mc"))
+                    {
+                        Assert.True((bool)Ui.Call(frm, "SetLabelToXml", file, template, new List<Ts_LabelFormat>()));
+                        Ui.Call(frm, "BtnImport_Click", null, EventArgs.Empty);
+                        Assert.True(Ui.Until(() => System.IO.File.Exists(picture)));
+                    }
+                });
+                System.IO.File.Delete(file);
+
+                var png = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' };
+                Assert.Equal(png, System.IO.File.ReadAllBytes(picture).Take(4));
+            }
+        }
+
+        [Fact]
         public void PriceTagManagerFiltersBySizeAndShowsAllAgain()
         {
             using (new Session(PTYPE.ESL, "esl"))
