@@ -284,9 +284,9 @@ namespace JalriMex.UI
             ht.Add("type", type);
             ht.Add("list", list);
 
-            await Tb_UseflBLL.Sort(ht);
+            BaseResult br = await Tb_UseflBLL.Sort(ht);
 
-            using (Messages m = new Messages((msg + "成功").ToLang(), true))
+            using (Messages m = new Messages((msg + (br.Success ? "成功" : "失败")).ToLang(), true))
             {
                 m.ShowDialog();
             }
@@ -382,9 +382,9 @@ namespace JalriMex.UI
             // enables the theme.
             ht.Add("flag_stop", model.flag_stop == 1 ? "false" : "true");
 
-            await Tb_UseflBLL.Stop(ht);
+            BaseResult br = await Tb_UseflBLL.Stop(ht);
 
-            using (Messages m = new Messages("操作成功！".ToLang(), true))
+            using (Messages m = new Messages((br.Success ? "操作成功！" : "操作失败！").ToLang(), true))
             {
                 m.ShowDialog();
             }
@@ -423,9 +423,9 @@ namespace JalriMex.UI
             Hashtable ht = new Hashtable();
             ht.Add("id", model.id);
 
-            await Tb_UseflBLL.Delete(ht);
+            BaseResult br = await Tb_UseflBLL.Delete(ht);
 
-            using (Messages m = new Messages("操作成功！".ToLang(), true))
+            using (Messages m = new Messages((br.Success ? "操作成功！" : "操作失败！").ToLang(), true))
             {
                 m.ShowDialog();
             }

@@ -279,7 +279,7 @@ namespace JalriMex.UI
                 ht.Add("list", list);
                 return Tb_UseflBLL.Sort(ht);
             });
-            using (var m = new Messages((msg + "成功").ToLang(), true))
+            using (var m = new Messages((msg + (br.Success ? "成功" : "失败")).ToLang(), true))
             {
                 m.ShowDialog();
             }
@@ -390,7 +390,7 @@ namespace JalriMex.UI
                 ht.Add("flag_stop", model.flag_stop == 1 ? "false" : "true");
                 return Tb_UseflBLL.Stop(ht);
             });
-            using (var m = new Messages("操作成功！", true))
+            using (var m = new Messages(br.Success ? "操作成功！" : "操作失败！", true))
             {
                 m.ShowDialog();
             }
@@ -428,7 +428,7 @@ namespace JalriMex.UI
                 ht.Add("id", model.id);
                 return Tb_UseflBLL.Delete(ht);
             });
-            using (var m = new Messages("操作成功！", true))
+            using (var m = new Messages(br.Success ? "操作成功！" : "操作失败！", true))
             {
                 m.ShowDialog();
             }

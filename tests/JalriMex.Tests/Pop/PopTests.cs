@@ -541,6 +541,27 @@ namespace JalriMex.Tests.Pop
         }
 
         [Fact]
+        public void DeletingAThemeThatGotATemplateSinceTheListLoadedSaysItFailed()
+        {
+            Login("13900000000");
+            var theme = Resolve<ITb_UseflBLL>().GetList().Result.First(t => t.cnt_template > 0);
+            theme.cnt_template = 0;
+            List<string> said = null;
+            Ui.Run(() =>
+            {
+                Ui.Confirm();
+                said = Ui.Said;
+                using (var manager = Resolve<FrmThemeManager>())
+                {
+                    Ui.Call(manager, "BtnDelete_Click", theme, EventArgs.Empty);
+                    Assert.True(Ui.Until(() => said.Count == 2));
+                }
+            });
+            Assert.Equal("操作失败！", said[1]);
+            Assert.Contains(Resolve<ITb_UseflBLL>().GetList().Result, t => t.id == theme.id);
+        }
+
+        [Fact]
         public void ConfirmingANewSecondLevelThemeTwiceQuicklyAddsItOnce()
         {
             Login("13900000000");
