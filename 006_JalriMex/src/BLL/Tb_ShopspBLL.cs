@@ -1009,8 +1009,8 @@ namespace JalriMex.BLL
 
                         // Unprinted count is total codes minus codes printed at least once. For
                         // example, 10 codes with 3 printed give not_print_count 7; print_count
-                        // sums every print.
-                        var list_cx = DAL.QueryList<Td_Bill_Head_Zkm>(@$"select u.name as mc_zdr, (count(*) -( select count(1) from tb_promote_zkm c where c.printcount > 0 and c.dh=b.dh)) as not_print_count, count(*) totallist, sum(b.printcount) print_count, b.rule_name, b.rq_create as rq ,b.dh ,b.id_create,b.day_b,b.day_e from tb_promote_zkm b left join tb_user u on u.id=b.id_create group by b.rule_name,b.rq_create,b.dh,b.id_create,b.day_b,b.day_e,u.name having b.rq_create >= '{EscapeSql(rq_b)}' and b.rq_create <='{EscapeSql(rq_e)}' and b.flag_state = 10 and b.flag_delete = 0 {where_dh}");
+                        // sums every print. Only codes in state 10 and not deleted are counted.
+                        var list_cx = DAL.QueryList<Td_Bill_Head_Zkm>(@$"select u.name as mc_zdr, (count(*) -( select count(1) from tb_promote_zkm c where c.printcount > 0 and c.dh=b.dh and c.flag_state = 10 and c.flag_delete = 0)) as not_print_count, count(*) totallist, sum(b.printcount) print_count, b.rule_name, b.rq_create as rq ,b.dh ,b.id_create,b.day_b,b.day_e from tb_promote_zkm b left join tb_user u on u.id=b.id_create where b.flag_state = 10 and b.flag_delete = 0 group by b.rule_name,b.rq_create,b.dh,b.id_create,b.day_b,b.day_e,u.name having b.rq_create >= '{EscapeSql(rq_b)}' and b.rq_create <='{EscapeSql(rq_e)}' {where_dh}");
                         foreach (var item in list_cx)
                         {
                             item.mc_shop = mc_shop;

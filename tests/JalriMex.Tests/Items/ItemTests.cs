@@ -48,6 +48,13 @@ namespace JalriMex.Tests.ItemLabels
                 var lines = Items(items.GetItemBill(new Hashtable { { "bill_type", "BTNJHD" }, { "dh", "JH0001" }, { "id_bill", "jh1" } }).Result);
                 Assert.Equal(new[] { "矿泉水 2", "橙汁 3" }, lines.Select(l => l.mc + " " + l.count));
                 Assert.All(lines, l => Assert.Equal("二号店", l.name_shop));
+
+                // A discount-code bill counts its live codes: a deleted code, the last row read, neither counts nor hides the bill.
+                var dal = Shop.Resolve<IDAL.IBaseDAL>();
+                foreach (var (id, printed, deleted) in new[] { ("z1", 1, 0), ("z2", 0, 0), ("z3", 1, 1) })
+                    dal.Execute($"insert into tb_promote_zkm (id_masteruser, id, id_bill, id_billmx, zkm, sort_id, day_b, day_e, time_b, time_e, rule_name, dh, bm_djlx, id_object, style, strategy, rq_create, flag_delete, flag_state, printcount) values ('200', '{id}', 'zk1', '{id}', '{id}', 0, '{Today}', '{Tonight}', '00:00', '23:59', '九折', 'ZK0001', 'zkm', 'sp1', 'zk', 'zk', '{Today}', {deleted}, 10, {printed})");
+                var zkm = (IEnumerable<Td_Bill_Head_Zkm>)items.GetBillQuery(Query(("bm_prog", "BTNSPZKMCXD"), ("rq_b", Today), ("rq_e", Tonight), ("dh", ""))).Result.Data;
+                Assert.Equal(("ZK0001", 2, 1, 1), zkm.Select(b => (b.dh, b.totallist, b.not_print_count, b.print_count)).Single());
             }
         }
 
