@@ -161,6 +161,9 @@ namespace JalriMex.Tests.ItemLabels
             }
         }
 
+        /// <summary>Two pictures of one size with the same pixels.</summary>
+        static bool Same(Bitmap a, Bitmap b) => a.Size == b.Size && Enumerable.Range(0, a.Width).All(x => Enumerable.Range(0, a.Height).All(y => a.GetPixel(x, y) == b.GetPixel(x, y)));
+
         [Fact]
         public void WeighedItemsPrintPerJinKeepingThePricesDecimals()
         {
@@ -169,7 +172,6 @@ namespace JalriMex.Tests.ItemLabels
                 int index = 0, size = 0, total = 0, count = 0;
                 return BuildLabelControls.BuildTemplate(ref index, ref size, ref total, ref count, null, false, new List<Tb_Shopsp> { item }, label, null, 0, false, true);
             }
-            bool Same(Bitmap a, Bitmap b) => a.Size == b.Size && Enumerable.Range(0, a.Width).All(x => Enumerable.Range(0, a.Height).All(y => a.GetPixel(x, y) == b.GetPixel(x, y)));
             Tb_Shopsp Item(decimal price, string dw, int czfs) => new Tb_Shopsp { mc = "苹果", barcode = "2000001000014", dj_ls = price, dw = dw, flag_czfs = czfs };
 
             Assert.True(Same(Page(Label(), Item(12.80m, "kg", 1)), Page(Label(false), Item(6.40m, "斤", 1))));
@@ -227,7 +229,7 @@ namespace JalriMex.Tests.ItemLabels
             var code = new List<Tb_Shopsp> { new Tb_Shopsp { qrcode = "https://example.com/sp1" } };
             var first = BuildLabelControls.BuildMaxTemplate(code, qr, new List<Ts_LabelFormat> { qr }, 0, ref size, ref total, ref count);
             var again = BuildLabelControls.BuildMaxTemplate(code, qr, new List<Ts_LabelFormat> { qr }, 0, ref size, ref total, ref count);
-            Assert.True(Enumerable.Range(0, first.Width).All(x => Enumerable.Range(0, first.Height).All(y => first.GetPixel(x, y) == again.GetPixel(x, y))));
+            Assert.True(Same(first, again));
             Assert.Equal("https://example.com/sp1", new ZXing.BarcodeReader().Decode(again)?.Text);
         }
 

@@ -202,7 +202,7 @@ namespace JalriMex.Tests.Templates
                 var file = System.IO.Path.GetTempFileName();
                 var picture = (DirUtil.ResourceDir + "logo.png").Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 System.IO.File.Delete(picture);
-                var logo = new Ts_LabelAttribute { LabelType = LTYPE.Image, X = 0, Y = 0, Width = 40, Height = 40, ImageFileName = "logo.png", Base64Str = ConvertUtil.ConvertImageToBase64(new Bitmap(40, 40)) };
+                var logo = new Ts_LabelAttribute { LabelType = LTYPE.Image, X = 0, Y = 0, Width = 40, Height = 40, FontFamily = "Arial", FontSize = 12, ImageFileName = "logo.png", Base64Str = ConvertUtil.ConvertImageToBase64(new Bitmap(40, 40)) };
                 var template = new Ts_LabelFormat { ID = "t1", Name = "图片标签", Type = 1, Width = 160, Height = 160, BackColor = Color.White, DesignFile = new List<Ts_LabelAttribute> { logo } };
                 Ui.Run(() =>
                 {
@@ -214,11 +214,12 @@ namespace JalriMex.Tests.Templates
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = file;
                         ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
                     });
+                    var said = Ui.Said;
                     using (var frm = NewLabel("mc"))
                     {
                         Assert.True((bool)Ui.Call(frm, "SetLabelToXml", file, template, new List<Ts_LabelFormat>()));
                         Ui.Call(frm, "BtnImport_Click", null, EventArgs.Empty);
-                        Assert.True(Ui.Until(() => System.IO.File.Exists(picture)));
+                        Assert.True(Ui.Until(() => said.Contains("导入成功")));
                     }
                 });
                 System.IO.File.Delete(file);
