@@ -520,8 +520,9 @@ namespace JalriMex.DAL
             if (!string.IsNullOrEmpty(conditions))
                 sb.Append(" where " + conditions + ";");
             // The raw scalar is cast, so TResult must be exactly the type the provider returns for
-            // SUM. When no rows match, SUM gives DBNull, which this cast does not accept.
-            return (TResult)connection.ExecuteScalar(sb.ToString(), param, transaction, commandTimeout);
+            // SUM. When no rows match, SUM gives NULL (null here), and the sum is TResult's zero.
+            var sum = connection.ExecuteScalar(sb.ToString(), param, transaction, commandTimeout);
+            return sum == null ? default(TResult) : (TResult)sum;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using JalriMex.DAL;
 using JalriMex.IBLL;
 using JalriMex.IDAL;
 using JalriMex.LabelBuild.Model;
@@ -68,6 +69,7 @@ namespace JalriMex.Tests.Data
             Assert.Equal(2, AutoFac.Resolve<ITs_ParmBLL>().GetDigitValue("digit_none"));
             var list = AutoFac.Resolve<ITb_GysBLL>().GetList(new Hashtable { { "id", SCBuild.In(new[] { "g1", "g3" }) } });
             Assert.Equal(new[] { "甲", "丙" }, list.OrderBy(g => g.id).Select(g => g.mc));
+            Assert.Equal(0L, dal.GetConnection().Sum<Tb_Gys, long>("flag_delete", "mc = @mc", new { mc = "丁" }));
         }
 
         [Fact]
